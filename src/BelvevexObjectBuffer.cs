@@ -1,0 +1,71 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Fixed-size pool filled at Awake with disabled copies of m_object parented under this object.
+/// </summary>
+[Serializable]
+public class BelvevexObjectBuffer : MonoBehaviour
+{
+    public float m_listSize;
+    public GameObject m_object;
+    protected GameObject[] m_inactiveList;
+    protected int m_headIdx;
+
+    public BelvevexObjectBuffer()
+    {
+        m_listSize = 20f;
+    }
+
+    public virtual void Awake()
+    {
+        Init();
+    }
+
+    public virtual void Init()
+    {
+        m_inactiveList = new GameObject[checked((int)m_listSize)];
+        // The template is disabled first so the clones start inactive as well.
+        m_object.SetActiveRecursively(false);
+        for (int i = 0; (double)i < m_listSize; i = checked(i + 1))
+        {
+            GameObject gameObject = (GameObject)Instantiate(m_object);
+            gameObject.name = m_object.name;
+            gameObject.transform.parent = base.gameObject.transform;
+            gameObject.SetActiveRecursively(false);
+            m_inactiveList[i] = gameObject;
+        }
+    }
+
+    /// <summary>
+    /// Hands out entries from m_headIdx upward and returns null once the pool is exhausted or the
+    /// slot is empty.
+    /// </summary>
+    public virtual GameObject GetInactiveObject()
+    {
+        return Extensions.get_length(m_inactiveList) > m_headIdx &&
+               (bool)m_inactiveList[m_headIdx]
+            ? m_inactiveList[m_headIdx++] as GameObject
+            : null;
+    }
+
+    /// <summary>
+    /// Returns an object to the slot below the head; fails when nothing is checked out, so the pool
+    /// never grows.
+    /// </summary>
+    public virtual bool AddInactiveObject(GameObject obj)
+    {
+        if (m_headIdx > 0)
+        {
+            m_inactiveList[--m_headIdx] = obj;
+            return true;
+        }
+
+        return false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

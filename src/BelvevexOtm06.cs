@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class BelvevexOtm06 : BelvevexOtmBase
+{
+	// public:
+	public BelvevexOtm06() {
+	}	
+}

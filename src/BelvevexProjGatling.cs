@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class BelvevexProjGatling : BelvevexProjBase {
+	public override void Main(){
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// No behavior of its own beyond the base class's.
+/// </summary>
+public class TortezaProjPileBunker : BelvevexProjBase {
+
+	/// <summary>
+	/// Init this instance.
+	/// </summary>
+	public override void OnEnable() {
+		Init();
+	}
+
+	/// <summary>
+	/// Ons the disable.
+	/// </summary>
+	public override void OnDisable() {
+
+	}
+
+	/// <summary>
+	/// 初期化を行います。
+	/// </summary>
+	public override void Init() {
+		base.Init();
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityScript.Lang;
+
+[Serializable]
+public enum ekyTitleSlider
+{
+	BGM = 0,
+	SE = 1,
+}
