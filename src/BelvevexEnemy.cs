@@ -101,7 +101,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		component1.m_match_type = this.m_match_type;
 	}
 
-	public override void Update()
+	public virtual void Update()
 	{
 		
 	}
@@ -159,7 +159,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	public override void AIMove()
+	public virtual void AIMove()
 	{
 		float single;
 		single = this.m_param.m_position.m_distance;
@@ -667,7 +667,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	protected override void RunAI()
+	protected virtual void RunAI()
 	{
 		eAIMode mMode = this.m_mode;
 		if (mMode == eAIMode.Attack)
@@ -680,7 +680,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	protected override void Targeting()
+	protected virtual void Targeting()
 	{
 		Vector3 mForward = base.transform.rotation * Vector3.forward;
 		Vector3 vector3 = new Vector3();
@@ -769,7 +769,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	protected override GameObject AcquireTarget()
+	protected virtual GameObject AcquireTarget()
 	{
 		GameObject gameObject = this.m_enemy;
 		if (!gameObject)
@@ -818,12 +818,12 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	protected override void RandomSearch()
+	protected virtual void RandomSearch()
 	{
 		
 	}
 
-	protected override void Attack(int flg)
+	protected virtual void Attack(int flg)
 	{
 		// Recharging suppresses all firing, including weapons already firing.
 		if (this.m_ctrl_data.m_charge_time > 0f)
@@ -930,7 +930,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		((BelvevexOTMController)this).FireEnabledWeps();
 	}
 
-	protected override void SwitchToRandomMode()
+	protected virtual void SwitchToRandomMode()
 	{
 		// Random.Range with int arguments excludes the upper bound, so only modes 0 and 1 are
 		// picked.
@@ -944,7 +944,7 @@ public class BelvevexEnemy : BelvevexOTMController
 	/// Every table is indexed by the level value, so each table needs an entry for every level
 	/// used.
 	/// </summary>
-	public override void SetAI(eAILevel no)
+	public virtual void SetAI(eAILevel no)
 	{
 		this.m_ai_no = no;
 		this.m_param.m_position = SdtAIPos.sAIpos[(int)no];
@@ -958,7 +958,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		this.m_param.m_b_error = SdtAIPos.sAIberror[(int)no];
 	}
 
-	public override void OnCollisionEnter(Collision col)
+	public virtual void OnCollisionEnter(Collision col)
 	{
 		if (col.gameObject.layer == LayerMask.NameToLayer("StageWall"))
 		{
@@ -966,7 +966,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 	}
 
-	public override void OnCollisionExit(Collision col)
+	public virtual void OnCollisionExit(Collision col)
 	{
 		if (col.gameObject.layer == LayerMask.NameToLayer("StageWall"))
 		{

@@ -245,12 +245,12 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 		}
 	}
 
-	public override bool GetDownOnCenter()
+	public virtual bool GetDownOnCenter()
 	{
 		return m_bDownOnCenter;
 	}
 	
-	public override void MoveBySpeed(Vector2 vec)
+	public virtual void MoveBySpeed(Vector2 vec)
 	{
 		m_vecPosition = m_vecPosition + vec * m_movSpd * Time.deltaTime;
 		
@@ -262,7 +262,7 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 	}
 
 	//positions the pointer back to screen center smoothly
-	public override void MoveToCenter()
+	public virtual void MoveToCenter()
 	{
 		Vector2 vdrag = m_vecNeutralPos - (Vector3)m_vecPosition;
 		// Returns to center at twice the drag speed, snapping once within one step.
@@ -276,13 +276,13 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 		UpdateGraphic();
 	}
 
-	public override void MoveToVec(Vector2 vec)
+	public virtual void MoveToVec(Vector2 vec)
 	{
 		m_vecPosition = vec;
 		UpdateGraphic();
 	}
 
-	public override void MoveByVec(Vector2 vec)
+	public virtual void MoveByVec(Vector2 vec)
 	{
 		m_vecPosition = m_vecPosition + vec;
 		
@@ -292,7 +292,7 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 		UpdateGraphic();
 	}
 
-	public override void SetState(ePointerState state) {
+	public virtual void SetState(ePointerState state) {
 		m_ptrState = state;
 		
 		// In the balance state only the stored state changes and the HUD sprites are left alone.
@@ -312,7 +312,7 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 	/// <summary>
 	/// Reapplies the stored state, e.g. to refresh sprites after leaving the balance state.
 	/// </summary>
-	public override void SetState()	{
+	public virtual void SetState()	{
 		SetState (m_ptrState);
 	}
 

@@ -269,7 +269,7 @@ public class BelvevexGame : MonoBehaviour
 		
 		// Disable all HUD
 		int iu;
-		for( iu = 0 ; iu < 8 ; iu++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.RetPointer_1 + iu), false ); }
+		for( iu = 0 ; iu < 8 ; iu++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.Arrow01 + iu), false ); }
 		m_kyHUD.setSpriteEnable( kyHudSprite.ArmL_Off, false );
 		m_kyHUD.setSpriteEnable( kyHudSprite.ArmR_Off, false );
 		m_kyHUD.setSpriteEnable( kyHudSprite.Body_Off, false );
@@ -415,7 +415,7 @@ public class BelvevexGame : MonoBehaviour
 				
 				m_kySoundMan.play( 53, false );
 				
-				for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.RetPointer_1 + i), false ); }
+				for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.Arrow01 + i), false ); }
 				
 				UpdateHUD();
             }
@@ -633,7 +633,7 @@ public class BelvevexGame : MonoBehaviour
 						
 						(ptr.GetComponent( typeof( BelvevexGUIPointer ) ) as BelvevexGUIPointer).MoveByVec( vec );
 						
-						for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.RetPointer_1 + i), false ); }
+						for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.Arrow01 + i), false ); }
 						
 						// Requires both components to be non-zero, so a purely horizontal or
 						// vertical drag lights no reticle sprite.
@@ -654,13 +654,13 @@ public class BelvevexGame : MonoBehaviour
 								// 360 range, so the index stays between 0 and 7.
 								angle = (angle + 360) % 360;
 								i = (int) (angle/45);
-								m_kyHUD.setSpriteEnable( (kyHudSprite) ((int) kyHudSprite.RetPointer_1 + i), true ); }
+								m_kyHUD.setSpriteEnable( (kyHudSprite) ((int) kyHudSprite.Arrow01 + i), true ); }
 						}
 					}
 				}
 				else	// No move on touch end
 				{
-					for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.RetPointer_1 + i), false ); }
+					for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.Arrow01 + i), false ); }
 					
 					// After a search, the pointer is recentred once the drag ends.
 					if( m_scrPlayer.IsSearching() )		// Check if cursor is in the middle becuz of search button

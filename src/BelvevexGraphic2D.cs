@@ -132,22 +132,22 @@ public class BelvevexGraphic2D : BelvevexGUIObject
         return (guiTexture.HitTest((vec), m_camera));
     }
 
-    public override Vector2 GetPosition()
+    public virtual Vector2 GetPosition()
     {
         return m_vecPosition;
     }
 
-	public override Vector2 GetSize()
+	public virtual Vector2 GetSize()
 	{
 		return m_vecSize;
 	}
 
-	public override void Update ()
+	public virtual void Update ()
 	{
 		UpdateGraphic ();
 	}
 
-    public override void UpdateGraphic()
+    public virtual void UpdateGraphic()
     {
         // With a sprite override, the position is re-read from the HUD sprite every update, so any
         // position set elsewhere is overwritten.
@@ -179,6 +179,13 @@ public class BelvevexGraphic2D : BelvevexGUIObject
 		pos.x += (Screen.width / 2f);
 		pos.y = -pos.y + (Screen.height / 2f);
 		return pos;
+	}
+
+	/// <summary>
+	/// Half the screen height in ky units: 284 units span the whole height.
+	/// </summary>
+	public static float gGetBasisPoint() {
+		return 284f / 2f;
 	}
 
 	/// <summary>

@@ -72,7 +72,7 @@ public class BelvevexMovable : MonoBehaviour {
 	/// Ground-lock state machine: grounded follows the floor, jumping rises to a cap, lockJump
 	/// holds at the cap for m_jumpDuration, then a fall lands back on the floor.
 	/// </summary>
-	protected virtual void Run()
+	public virtual void Run()
 	{
 		if(m_lockToGround)
 		{

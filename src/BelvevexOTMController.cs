@@ -124,7 +124,7 @@ public class BelvevexOTMController : BelvevexMovable
         // The body may only yaw. Kill adds further locks, so Init restores the live state.
         rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
     }
-    protected override void Run()
+    public override void Run()
     {
         base.Run();
         if (!m_bAlive)
@@ -197,11 +197,11 @@ public class BelvevexOTMController : BelvevexMovable
     }
 
     // * EXECUTION METHODS * //
-    public override void RunScript()
+    public virtual void RunScript()
     {
 
     }
-    public override void SetOTM(GameObject otm)
+    public virtual void SetOTM(GameObject otm)
     {
         // SetOTM also refreshes the jump, HP cap, BP and spirit weapon from the new OTM. It does
         // not refill HP.
@@ -217,7 +217,7 @@ public class BelvevexOTMController : BelvevexMovable
         color_obj.m_color_area = edtColorArea.body;
         color_obj.m_active_flg = true;
     }
-    public override void SetWeaponL(GameObject wep)
+    public virtual void SetWeaponL(GameObject wep)
     {
         wep.transform.parent = m_OTM.m_armLeft.transform;
         wep.transform.localPosition = Vector3.zero;
@@ -239,7 +239,7 @@ public class BelvevexOTMController : BelvevexMovable
         // must be called first.
         color_obj.m_otm_no = ((dtColorChange)m_OTM.GetComponent(typeof(dtColorChange))).m_otm_no;
     }
-    public override void SetWeaponR(GameObject wep)
+    public virtual void SetWeaponR(GameObject wep)
     {
         wep.transform.parent = m_OTM.m_armRight.transform;
         wep.transform.localPosition = Vector3.zero;
@@ -258,7 +258,7 @@ public class BelvevexOTMController : BelvevexMovable
         color_obj.m_active_flg = true;
         color_obj.m_otm_no = ((dtColorChange)m_OTM.GetComponent(typeof(dtColorChange))).m_otm_no;
     }
-    protected override void RetrieveOTMStats()
+    protected virtual void RetrieveOTMStats()
     {
         m_jumpDuration = m_OTM.m_jumpDuration;
         m_jumpHeight = m_OTM.m_jumpHeight;
@@ -269,7 +269,7 @@ public class BelvevexOTMController : BelvevexMovable
         m_wepSP = (BelvevexWepBase)m_OTM.gameObject.GetComponent(typeof(BelvevexWepBase));
         m_wepSP.SetOwner(gameObject);
     }
-    public override void FireCurrentWep()
+    public virtual void FireCurrentWep()
     {
         // No firing while recovering, stunned, in a balance error or dead. The spirit weapon also
         // needs the robot to be grounded.
@@ -286,7 +286,7 @@ public class BelvevexOTMController : BelvevexMovable
     /// <summary>
     /// 現在の武器の発射を止める。
     /// </summary>
-    public override void StopCurrentWep()
+    public virtual void StopCurrentWep()
     {
         m_bFiring = false;
         if (m_currWepArm == eArm.LEFT)
@@ -299,7 +299,7 @@ public class BelvevexOTMController : BelvevexMovable
     /// <summary>
     /// 使える状態の武器を発射する。
     /// </summary>
-    public override void FireEnabledWeps()
+    public virtual void FireEnabledWeps()
     {
         if (m_bRecovering || m_bStunned || m_bBalanceError || !m_bAlive)
             return;
@@ -310,7 +310,7 @@ public class BelvevexOTMController : BelvevexMovable
         if (m_enabledWepSP && m_grounded)
             m_wepSP.Fire();
     }
-    public override void FireEnabledAutoWeps()
+    public virtual void FireEnabledAutoWeps()
     {
         if (m_bRecovering || m_bStunned || m_bBalanceError || !m_bAlive)
             return;
@@ -321,7 +321,7 @@ public class BelvevexOTMController : BelvevexMovable
         if (m_enabledWepSP && m_grounded && m_wepSP.m_bHoldToFire)
             m_wepSP.Fire();
     }
-    public override void FireEnabledOneshotWeps()
+    public virtual void FireEnabledOneshotWeps()
     {
         if (m_bRecovering || m_bStunned || m_bBalanceError || !m_bAlive)
             return;
@@ -334,7 +334,7 @@ public class BelvevexOTMController : BelvevexMovable
         {
         }
     }
-    public override void StopEnabledWeps()
+    public virtual void StopEnabledWeps()
     {
         if (m_enabledWepL)
             m_wepL.StopFire();
@@ -346,7 +346,7 @@ public class BelvevexOTMController : BelvevexMovable
     /// <summary>
     /// Cycles LEFT, RIGHT, SPIRIT and back to LEFT, stopping the weapon being left.
     /// </summary>
-    public override eArm SwapWeapon()
+    public virtual eArm SwapWeapon()
     {
         if (m_currWepArm == eArm.LEFT)
         {
@@ -366,7 +366,7 @@ public class BelvevexOTMController : BelvevexMovable
         Debug.Log("Weapon equipped : " + m_currWepArm);
         return m_currWepArm;
     }
-    public override void SetCurrWepArm(eArm arm)
+    public virtual void SetCurrWepArm(eArm arm)
     {
         // Returning early when the arm is unchanged avoids stopping a weapon that is still in use.
         if (m_currWepArm == arm)
@@ -380,11 +380,11 @@ public class BelvevexOTMController : BelvevexMovable
         m_currWepArm = arm;
         Debug.Log("Weapon equipped : " + m_currWepArm);
     }
-    public override eArm GetCurrWepArm()
+    public virtual eArm GetCurrWepArm()
     {
         return m_currWepArm;
     }
-    public override void RecoverBP()
+    public virtual void RecoverBP()
     {
         if (m_bBalanceError || !m_bAlive || m_bStunned)
             return;
@@ -410,7 +410,7 @@ public class BelvevexOTMController : BelvevexMovable
         base.MoveHor(0.0f, 0.0f);
         m_OTM.SetMoveVec(Vector3.zero);
     }
-    public override void StopRecovery()
+    public virtual void StopRecovery()
     {
         m_bRecovering = false;
         m_bpRecoveryFactor = 0.0f;
@@ -420,7 +420,7 @@ public class BelvevexOTMController : BelvevexMovable
             m_recoveryEffect.transform.GetChild(1).particleEmitter.emit = false;
         }
     }
-    public override void StartSearch(GameObject obj)
+    public virtual void StartSearch(GameObject obj)
     {
         // This overload ignores immobility and the alive state of the target, unlike the array
         // overload.
@@ -435,7 +435,7 @@ public class BelvevexOTMController : BelvevexMovable
         }
     }
 
-    public override void StartSearch(GameObject[] objs)
+    public virtual void StartSearch(GameObject[] objs)
     {
         if (objs == null || m_bRecovering || m_bStunned
             || m_bBalanceError || m_bImmobile)
@@ -476,7 +476,7 @@ public class BelvevexOTMController : BelvevexMovable
         }
     }
 
-    protected override void Search()
+    protected virtual void Search()
     {
         Vector3 distVec = m_searchObj.transform.position - transform.position;
         Vector3 forward = transform.rotation * Vector3.forward;
@@ -529,7 +529,7 @@ public class BelvevexOTMController : BelvevexMovable
             m_bSearching = false;
     }
 
-    public override void StartBalanceError()
+    public virtual void StartBalanceError()
     {
         if (m_bBalanceError || m_bStunned || !m_bAlive || m_bBalanceErrorImmune)
             return;
@@ -566,7 +566,7 @@ public class BelvevexOTMController : BelvevexMovable
         m_baseJumpHeight = m_jumpEndHeight;
     }
 
-    protected override void BalanceError()
+    protected virtual void BalanceError()
     {
         base.RotateY(5);
         m_balErrorElapsed += Time.deltaTime;
@@ -585,7 +585,7 @@ public class BelvevexOTMController : BelvevexMovable
         m_jumpEndHeight = m_baseJumpHeight + offset;
     }
 
-    public override void StopBalanceError(bool recovery)
+    public virtual void StopBalanceError(bool recovery)
     {
         if (!m_bBalanceError)
             return;
@@ -610,7 +610,7 @@ public class BelvevexOTMController : BelvevexMovable
             m_OTM.StartStun();
         }
     }
-    public override void StartStun(float time)
+    public virtual void StartStun(float time)
     {
         m_bStunned = true;
         m_stunTimer = 0.0f;
@@ -627,7 +627,7 @@ public class BelvevexOTMController : BelvevexMovable
             m_fxStun.transform.GetChild(1).particleEmitter.emit = true;
         }
     }
-    public override void StartImmobile(float time)
+    public virtual void StartImmobile(float time)
     {
         m_bImmobile = true;
         m_currImmobileTime = 0.0f;
@@ -636,13 +636,13 @@ public class BelvevexOTMController : BelvevexMovable
         rigidbody.angularVelocity = Vector3.zero;
         base.MoveHor(0.0f, 0.0f);
     }
-    public override void TakeKnockback(eKnockback knockback)
+    public virtual void TakeKnockback(eKnockback knockback)
     {
         // Passing its own position gives a zero push direction, so only the velocity scaling and
         // spin apply.
         TakeKnockback(knockback, transform.position);
     }
-    public override void TakeKnockback(eKnockback knockback, Vector3 vec)
+    public virtual void TakeKnockback(eKnockback knockback, Vector3 vec)
     {
         if (!m_bAlive || m_bImmobile || m_bKnockbackImmune)
             return;
@@ -672,14 +672,14 @@ public class BelvevexOTMController : BelvevexMovable
         tempTorque *= mult;
         rigidbody.AddTorque(Vector3.up * tempTorque, ForceMode.VelocityChange);
     }
-    public override void EndKnockback()
+    public virtual void EndKnockback()
     {
         m_bKnockback = false;
         m_knockbackTimeLeft = 0.0f;
         m_currDrag = m_dragCoeff;
         m_limitVelo = true;
     }
-    public override void StopAll()
+    public virtual void StopAll()
     {
         m_wepL.StopFire();
         m_wepR.StopFire();
@@ -749,86 +749,86 @@ public class BelvevexOTMController : BelvevexMovable
                 Debug.Log("Can't jump, not enough BP");
         }
     }
-    public override float GetHP()
+    public virtual float GetHP()
     {
         return m_HP;
     }
-    public override float GetBP()
+    public virtual float GetBP()
     {
         return m_BP;
     }
-    public override float GetMaxHP()
+    public virtual float GetMaxHP()
     {
         return m_maxHP;
     }
-    public override void SetMaxHP(float max)
+    public virtual void SetMaxHP(float max)
     {
         m_maxHP = max;
     }
-    public override void SetHPHandicap(float handicap)
+    public virtual void SetHPHandicap(float handicap)
     {
         // Scales both current and maximum HP so the HP percentage stays unchanged.
         m_maxHP *= handicap;
         m_HP *= handicap;
     }
-    public override float GetHPPercentage()
+    public virtual float GetHPPercentage()
     {
         // Divides by m_maxHP, which is zero until an OTM's stats are read.
         return m_HP / m_maxHP;
     }
-    public override float GetBPPercentage()
+    public virtual float GetBPPercentage()
     {
         return m_BP / m_OTM.m_maxBP;
     }
-    public override float GetChargePercentage()
+    public virtual float GetChargePercentage()
     {
         return m_chargeTime / m_OTM.m_spChargeTime;
     }
-    public override bool GetBalanceError()
+    public virtual bool GetBalanceError()
     {
         return m_bBalanceError;
     }
-    public override bool IsSearching()
+    public virtual bool IsSearching()
     {
         return m_bSearching;
     }
-    public override bool IsAlive()
+    public virtual bool IsAlive()
     {
         return m_bAlive;
     }
-    public override bool IsCharging()
+    public virtual bool IsCharging()
     {
         return m_bCharging;
     }
-    public override bool IsFiring()
+    public virtual bool IsFiring()
     {
         return m_bFiring;
     }
-    public override bool IsRecovering()
+    public virtual bool IsRecovering()
     {
         return m_bRecovering;
     }
-    public override bool IsDeathOver()
+    public virtual bool IsDeathOver()
     {
         return (m_deathTimer >= m_deathTime);
     }
-    public override void SetVisible(bool visible)
+    public virtual void SetVisible(bool visible)
     {
         m_bVisible = visible;
     }
-    public override bool GetVisible()
+    public virtual bool GetVisible()
     {
         return m_bVisible;
     }
-    public override bool GetJumpEnabled()
+    public virtual bool GetJumpEnabled()
     {
         return (m_BP >= m_OTM.m_jumpBP);
     }
-    public override bool GetSearchEnabled()
+    public virtual bool GetSearchEnabled()
     {
         return (m_BP >= m_OTM.m_searchBP);
     }
-    public override BelvevexWepBase GetCurrentWeapon()
+    public virtual BelvevexWepBase GetCurrentWeapon()
     {
         switch (m_currWepArm)
         {
@@ -841,31 +841,31 @@ public class BelvevexOTMController : BelvevexMovable
         }
         return null;
     }
-    public override Vector3 GetCurrentMovCommand()
+    public virtual Vector3 GetCurrentMovCommand()
     {
         return m_vecMovCommand;
     }
-    public override void SetFreezeRot(bool freeze)
+    public virtual void SetFreezeRot(bool freeze)
     {
         m_bFreezeRot = freeze;
     }
-    public override void SetInvulnerable(bool invulnerable)
+    public virtual void SetInvulnerable(bool invulnerable)
     {
         m_bInvulnerable = invulnerable;
     }
-    public override void SetZombie(bool zombie)
+    public virtual void SetZombie(bool zombie)
     {
         m_bZombie = zombie;
     }
-    public override void SetKnockbackImmune(bool immune)
+    public virtual void SetKnockbackImmune(bool immune)
     {
         m_bKnockbackImmune = immune;
     }
-    public override void SetBalanceErrorImmune(bool immune)
+    public virtual void SetBalanceErrorImmune(bool immune)
     {
         m_bBalanceErrorImmune = immune;
     }
-    public override void SetWepEnabled(eArm arm, bool enabled)
+    public virtual void SetWepEnabled(eArm arm, bool enabled)
     {
         switch (arm)
         {
@@ -881,7 +881,7 @@ public class BelvevexOTMController : BelvevexMovable
         }
 
     }
-    public override bool GetWepEnabled(eArm arm)
+    public virtual bool GetWepEnabled(eArm arm)
     {
         switch (arm)
         {
@@ -894,7 +894,7 @@ public class BelvevexOTMController : BelvevexMovable
         }
         return false;
     }
-    public override bool IsReloading(eArm arm)
+    public virtual bool IsReloading(eArm arm)
     {
         switch (arm)
         {
@@ -907,7 +907,7 @@ public class BelvevexOTMController : BelvevexMovable
         }
         return false;
     }
-    public override bool IsEnabledWepReloading()
+    public virtual bool IsEnabledWepReloading()
     {
         return (
             (m_enabledWepL && m_wepL.IsReloading()) ||
@@ -915,14 +915,14 @@ public class BelvevexOTMController : BelvevexMovable
             (m_enabledWepSP && m_wepSP.IsReloading())
             );
     }
-    public override bool TookHPDamage()
+    public virtual bool TookHPDamage()
     {
         // Reading the flag clears it, so each hit is reported to only one caller.
         bool ret = m_bTookHPDamage;
         m_bTookHPDamage = false;
         return ret;
     }
-    public override void TakeHPDamage(float dam)
+    public virtual void TakeHPDamage(float dam)
     {
         if (m_bInvulnerable)
             return;
@@ -941,7 +941,7 @@ public class BelvevexOTMController : BelvevexMovable
         m_bTookHPDamage = true;
     }
 
-    public override void TakeBPDamage(float dam)
+    public virtual void TakeBPDamage(float dam)
     {
         if (m_bInvulnerable)
             return;
@@ -956,20 +956,20 @@ public class BelvevexOTMController : BelvevexMovable
         }
 
     }
-    public override float UseBP(float use)
+    public virtual float UseBP(float use)
     {
         m_BP -= use;
         if (m_BP < 0.0f)
             m_BP = 0.0f;
         return m_BP;
     }
-    public override void ResetCharge()
+    public virtual void ResetCharge()
     {
         m_chargeTime = 0.0f;
         m_bCharging = false;
         m_bChargeSounded = false;
     }
-    public override bool ChargeSP()
+    public virtual bool ChargeSP()
     {
         m_chargeTime += Time.deltaTime;
         m_bCharging = true;
@@ -988,11 +988,11 @@ public class BelvevexOTMController : BelvevexMovable
         }
         return false;
     }
-    public override float GetChargeDone()
+    public virtual float GetChargeDone()
     {
         return m_chargeTime / m_OTM.m_spChargeTime;
     }
-    public override float HoldFullCharge()
+    public virtual float HoldFullCharge()
     {
         // Per-second drain while holding a full charge, clamped at 0. It never triggers a balance
         // error itself.
@@ -1001,14 +1001,14 @@ public class BelvevexOTMController : BelvevexMovable
             m_BP = 0.0f;
         return m_BP;
     }
-    public override float UseSP()
+    public virtual float UseSP()
     {
         m_BP -= m_OTM.m_spUseBP * Time.deltaTime;
         if (m_BP < 0.0f)
             m_BP = 0.0f;
         return m_BP;
     }
-    protected override void Kill()
+    protected virtual void Kill()
     {
         // Guarding on m_bAlive makes repeated lethal damage run the death sequence only once.
         if (!m_bAlive)
@@ -1041,7 +1041,7 @@ public class BelvevexOTMController : BelvevexMovable
             RigidbodyConstraints.FreezePositionZ |
             RigidbodyConstraints.FreezeRotationY;
     }
-    protected override void StartDeathTimer()
+    protected virtual void StartDeathTimer()
     {
         m_deathTimer = 0.0f;
     }

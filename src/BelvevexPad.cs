@@ -88,12 +88,12 @@ public class BelvevexPad : BelvevexGUIButton
 		}
 	}
 
-	public override Vector2 GetPadVec()
+	public virtual Vector2 GetPadVec()
 	{
 		return m_padVec;
 	}
 
-	public override Vector2 GetPadRelDownPos()
+	public virtual Vector2 GetPadRelDownPos()
 	{
 		Vector2 vec;
 		vec = default(Vector2);
@@ -106,7 +106,7 @@ public class BelvevexPad : BelvevexGUIButton
 		return vec;
 	}
 
-	public override Vector2 GetRelTrackVec()
+	public virtual Vector2 GetRelTrackVec()
 	{
 		Vector2 vec;
 		vec = default(Vector2);
@@ -124,7 +124,7 @@ public class BelvevexPad : BelvevexGUIButton
 		return vec;
 	}
 
-    protected override void CalcPadVec(Vector2 vec)
+    protected virtual void CalcPadVec(Vector2 vec)
     {
         Vector2 vecdiff = vec - m_vecCenter;
         float fMag = Mathf.Clamp(vecdiff.magnitude, m_respMinRad, m_padRadius);

@@ -19,7 +19,7 @@ public class BelvevexPlayer : BelvevexOTMController
     {
     }
 
-    public override void Start()
+    public virtual void Start()
     {
     }
 
@@ -37,7 +37,7 @@ public class BelvevexPlayer : BelvevexOTMController
         m_cameraTarget.transform.localEulerAngles = localEulerAngles2;
     }
 
-    public override void Update()
+    public virtual void Update()
     {
     }
 
@@ -53,7 +53,7 @@ public class BelvevexPlayer : BelvevexOTMController
         Targeting();
     }
 
-    protected override void Targeting()
+    protected virtual void Targeting()
     {
         // A destroyed or cleared target tests false, so a new nearest enemy is searched for only
         // when none is held.
@@ -146,7 +146,7 @@ public class BelvevexPlayer : BelvevexOTMController
     /// Returns the nearest enemy-layer collider within 200 units that is both inside the track box
     /// and in front of the player, or null if none qualifies.
     /// </summary>
-    protected override GameObject AcquireTarget()
+    protected virtual GameObject AcquireTarget()
     {
         int mask = 1 << (LayerMask.NameToLayer("Enemy") & 31);
         Collider[] array = Physics.OverlapSphere(transform.position, 200f, mask);
@@ -200,13 +200,13 @@ public class BelvevexPlayer : BelvevexOTMController
         return result;
     }
 
-    protected override void FireL()
+    protected virtual void FireL()
     {
         if ((bool)m_wepL)
             m_wepL.Fire();
     }
 
-    protected override void FireR()
+    protected virtual void FireR()
     {
         if ((bool)m_wepR)
             m_wepR.Fire();
@@ -215,13 +215,13 @@ public class BelvevexPlayer : BelvevexOTMController
     /// <summary>
     /// True when the world point projects into the screen area of GUI button 11.
     /// </summary>
-    protected override bool InTrackBox(Vector3 vec)
+    protected virtual bool InTrackBox(Vector3 vec)
     {
         Vector3 vector = BelvevexGame.GetGUI().GetCamera().WorldToScreenPoint(vec);
         return BelvevexGame.GetGUI().GetGUIButton(11).HitTest((Vector2)vector);
     }
 
-    protected override bool InFront(Vector3 vec)
+    protected virtual bool InFront(Vector3 vec)
     {
         // A positive dot product with the player's forward means the point lies in the front
         // half-space; points exactly beside count as behind.

@@ -30,7 +30,7 @@ public class BelvevexProjRocket : BelvevexProjBase
 		Init();
 	}
 
-	public override void OnDisable () {
+	public virtual void OnDisable () {
 		
 	}
 	
@@ -112,7 +112,7 @@ public class BelvevexProjRocket : BelvevexProjBase
 
 	}
 
-	public override void StopAll () {
+	public virtual void StopAll () {
 		//パーティクル停止
 		m_Effect.transform.GetChild(1).particleEmitter.emit = false;
 
@@ -129,7 +129,7 @@ public class BelvevexProjRocket : BelvevexProjBase
 		m_Body.SetActiveRecursively(false);
 		
 	}
-	public override void SetInitialVelocity(){
+	public virtual void SetInitialVelocity(){
 
 		//移動力
 		Vector3	force = transform.rotation * Vector3.up * m_velocity ;
@@ -138,13 +138,13 @@ public class BelvevexProjRocket : BelvevexProjBase
 
 		rigidbody.AddForce(force, ForceMode.VelocityChange);
 	}
-	override public void SetTarget(Vector3 vec){
+	virtual public void SetTarget(Vector3 vec){
 		m_vecTarget  = vec;
 	}
-	public  override void SetLocked(bool locked){
+	public  virtual void SetLocked(bool locked){
 		m_bLocked = locked;
 	}
-	public override void SetHoming(bool homing){
+	public virtual void SetHoming(bool homing){
 		m_bHoming = homing;
 	}
 	

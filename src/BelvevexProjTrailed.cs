@@ -92,7 +92,7 @@ public class BelvevexProjTrailed : BelvevexProjBase
 	///<summary>
 	/// 消失処理
 	///</summary>
-	protected override void StopAll()
+	protected virtual void StopAll()
 	{
 	//移動停止
 		rigidbody.velocity = new Vector3(0,0,0);

@@ -19,7 +19,7 @@ public class BelvevexWepMachinegun : BelvevexWepBase
 		this.m_trackMinDist = (float)0.1;
 	}
 	
-	protected override bool LaunchProjectile()
+	public override bool LaunchProjectile()
 	{
 		if (!base.LaunchProjectile())
 		{

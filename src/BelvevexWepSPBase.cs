@@ -121,7 +121,7 @@ public class BelvevexWepSPBase : BelvevexWepBase
 		}
 	}
 	
-	protected override void Charge()
+	protected virtual void Charge()
 	{
 		if (this.m_chargingEffect && !this.m_chargingFx)
 		{
@@ -163,7 +163,7 @@ public class BelvevexWepSPBase : BelvevexWepBase
 		}
 	}
 	
-	public override bool IsCharged()
+	public virtual bool IsCharged()
 	{
 		return this.m_bFullCharge;
 	}
@@ -207,7 +207,7 @@ public class BelvevexWepSPBase : BelvevexWepBase
 		}
 	}
 	
-	public override void Firing()
+	public virtual void Firing()
 	{
 		this.m_currFireTime += global::UnityEngine.Time.deltaTime;
 		// Fire time is clamped at m_fireTime so subclasses comparing against it see an exact end
@@ -227,7 +227,7 @@ public class BelvevexWepSPBase : BelvevexWepBase
 	{
 	}
 	
-	public override void Retracting()
+	public virtual void Retracting()
 	{
 	}
 	

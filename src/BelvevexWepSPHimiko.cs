@@ -30,7 +30,7 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 	/// <summary>
 	/// Extend and retract only change the state here, so this weapon plays no arm animation.
 	/// </summary>
-	protected override void ExtendWep()
+	public override void ExtendWep()
 	{
 		this.m_wepState = eWepState.Extend;
 	}
@@ -119,7 +119,7 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 	/// <summary>
 	/// Recursively sets one shader on every material of this transform and all its descendants.
 	/// </summary>
-	protected override void SetAllShaders(global::UnityEngine.Transform obj, string str)
+	protected virtual void SetAllShaders(global::UnityEngine.Transform obj, string str)
 	{
 		if (obj.renderer)
 		{
@@ -149,7 +149,7 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 		}
 	}
 	
-	protected override void SetAllAlpha(global::UnityEngine.Transform obj, float alpha)
+	protected virtual void SetAllAlpha(global::UnityEngine.Transform obj, float alpha)
 	{
 		if (obj.renderer)
 		{

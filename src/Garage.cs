@@ -294,7 +294,7 @@ public class Garage : MonoBehaviour
             {
                 // Carry-over HP is remaining HP plus the life bonus, capped at 9999. Example: 9800
                 // + 300 = 10100, stored as 9999.
-                uint    hp  = BelvevexUserOptions.GetMatchRecord().m_remainingHP + (uint)m_survival_life_up;
+                uint    hp  = (uint)BelvevexUserOptions.GetMatchRecord().m_remainingHP + (uint)m_survival_life_up;
  
                 if(hp >= 10000)
                     hp = 9999;
@@ -403,7 +403,7 @@ public class Garage : MonoBehaviour
         {
             case ekyGarageFlow.Start:
                 {
-                    m_SoundID = m_SoundManager.play( (int)kySoundList.BGM_PREPARE, true );
+                    m_SoundID = m_SoundManager.play( (int)kySoundList.BGM_Garage, true );
 
                     m_Frame = 0;
                     m_SpriteControl[33].play( 100 );

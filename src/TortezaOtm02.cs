@@ -69,7 +69,7 @@ public class TortezaOtm02 : BelvevexOtmBase
 		}
 	}
 
-	public override void SetBase2RotFactor(float factor)
+	public virtual void SetBase2RotFactor(float factor)
 	{
 		// Factor 0.5 with speed 90 gives 45 degrees per second.
 		m_base2CurrSpeed = m_base2RotSpeed * factor;

@@ -38,7 +38,7 @@ public class TortezaOtm05 : BelvevexOtmBase
 		}
 	}
 
-	public override void LateUpdate(){
+	public virtual void LateUpdate(){
 		Transform tra= null;
 		float fOffOar = 0;
 		

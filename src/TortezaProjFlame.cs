@@ -45,7 +45,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 
@@ -62,7 +62,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 	/// <summary>
 	/// 発射時の初期化を行います。
 	/// </summary>
-	public override void ShotInit() {
+	public virtual void ShotInit() {
 		SetFlameActive(true);
 	
 		// Total life = view × count + gap × (count − 1). With the defaults, 0.7×4 + 0.35×3 = 3.85
@@ -218,7 +218,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 			if(m_owner == BelvevexGame.GetPlayer()) {
 				// Hit voice index = NAVI_P_HIT + weapon slot + 1, so enum order must follow weapon
 				// order.
-				int se_no = (int)kyHudList.NAVI_P_HIT + (int)m_arm + 1;
+				int se_no = (int)kyHudList.Hit_B + (int)m_arm + 1;
 				BelvevexGame.GetHUD().play((kyHudList)se_no, 0);
 			}
 
@@ -235,7 +235,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 	/// <summary>
 	/// 撃ち出す速度の初期化
 	/// </summary>
-	public override void SetInitialVelocity() {
+	public virtual void SetInitialVelocity() {
 		var force = transform.rotation * Vector3.up;
 		
 		// ノンキネマティック指定だったら、速度を一度ゼロにしておく

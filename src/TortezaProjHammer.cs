@@ -20,7 +20,7 @@ public class TortezaProjHammer : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 

@@ -30,7 +30,7 @@ public class TortezaProjMechPitcher : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 
@@ -101,7 +101,7 @@ public class TortezaProjMechPitcher : BelvevexProjBase {
 
 			// ナビ
 			if(m_owner == BelvevexGame.GetPlayer()) {
-				int se_no = (int)kyHudList.NAVI_P_HIT + (int)m_arm + 1;
+				int se_no = (int)kyHudList.Hit_B + (int)m_arm + 1;
 				BelvevexGame.GetHUD().play((kyHudList)se_no, 0);
 			}
 

@@ -17,7 +17,7 @@ public class TortezaProjMegaPon : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 

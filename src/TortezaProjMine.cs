@@ -27,7 +27,7 @@ public class TortezaProjMine : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 
@@ -108,7 +108,7 @@ public class TortezaProjMine : BelvevexProjBase {
 
 			// ナビ
 			if(m_owner == BelvevexGame.GetPlayer()) {
-				int se_no = (int)kyHudList.NAVI_P_HIT + (int)m_arm + 1;
+				int se_no = (int)kyHudList.Hit_B + (int)m_arm + 1;
 				BelvevexGame.GetHUD().play((kyHudList)se_no, 0);
 			}
 
@@ -183,7 +183,7 @@ public class TortezaProjMine : BelvevexProjBase {
 	/// <summary>
 	/// 敵の設定を行います。
 	/// </summary>
-	public override void SetEnemyTrans () {
+	public virtual void SetEnemyTrans () {
 		int layer_mask;
 
 		if(m_owner.layer == LayerMask.NameToLayer("Player")) {

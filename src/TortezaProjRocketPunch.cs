@@ -15,7 +15,7 @@ public class TortezaProjRocketPunch : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 
@@ -44,7 +44,7 @@ public class TortezaProjRocketPunch : BelvevexProjBase {
 	/// <summary>
 	/// 撃ち出す速度の初期化
 	/// </summary>
-	public override void SetInitialVelocity() {
+	public virtual void SetInitialVelocity() {
 		// The launch vector has length 1, so the velocity change is 1 unit along local up.
 		var force = transform.rotation * Vector3.up;
 		
@@ -60,7 +60,7 @@ public class TortezaProjRocketPunch : BelvevexProjBase {
 	/// Sets the homing.
 	/// </summary>
 	/// <param name="homing">If set to <c>true</c> homing.</param>
-	public override void SetHoming(
+	public virtual void SetHoming(
 		  bool homing
 	) {
 		m_bHoming = homing;

@@ -24,7 +24,7 @@ public class TortezaProjSPDrill : BelvevexProjBase {
 	/// <summary>
 	/// Ons the disable.
 	/// </summary>
-	public override void OnDisable() {
+	public virtual void OnDisable() {
 
 	}
 
@@ -38,7 +38,7 @@ public class TortezaProjSPDrill : BelvevexProjBase {
 	/// <summary>
 	/// 指定したオブジェクトへホーミングします。
 	/// </summary>
-	protected override void RockOn () {
+	protected virtual void RockOn () {
 		Vector3 target_vec;
 		Vector3 target;
 		Vector3 out_vec = Vector3.zero;
@@ -103,7 +103,7 @@ public class TortezaProjSPDrill : BelvevexProjBase {
 	/// <summary>
 	/// 撃ち出す速度の初期化
 	/// </summary>
-	public override void SetInitialVelocity() {
+	public virtual void SetInitialVelocity() {
 		var force = transform.rotation * Vector3.up;
 		
 		// ノンキネマティック指定だったら、速度を一度ゼロにしておく
@@ -118,7 +118,7 @@ public class TortezaProjSPDrill : BelvevexProjBase {
 	/// Sets the homing.
 	/// </summary>
 	/// <param name="homing">If set to <c>true</c> homing.</param>
-	public override void SetHoming(
+	public virtual void SetHoming(
 		  bool homing
 	) {
 		m_bHoming = homing;

@@ -20,7 +20,7 @@ public class TortezaProjSPMissile : BelvevexProjBase
 	{
 		Init();
 	}
-	public override void OnDisable()
+	public virtual void OnDisable()
 	{
 	} 
 
@@ -36,7 +36,7 @@ public class TortezaProjSPMissile : BelvevexProjBase
 	}
 	
 
-	protected override void RockOn()
+	protected virtual void RockOn()
 	{
 		Vector3	TargetDir=new Vector3();
 		Vector3	TargetPos=new Vector3();
@@ -117,7 +117,7 @@ public class TortezaProjSPMissile : BelvevexProjBase
 	}
 
 
-	public override	void	SetInitialVelocity()
+	public virtual	void	SetInitialVelocity()
 	{	
 		// Launch is straight along the spawn rotation's up axis at unit speed; the forward speed
 		// is taken from m_vecInitVelo later in Update.
@@ -129,7 +129,7 @@ public class TortezaProjSPMissile : BelvevexProjBase
 	}
 
 
-	public override void SetHoming(bool homing)
+	public virtual void SetHoming(bool homing)
 	{
 		m_bHoming=homing;
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class TortezaWepBowGun : BelvevexWepBase {
 
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

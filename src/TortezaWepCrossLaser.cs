@@ -19,7 +19,7 @@ public class TortezaWepCrossLaser : BelvevexWepBase {
 		base.Init();
 	}
 
-    protected override void ExtendWep()
+    public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -38,7 +38,7 @@ public class TortezaWepCrossLaser : BelvevexWepBase {
  	   // after extending, depending on its sign.
  	   m_lastFire = Time.time - m_delay_ofs;
     }
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

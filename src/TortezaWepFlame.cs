@@ -20,7 +20,7 @@ public class TortezaWepFlame : BelvevexWepBase {
 		base.Init();
 	}
 
-    protected override void ExtendWep()
+    public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -37,7 +37,7 @@ public class TortezaWepFlame : BelvevexWepBase {
 	   m_lastFire = Time.time;
     }
 
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 
 		if(!base.LaunchProjectile())

@@ -13,7 +13,7 @@ public class TortezaWepHammer : BelvevexWepBase {
 		base.Init();
 	}
 
-    protected override void ExtendWep()
+    public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -28,7 +28,7 @@ public class TortezaWepHammer : BelvevexWepBase {
 
 	   m_lastFire = Time.time;
     }
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 
 		if(!base.LaunchProjectile())

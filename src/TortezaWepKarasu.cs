@@ -7,7 +7,7 @@ public class TortezaWepKarasu : BelvevexWepBase {
 	public	int	m_shot_cnt;
 
 
-	protected override void ExtendWep()
+	public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -25,7 +25,7 @@ public class TortezaWepKarasu : BelvevexWepBase {
 		m_lastFire = Time.time;
     }
 
-  	protected override bool	LaunchProjectile()
+  	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

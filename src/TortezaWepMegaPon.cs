@@ -15,7 +15,7 @@ public class TortezaWepMegaPon : BelvevexWepBase {
 	}
 
 
-	protected override void ExtendWep()
+	public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -31,7 +31,7 @@ public class TortezaWepMegaPon : BelvevexWepBase {
 		m_lastFire = Time.time;
     }
 
-  	protected override bool	LaunchProjectile()
+  	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

@@ -18,7 +18,7 @@ public class TortezaWepMine : BelvevexWepBase {
 		base.Init();
 	}
 
-	protected override void ExtendWep()
+	public override void ExtendWep()
     {
 		Debug.Log("extend");
         m_wepState = eWepState.Extend;
@@ -33,7 +33,7 @@ public class TortezaWepMine : BelvevexWepBase {
         
 		m_lastFire = Time.time;
     }
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 
 		if(!base.LaunchProjectile())

@@ -20,7 +20,7 @@ public class TortezaWepPileBunker : BelvevexWepBase {
 		base.Init();
 	}
 
-    protected override void ExtendWep()
+    public override void ExtendWep()
     {
 
         m_wepState = eWepState.Extend;
@@ -38,7 +38,7 @@ public class TortezaWepPileBunker : BelvevexWepBase {
 	   m_lastFire = Time.time;
     }
 
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

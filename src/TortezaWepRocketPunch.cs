@@ -74,7 +74,7 @@ public class TortezaWepRocketPunch : BelvevexWepBase {
       else m_bLockedOn = false;
   }
 
-	protected override bool	LaunchProjectile()
+	public override bool	LaunchProjectile()
 	{
 		if(!base.LaunchProjectile())
 		{

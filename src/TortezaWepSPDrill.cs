@@ -10,7 +10,7 @@ public class TortezaWepSPDrill : BelvevexWepSPBase {
 		base.StopFire();
 
 	
-		((TortezaOtm02)(((BelvevexOTMController)((BelvevexWepBase)(this)).m_ownerOTM.m_OTM).GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(1f);
+		((TortezaOtm02)(this.m_ownerOTM.m_OTM.GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(1f);
 
 	}
 	// 魂ののゲージチャージフェイズ
@@ -18,7 +18,7 @@ public class TortezaWepSPDrill : BelvevexWepSPBase {
 	{
 		
 		base.Charge();
-		((TortezaOtm02)(((BelvevexOTMController)((BelvevexWepBase)(this)).m_ownerOTM.m_OTM).GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(1+((BelvevexWepSPBase)this).m_ownerOTM.GetChargeDone());
+		((TortezaOtm02)(this.m_ownerOTM.m_OTM.GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(1+this.m_ownerOTM.GetChargeDone());
 	}
 	public override bool LaunchProjectile()
 	{
@@ -83,7 +83,7 @@ public class TortezaWepSPDrill : BelvevexWepSPBase {
 	public override void Firing()
 	{
 		base.Firing();
-		((TortezaOtm02)(((BelvevexOTMController)((BelvevexWepBase)(this)).m_ownerOTM.m_OTM).GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(0f);
+		((TortezaOtm02)(this.m_ownerOTM.m_OTM.GetComponent(typeof(TortezaOtm02)))).SetBase2RotFactor(0f);
 		// m_fireTime must be non-zero, or the sink weight becomes infinite or NaN.
 		float	sinkweight=m_currFireTime/m_fireTime;
 				((BelvevexOtmBase)GetComponent(typeof(BelvevexOtmBase))).SetBaseHeight(-sinkweight-2);

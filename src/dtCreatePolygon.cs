@@ -115,7 +115,7 @@ public class dtCreatePolygon : MonoBehaviour
 							}
 							phase = 3;
 							poly1_tar_time = 0;
-							m_sound_manager.play(44);
+							m_sound_manager.play(44, false);
 						}
 					}
 				}
@@ -176,11 +176,11 @@ public class dtCreatePolygon : MonoBehaviour
 				poly1_hahen_trans.position = poly1_trans.position;
 				poly1_tar_time = 0;
 				phase = 5;
-				m_sound_manager.play(49);
+				m_sound_manager.play(49, false);
 			}
 			else{
 				phase = 2;
-				m_sound_manager.play(42);
+				m_sound_manager.play(42, false);
 			}
 			//直ちに回転を止める
 			poly1_trans.localEulerAngles = Vector3.Lerp(poly1_trans.localEulerAngles,Vector3.zero,1f);
