@@ -401,6 +401,9 @@ namespace UnityEngine
 
     public class AsyncOperation
     {
+        internal string m_scene;
+        internal bool m_additive;
+        internal float m_readyAt;
         public bool isDone;
         public float progress { get { return isDone ? 1f : 0f; } }
     }

@@ -16,7 +16,7 @@ namespace UnityEngine
         static readonly HashSet<Component> s_started = new HashSet<Component>();
         static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
         static List<Component> s_deferred;
-        static readonly List<KeyValuePair<string, AsyncOperation>> s_loads = new List<KeyValuePair<string, AsyncOperation>>();
+        static readonly List<AsyncOperation> s_loads = new List<AsyncOperation>();
         static float s_fixedTime;
 
         /// <summary>Builds the objects of a scene by name and says whether it knows that name; the host sets it.</summary>
@@ -88,8 +88,12 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>While set, new objects are prefabs: kept out of the scene, never woken, only copied by Instantiate.</summary>
+        public static bool BuildingPrefab;
+
         internal static void Wake(Component c)
         {
+            if (c.gameObject.m_prefab) return;
             if (s_deferred != null) { s_deferred.Add(c); return; }
             if (!c.gameObject.m_active) return;
             Awake(c);
@@ -116,6 +120,7 @@ namespace UnityEngine
 
         internal static void ActiveChanged(GameObject go)
         {
+            if (go.m_prefab) return;
             foreach (Component c in go.m_components.ToArray())
             {
                 if (!go.m_active) { Disable(c); continue; }
@@ -148,6 +153,8 @@ namespace UnityEngine
         internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
         {
             GameObject src = original is Component ? ((Component)original).gameObject : (GameObject)original;
+            bool prefab = BuildingPrefab;
+            BuildingPrefab = false;
             var map = new Dictionary<object, object>();
             bool outer = s_deferred == null;
             if (outer) BeginLoad();
@@ -158,12 +165,13 @@ namespace UnityEngine
             if (position.HasValue) copy.transform.position = position.Value;
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             if (outer) EndLoad();
+            BuildingPrefab = prefab;
             return (Object)map[original];
         }
 
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map)
         {
-            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer, m_active = src.m_active };
+            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer, m_active = src.m_active || (parent == null && src.m_prefab) };
             map[src] = go;
             Transform t = go.transform;
             t.localPosition = src.transform.localPosition;
@@ -308,24 +316,25 @@ namespace UnityEngine
 
         // ---- scenes ----
 
-        internal static AsyncOperation QueueLoad(string name, bool additive)
+        /// <summary>How long an asynchronous load takes, in seconds of real time.</summary>
+        public static float AsyncLoadSeconds = 0.5f;
+
+        internal static AsyncOperation QueueLoad(string name, bool additive, bool async)
         {
-            var op = new AsyncOperation();
-            s_loads.Add(new KeyValuePair<string, AsyncOperation>((additive ? "+" : "") + name, op));
+            var op = new AsyncOperation { m_scene = name, m_additive = additive, m_readyAt = Time.realtimeSinceStartup + (async ? AsyncLoadSeconds : 0f) };
+            s_loads.Add(op);
             return op;
         }
 
-        /// <summary>Loads the queued scenes: a plain load first destroys every object there is.</summary>
+        /// <summary>Loads the queued scenes whose time has come: a plain load first destroys every object there is.</summary>
         public static void DoLoads()
         {
-            while (s_loads.Count > 0)
+            foreach (AsyncOperation op in s_loads.ToArray())
             {
-                KeyValuePair<string, AsyncOperation> load = s_loads[0];
-                s_loads.RemoveAt(0);
-                bool additive = load.Key.StartsWith("+");
-                string name = additive ? load.Key.Substring(1) : load.Key;
-                LoadNow(name, additive);
-                load.Value.isDone = true;
+                if (op.m_readyAt > Time.realtimeSinceStartup) continue;
+                s_loads.Remove(op);
+                LoadNow(op.m_scene, op.m_additive);
+                op.isDone = true;
             }
         }
 

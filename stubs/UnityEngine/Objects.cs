@@ -52,6 +52,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> m_components = new List<Component>();
         internal bool m_active = true;
+        internal bool m_prefab;
         public string tag = "Untagged";
         public int layer;
 
@@ -59,8 +60,9 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
+            m_prefab = Engine.BuildingPrefab;
             AddComponent(typeof(Transform));
-            Engine.Register(this);
+            if (!m_prefab) Engine.Register(this);
         }
 
         public Transform transform { get { return (Transform)m_components[0]; } }

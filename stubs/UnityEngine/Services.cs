@@ -156,10 +156,10 @@ namespace UnityEngine
         }
 
         public static string loadedLevelName { get { return Engine.LoadedLevelName; } }
-        public static void LoadLevel(string name) { Engine.QueueLoad(name, false); }
-        public static void LoadLevelAdditive(string name) { Engine.QueueLoad(name, true); }
-        public static AsyncOperation LoadLevelAsync(string name) { return Engine.QueueLoad(name, false); }
-        public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Engine.QueueLoad(name, true); }
+        public static void LoadLevel(string name) { Engine.QueueLoad(name, false, false); }
+        public static void LoadLevelAdditive(string name) { Engine.QueueLoad(name, true, false); }
+        public static AsyncOperation LoadLevelAsync(string name) { return Engine.QueueLoad(name, false, true); }
+        public static AsyncOperation LoadLevelAdditiveAsync(string name) { return Engine.QueueLoad(name, true, true); }
     }
 
     /// <summary>Ints, floats and strings kept in a text file: BELVEVEX_PREFS names it, PlayerPrefs.txt in the working folder by default.</summary>

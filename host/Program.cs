@@ -1,0 +1,143 @@
+// The start: plays the engine's part. It builds the scenes the game loads by name, runs them frame
+// by frame at 30 frames a second and takes the player's input as typed commands, one a line.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public class Host
+{
+    public const float FrameTime = 1f / 30f;
+    readonly TextWriter m_out;
+    string m_shownScene = "";
+
+    public Host(TextWriter output)
+    {
+        m_out = output;
+        Debug.Out = output;
+        Engine.SceneBuilder = Build;
+    }
+
+    static bool Build(string name)
+    {
+        Ui.Reset();
+        switch (name)
+        {
+            case "Title": TitleScene.Build(); return true;
+            default: return false;
+        }
+    }
+
+    /// <summary>Loads the first scene, as the game starts.</summary>
+    public void Start(string scene = "Title")
+    {
+        Engine.LoadNow(scene, false);
+        Frames(1);
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.Frame(FrameTime);
+            if (Engine.LoadedLevelName != m_shownScene)
+            {
+                m_shownScene = Engine.LoadedLevelName;
+                m_out.WriteLine("Scene " + m_shownScene);
+                ListTargets();
+            }
+        }
+    }
+
+    public void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Round(seconds / FrameTime))); }
+
+    void ListTargets()
+    {
+        foreach (var t in Ui.Targets) m_out.WriteLine("  " + t.Key + " " + t.Value());
+    }
+
+    /// <summary>A point given as "x y" in screen pixels from the bottom left, or the centre of a named control.</summary>
+    Vector2 Point(string[] a, int at)
+    {
+        float x;
+        if (a.Length > at + 1 && float.TryParse(a[at], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
+            return new Vector2(x, float.Parse(a[at + 1], CultureInfo.InvariantCulture));
+        var t = Ui.Targets.FirstOrDefault(p => p.Key == a[at]);
+        if (t.Value == null) throw new ArgumentException("no control named " + a[at]);
+        Rect r = t.Value();
+        return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+    }
+
+    /// <summary>Runs one command; false once the host is to quit.</summary>
+    public bool Run(string line)
+    {
+        string[] a = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        if (a.Length == 0 || a[0].StartsWith("#")) return true;
+        try
+        {
+            switch (a[0])
+            {
+                case "wait": Wait(float.Parse(a[1], CultureInfo.InvariantCulture)); break;
+                case "tap":
+                    Input.BeginTouch(0, Point(a, 1));
+                    Wait(0.2f);
+                    Input.EndTouch(0);
+                    Frames(1);
+                    break;
+                case "hold": Input.BeginTouch(0, Point(a, 1)); Frames(1); break;
+                case "release": Input.EndTouch(0); Frames(1); break;
+                case "drag":
+                {
+                    Vector2 from = Point(a, 1), to = Point(a, a.Length > 4 ? 3 : 2);
+                    Input.BeginTouch(0, from);
+                    Frames(1);
+                    for (int i = 1; i <= 10; i++) { Input.MoveTouch(0, from + (to - from) * (i / 10f)); Frames(1); }
+                    Input.EndTouch(0);
+                    Frames(1);
+                    break;
+                }
+                case "key":
+                    Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), a[1], true));
+                    Frames(1);
+                    break;
+                case "axis": Input.SetAxis(a[1], float.Parse(a[2], CultureInfo.InvariantCulture)); break;
+                case "type":
+                    if (iPhoneKeyboard.current == null) m_out.WriteLine("no keyboard is open");
+                    else { iPhoneKeyboard.current.text = line.Trim().Substring(4).Trim(); Frames(1); }
+                    break;
+                case "click": GUI.ClickLabel(line.Trim().Substring(5).Trim()); Frames(1); break;
+                case "clickat": GUI.Click(Point(a, 1)); Frames(1); break;
+                case "gui": foreach (string d in GUI.Drawn) m_out.WriteLine("  " + d); break;
+                case "controls": ListTargets(); break;
+                case "add":
+                {
+                    Type type = typeof(Title).Assembly.GetType(a[1]);
+                    if (type == null) { m_out.WriteLine("no script named " + a[1]); break; }
+                    new GameObject(a[1]).AddComponent(type);
+                    Frames(1);
+                    break;
+                }
+                case "quit": return false;
+                default: m_out.WriteLine("unknown command " + a[0]); break;
+            }
+        }
+        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+        {
+            m_out.WriteLine("bad command: " + e.Message);
+        }
+        return true;
+    }
+
+    public static void Main(string[] args)
+    {
+        var host = new Host(Console.Out);
+        host.Start();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine("> " + line);
+            if (!host.Run(line)) break;
+        }
+    }
+}
