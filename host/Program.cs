@@ -25,6 +25,7 @@ public class Host
         switch (name)
         {
             case "Title": TitleScene.Build(); return true;
+            case "Garage": GarageScene.Build(); return true;
             default: return false;
         }
     }

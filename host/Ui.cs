@@ -101,6 +101,11 @@ public static class Ui
         return control;
     }
 
+    public static kyPackSprObj PackOf(kySpriteControlBase control)
+    {
+        return ((kySprDataObj)control.GetComponent(typeof(kySprDataObj))).m_PackList[0];
+    }
+
     public static void Target(string name, kyPackSprObj pack)
     {
         Targets.Add(new KeyValuePair<string, Func<Rect>>(name, () => ToScreen(pack.getPosition(), pack.m_UIButton.width, pack.m_UIButton.height)));

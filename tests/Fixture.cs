@@ -16,6 +16,19 @@ public abstract class GameTest : IDisposable
         Engine.FlushDestroyed();
         PlayerPrefs.Path = m_prefsPath;
         UnityEngine.Random.seed = 1;
+        Garage.vUserEventFlow = -1;
+        BelvevexUserOptions.SetGameInfo(new BelvevexGameInfo());
+        BelvevexUserOptions.SetResult(eResult.none);
+        m_host = new Host(m_log);
+    }
+
+    protected readonly StringWriter m_log = new StringWriter();
+    protected readonly Host m_host;
+
+    /// <summary>Runs host commands, one a line.</summary>
+    protected void Play(string commands)
+    {
+        foreach (string line in commands.Split('\n')) m_host.Run(line);
     }
 
     public void Dispose()

@@ -210,7 +210,7 @@ namespace UnityEngine
         {
             var b = new StringBuilder();
             foreach (KeyValuePair<string, string> p in Values) b.Append(Escape(p.Key)).Append('\t').Append(Escape(p.Value)).Append('\n');
-            File.WriteAllText(Path, b.ToString(), Encoding.UTF8);
+            File.WriteAllText(Path, b.ToString(), new UTF8Encoding(false));
         }
 
         static void Set(string key, string type, string value) { Values[key] = type + value; Write(); }

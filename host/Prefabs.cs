@@ -1,0 +1,211 @@
+// The prefabs the game instantiates, built once in code with blank placeholder art: the four
+// stages, the eight machines with their SP weapons, the twenty arm weapons and their projectiles.
+// Inspector fields that a class names and the host does not set itself get a blank child object
+// (with the named animations and two particle emitters), as a blank prefab would give them.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static class Prefabs
+{
+    public static GameObject[] Stages, Machines, Weapons;
+
+    static readonly Type[] s_machine =
+    {
+        typeof(BelvevexOtm00), typeof(BelvevexOtm01), typeof(TortezaOtm02), typeof(BelvevexOtm03),
+        typeof(BelvevexOtmBase), typeof(TortezaOtm05), typeof(BelvevexOtm06), typeof(BelvevexOtmBase)
+    };
+
+    // Each machine's SP weapon (system text 24..31) and what it fires.
+    static readonly Type[] s_sp =
+    {
+        typeof(BelvevexWepSPGiantLaser), typeof(BelvevexWepSPValkyrie), typeof(TortezaWepSPDrill), typeof(BelvevexWepSPHimiko),
+        typeof(BelvevexWepSPBase), typeof(TortezaWepSPLucifer), typeof(BelvevexWepSPCharge), typeof(BelvevexWepSPBase)
+    };
+    static readonly Type[] s_spShot =
+    {
+        typeof(BelvevexProjTrailed), typeof(TortezaProjSPMissile), typeof(TortezaProjSPDrill), typeof(BelvevexProjBase),
+        typeof(TortezaProjBlade), typeof(TortezaProjSPMissile), typeof(BelvevexProjBase), typeof(TortezaProjFlame)
+    };
+
+    // The arm weapons in eWeapon order, with the weapon class and the projectile class that each name implies.
+    static readonly Type[] s_weapon =
+    {
+        typeof(BelvevexWepLightlaser), typeof(BelvevexWep3Bazooka), typeof(BelvevexWepMachinegun), typeof(BelvevexWepGrenade),
+        typeof(BelvevexWepBase), typeof(BelvevexWepA5Missile), typeof(TortezaWepKarasu), typeof(TortezaWepBowGun),
+        typeof(BelvevexWepBase), typeof(TortezaWepPileBunker), typeof(BelvevexWepBase), typeof(TortezaWepMine),
+        typeof(TortezaWepCrossLaser), typeof(TortezaWepFlame), typeof(BelvevexWepGatling), typeof(TortezaWepRocketPunch),
+        typeof(TortezaWepHammer), typeof(BelvevexWepBase), typeof(TortezaWepMegaPon), typeof(BelvevexWepLightlaser)
+    };
+    static readonly Type[] s_shot =
+    {
+        typeof(BelvevexProjTrailed), typeof(BelvevexProjRocket), typeof(BelvevexProjBase), typeof(BelvevexProjGrenade),
+        typeof(BelvevexProjTrailed), typeof(BelvevexProjBase), typeof(TortezaProjRocketPunch), typeof(BelvevexProjBase),
+        typeof(BelvevexProjBase), typeof(TortezaProjPileBunker), typeof(BelvevexProjBase), typeof(TortezaProjMine),
+        typeof(BelvevexProjBase), typeof(TortezaProjFlame), typeof(BelvevexProjGatling), typeof(TortezaProjRocketPunch),
+        typeof(TortezaProjHammer), typeof(TortezaProjMechPitcher), typeof(TortezaProjMegaPon), typeof(BelvevexProjTrailed)
+    };
+
+    static readonly string[] s_clips = { "idle", "extend", "fire", "retract", "death", "Take 001", "base" };
+
+    public static void Ensure()
+    {
+        if (Machines != null) return;
+        Engine.BuildingPrefab = true;
+        Stages = new GameObject[4];
+        for (int i = 0; i < 4; i++) Stages[i] = Stage("stage0" + (i + 1));
+        Machines = new GameObject[8];
+        for (int i = 0; i < 8; i++) Machines[i] = Machine(i);
+        Weapons = new GameObject[s_weapon.Length];
+        for (int i = 0; i < Weapons.Length; i++) Weapons[i] = Weapon(i);
+        Engine.BuildingPrefab = false;
+    }
+
+    public static Animation Clips(GameObject go, float length)
+    {
+        var anim = (Animation)go.GetComponent(typeof(Animation)) ?? Ui.Add<Animation>(go);
+        foreach (string c in s_clips) anim.AddClip(new AnimationClip { name = c, length = length }, c);
+        return anim;
+    }
+
+    /// <summary>A blank object: the named animations and two particle emitters, as effects and models need.</summary>
+    public static GameObject Blank(string name, Transform parent)
+    {
+        GameObject go = Ui.Child(name, parent);
+        Clips(go, 0.3f);
+        for (int i = 0; i < 2; i++) Ui.Add<ParticleEmitter>(Ui.Child("emitter" + i, go.transform));
+        Ui.Add<MeshRenderer>(go);
+        return go;
+    }
+
+    /// <summary>Gives a script's unset object fields blank children, and its animation names a clip, as its prefab would.</summary>
+    public static void Fill(Component c)
+    {
+        for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+        {
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+            {
+                object v = f.GetValue(c);
+                if (f.FieldType == typeof(GameObject) && v == null) f.SetValue(c, Blank(f.Name, c.transform));
+                else if (f.FieldType == typeof(Transform) && v == null) f.SetValue(c, Blank(f.Name, c.transform).transform);
+                else if (f.FieldType == typeof(Transform[]) && ((Transform[])v).Length == 0)
+                {
+                    var list = new Transform[12];
+                    for (int i = 0; i < list.Length; i++) list[i] = Blank(f.Name + i, c.transform).transform;
+                    f.SetValue(c, list);
+                }
+                else if (f.FieldType == typeof(string) && (string)v == "" && f.Name.IndexOf("anim", StringComparison.OrdinalIgnoreCase) >= 0)
+                    f.SetValue(c, f.Name.IndexOf("death", StringComparison.OrdinalIgnoreCase) >= 0 ? "death" : "base");
+            }
+        }
+    }
+
+    static GameObject Shot(string name, Type type, int layer)
+    {
+        GameObject go = Ui.Child(name, null);
+        go.tag = "Projectile";
+        go.layer = layer;
+        var body = Ui.Add<Rigidbody>(go);
+        body.useGravity = false;
+        Ui.Add<SphereCollider>(go);
+        Ui.Add<MeshRenderer>(go);
+        var proj = (BelvevexProjBase)go.AddComponent(type);
+        proj.m_overridePrefabStats = true;
+        Fill(proj);
+        return go;
+    }
+
+    static void Arm(BelvevexWepBase wep, GameObject shot, eWeapon type)
+    {
+        wep.m_type = type;
+        wep.m_overridePrefabStats = true;
+        wep.m_projectile = shot;
+        wep.m_spawnTrans = Ui.Child("spawn", wep.transform).transform;
+        wep.m_spawnTrans.localPosition = new Vector3(0, 0, 2);
+        wep.m_armRoot = Ui.Child("armRoot", wep.transform);
+        wep.m_modelRoot = Ui.Child("model", wep.transform);
+        Clips(wep.m_modelRoot, 0.2f);
+        wep.m_animIdle = "idle";
+        wep.m_animExtend = "extend";
+        wep.m_animFire = "fire";
+        wep.m_animRetract = "retract";
+        Fill(wep);
+    }
+
+    static GameObject Weapon(int i)
+    {
+        GameObject go = Ui.Child(((eWeapon)i).ToString(), null);
+        var wep = (BelvevexWepBase)go.AddComponent(s_weapon[i]);
+        Ui.Add<dtColorChange>(go);
+        Arm(wep, Shot(go.name + "_shot", s_shot[i], LayerMask.NameToLayer("Projectile")), (eWeapon)i);
+        return go;
+    }
+
+    static GameObject Machine(int k)
+    {
+        GameObject go = Ui.Child("otm0" + k, null);
+        var otm = (BelvevexOtmBase)go.AddComponent(s_machine[k]);
+        otm.m_otmType = (eOTM)k;
+        otm.m_otmRoot = Ui.Child("root", go.transform);
+        Clips(otm.m_otmRoot, 1f);
+        otm.m_deathAnim = "death";
+        otm.m_armLeft = Ui.Child("armL", otm.m_otmRoot.transform);
+        otm.m_armRight = Ui.Child("armR", otm.m_otmRoot.transform);
+        otm.m_posOffset = new Vector3(0, 1, 0);
+        Fill(otm);
+        var sp = (BelvevexWepBase)go.AddComponent(s_sp[k]);
+        sp.m_bHoldToFire = true;
+        Arm(sp, Shot(go.name + "_sp", s_spShot[k], LayerMask.NameToLayer("Projectile")), eWeapon.SP);
+        ((dtColorChange)Ui.Add<dtColorChange>(go)).m_otm_no = (eOTM)k;
+        return go;
+    }
+
+    static GameObject Stage(string name)
+    {
+        GameObject go = Ui.Child(name, null);
+        GameObject floor = Ui.Child("floor", go.transform);
+        floor.layer = LayerMask.NameToLayer("StageCollider");
+        floor.transform.localPosition = new Vector3(0, -5, 0);
+        ((BoxCollider)Ui.Add<BoxCollider>(floor)).size = new Vector3(400, 10, 400);
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject wall = Ui.Child("wall" + i, go.transform);
+            wall.layer = LayerMask.NameToLayer("StageWall");
+            wall.transform.localPosition = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 20, 205);
+            wall.transform.localRotation = Quaternion.Euler(0, 90 * i, 0);
+            ((BoxCollider)Ui.Add<BoxCollider>(wall)).size = new Vector3(420, 60, 10);
+        }
+        Transform spawns = Ui.Child(name + "_pos", go.transform).transform;
+        for (int i = 0; i < 4; i++)
+        {
+            Transform p = Ui.Child("CHR_0" + (i + 1), spawns).transform;
+            p.localPosition = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 0, -60);
+            p.localRotation = Quaternion.Euler(0, 90 * i, 0);
+        }
+        GameObject cams = Ui.Child(name + "_camera", go.transform);
+        var intro = Ui.Add<dtStageStartCameraManager>(cams);
+        intro.cam_tbl = new GameObject[8];
+        for (int i = 0; i < intro.cam_tbl.Length; i++)
+        {
+            intro.cam_tbl[i] = Ui.Child("cam" + i, cams.transform);
+            Ui.Add<Camera>(intro.cam_tbl[i]);
+            Clips(intro.cam_tbl[i], 1f);
+        }
+        intro.f_plane = Blank("f_plane", cams.transform);
+        intro.stage_ani = Ui.Add<dtAnimation>(Blank("stage_ani", cams.transform));
+        intro.char_ani = Ui.Add<dtAnimation>(Blank("char_ani", cams.transform));
+        return go;
+    }
+
+    /// <summary>The scene's prefab loader over the prefabs.</summary>
+    public static BelvevexPrefabLoader Loader(Transform parent)
+    {
+        Ensure();
+        var loader = Ui.Add<BelvevexPrefabLoader>(Ui.Child("PrefabLoader", parent));
+        loader.m_stages = Stages;
+        loader.m_OTMs = Machines;
+        loader.m_weapons = Weapons;
+        return loader;
+    }
+}
