@@ -26,6 +26,7 @@ public class Host
         {
             case "Title": TitleScene.Build(); return true;
             case "Garage": GarageScene.Build(); return true;
+            case "mtGameScene": BattleScene.Build(); return true;
             default: return false;
         }
     }
@@ -133,7 +134,7 @@ public class Host
     public static void Main(string[] args)
     {
         var host = new Host(Console.Out);
-        host.Start();
+        host.Start(args.Length > 0 ? args[0] : "Title");
         string line;
         while ((line = Console.ReadLine()) != null)
         {
