@@ -31,6 +31,11 @@ public static class BattleScene
         scrPlayer.m_cameraTarget = Ui.Child("CameraTarget", player.transform);
         scrPlayer.m_cameraTarget.transform.localPosition = new Vector3(0, 4, 0);
         follow.m_target = scrPlayer.m_cameraTarget.transform;
+        follow.m_targetPosOffset = new Vector3(0, 4, -24);
+        follow.m_targetLookOffset = new Vector3(0, 2, 20);
+        follow.m_rotationDamping = 4;
+        follow.m_vertRotDamping = 4;
+        follow.m_targetDamping = 0.1f;
         var enemies = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
@@ -113,6 +118,9 @@ public static class BattleScene
         dlg.m_BinaryData = new[] { Ui.Frames(5), Ui.Frames(5) };
         dlg.m_PackList = new[] { hud.m_TutorialPic[0], hud.m_TutorialPic[1] };
         hud.m_TutorialDlg = dlg;
+        // The HUD's dialogs animate while the game is paused.
+        foreach (kySpriteControlBase c in hud.m_Control)
+            foreach (Component anim in c.gameObject.GetComponents(typeof(kySprDataObj))) ((kySprDataObj)anim).m_bNo_Pause = true;
         var gauge = Ui.Add<dtGaugeMask>(Ui.Child("Gauge", t));
         Masks(gauge);
         hud.m_Gauge = gauge;

@@ -101,18 +101,28 @@ public static class Prefabs
         }
     }
 
-    static GameObject Shot(string name, Type type, int layer)
+    static GameObject Shot(string name, Type type, eWeapon weapon, eOTM machine)
     {
         GameObject go = Ui.Child(name, null);
         go.tag = "Projectile";
-        go.layer = layer;
+        go.layer = LayerMask.NameToLayer("Projectile");
         var body = Ui.Add<Rigidbody>(go);
         body.useGravity = false;
         Ui.Add<SphereCollider>(go);
         Ui.Add<MeshRenderer>(go);
         var proj = (BelvevexProjBase)go.AddComponent(type);
         proj.m_overridePrefabStats = true;
+        proj.m_wepType = weapon;
+        proj.m_otmType = machine;
         Fill(proj);
+        if (proj is BelvevexProjRocket)
+        {
+            // A rocket dies and explodes through these two scripts on its own object.
+            Fill(Ui.Add<BelvevexDeathScript>(go));
+            var blast = Ui.Add<BelvevexExplosiveForce>(go);
+            blast.m_layerMask = new[] { "Player", "Enemy", "StageObject" };
+            Fill(blast);
+        }
         return go;
     }
 
@@ -121,10 +131,11 @@ public static class Prefabs
         wep.m_type = type;
         wep.m_overridePrefabStats = true;
         wep.m_projectile = shot;
-        wep.m_spawnTrans = Ui.Child("spawn", wep.transform).transform;
-        wep.m_spawnTrans.localPosition = new Vector3(0, 0, 2);
+        // The muzzle and the model turn with the aiming root, which a mirrored weapon turns back round.
         wep.m_armRoot = Ui.Child("armRoot", wep.transform);
-        wep.m_modelRoot = Ui.Child("model", wep.transform);
+        wep.m_spawnTrans = Ui.Child("spawn", wep.m_armRoot.transform).transform;
+        wep.m_spawnTrans.localPosition = new Vector3(0, 0, 2);
+        wep.m_modelRoot = Ui.Child("model", wep.m_armRoot.transform);
         Clips(wep.m_modelRoot, 0.2f);
         wep.m_animIdle = "idle";
         wep.m_animExtend = "extend";
@@ -138,7 +149,7 @@ public static class Prefabs
         GameObject go = Ui.Child(((eWeapon)i).ToString(), null);
         var wep = (BelvevexWepBase)go.AddComponent(s_weapon[i]);
         Ui.Add<dtColorChange>(go);
-        Arm(wep, Shot(go.name + "_shot", s_shot[i], LayerMask.NameToLayer("Projectile")), (eWeapon)i);
+        Arm(wep, Shot(go.name + "_shot", s_shot[i], (eWeapon)i, eOTM.MikaGarneff), (eWeapon)i);
         return go;
     }
 
@@ -147,16 +158,21 @@ public static class Prefabs
         GameObject go = Ui.Child("otm0" + k, null);
         var otm = (BelvevexOtmBase)go.AddComponent(s_machine[k]);
         otm.m_otmType = (eOTM)k;
+        // As imported models are, the model root is turned -90 degrees about X: its -Y points
+        // forward and its Z up, which is what the weapons' aiming expects of the arms.
         otm.m_otmRoot = Ui.Child("root", go.transform);
+        otm.m_otmRoot.transform.localRotation = Quaternion.Euler(-90, 0, 0);
         Clips(otm.m_otmRoot, 1f);
         otm.m_deathAnim = "death";
         otm.m_armLeft = Ui.Child("armL", otm.m_otmRoot.transform);
         otm.m_armRight = Ui.Child("armR", otm.m_otmRoot.transform);
-        otm.m_posOffset = new Vector3(0, 1, 0);
+        otm.m_posOffset = new Vector3(0, 4, 0);
+        otm.m_armLeft.transform.localPosition = new Vector3(-3, 0, 0);
+        otm.m_armRight.transform.localPosition = new Vector3(3, 0, 0);
         Fill(otm);
         var sp = (BelvevexWepBase)go.AddComponent(s_sp[k]);
         sp.m_bHoldToFire = true;
-        Arm(sp, Shot(go.name + "_sp", s_spShot[k], LayerMask.NameToLayer("Projectile")), eWeapon.SP);
+        Arm(sp, Shot(go.name + "_sp", s_spShot[k], eWeapon.SP, (eOTM)k), eWeapon.SP);
         ((dtColorChange)Ui.Add<dtColorChange>(go)).m_otm_no = (eOTM)k;
         return go;
     }
@@ -180,8 +196,10 @@ public static class Prefabs
         for (int i = 0; i < 4; i++)
         {
             Transform p = Ui.Child("CHR_0" + (i + 1), spawns).transform;
-            p.localPosition = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 0, -60);
-            p.localRotation = Quaternion.Euler(0, 90 * i, 0);
+            // The player's point faces the first enemy's across the middle; the others stand at the sides.
+            Quaternion turn = Quaternion.Euler(0, new[] { 0, 180, 90, 270 }[i], 0);
+            p.localPosition = turn * new Vector3(0, 0, -40);
+            p.localRotation = turn;
         }
         GameObject cams = Ui.Child(name + "_camera", go.transform);
         var intro = Ui.Add<dtStageStartCameraManager>(cams);

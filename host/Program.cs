@@ -59,6 +59,23 @@ public class Host
         foreach (var t in Ui.Targets) m_out.WriteLine("  " + t.Key + " " + t.Value());
     }
 
+    /// <summary>In a battle: its state and time, and where each machine stands with its HP and BP.</summary>
+    void Status()
+    {
+        if (!BelvevexGame.Instance()) { m_out.WriteLine("  no battle"); return; }
+        m_out.WriteLine("  state " + BelvevexGame.GetState() + ", time left " + BelvevexGame.GetTimeRemaining().ToString("F1", CultureInfo.InvariantCulture)
+            + ", projectiles " + UnityEngine.Object.FindObjectsOfType(typeof(BelvevexProjBase)).Length);
+        var machines = new System.Collections.Generic.List<GameObject> { BelvevexGame.GetPlayer() };
+        machines.AddRange(BelvevexGame.GetEnemy());
+        foreach (GameObject go in machines)
+        {
+            var otm = (BelvevexOTMController)go.GetComponent(typeof(BelvevexOTMController));
+            if (otm.m_OTM == null) continue;
+            m_out.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} at {1} HP {2:F0}/{3:F0} BP {4:F0}{5}", go.name, go.transform.position,
+                otm.GetHP(), otm.GetMaxHP(), otm.GetBP(), otm.IsAlive() ? "" : " down"));
+        }
+    }
+
     /// <summary>A point given as "x y" in screen pixels from the bottom left, or the centre of a named control.</summary>
     Vector2 Point(string[] a, int at)
     {
@@ -112,6 +129,7 @@ public class Host
                 case "clickat": GUI.Click(Point(a, 1)); Frames(1); break;
                 case "gui": foreach (string d in GUI.Drawn) m_out.WriteLine("  " + d); break;
                 case "controls": ListTargets(); break;
+                case "status": Status(); break;
                 case "add":
                 {
                     Type type = typeof(Title).Assembly.GetType(a[1]);

@@ -100,6 +100,10 @@ namespace UnityEngine
         internal virtual Vector3 ClosestPoint(Vector3 p) { return WorldCenter; }
         /// <summary>How far the shape reaches from its centre along the unit direction n.</summary>
         internal virtual float Extent(Vector3 n) { return 0f; }
+        /// <summary>For a point inside the shape: the way out (n) and how far it is to the surface.</summary>
+        internal virtual float Exit(Vector3 p, out Vector3 n) { n = Vector3.up; return 0f; }
+        /// <summary>The radius of a sphere around the whole shape.</summary>
+        internal virtual float Size { get { return 0f; } }
         static float Max(Vector3 s) { return Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); }
         internal float Scale { get { return Max(transform.lossyScale); } }
     }
@@ -116,6 +120,14 @@ namespace UnityEngine
         }
 
         internal override float Extent(Vector3 n) { return radius * Scale; }
+        internal override float Size { get { return radius * Scale; } }
+
+        internal override float Exit(Vector3 p, out Vector3 n)
+        {
+            Vector3 d = p - WorldCenter;
+            n = d.sqrMagnitude > 1e-10f ? d.normalized : Vector3.up;
+            return radius * Scale - d.magnitude;
+        }
     }
 
     public class BoxCollider : Collider
@@ -134,6 +146,18 @@ namespace UnityEngine
             Vector3 s = Vector3.Scale(size * 0.5f, transform.lossyScale);
             return Math.Abs(Vector3.Dot(transform.right, n)) * Math.Abs(s.x) + Math.Abs(Vector3.Dot(transform.up, n)) * Math.Abs(s.y)
                 + Math.Abs(Vector3.Dot(transform.forward, n)) * Math.Abs(s.z);
+        }
+
+        internal override float Size { get { return Vector3.Scale(size * 0.5f, transform.lossyScale).magnitude; } }
+
+        internal override float Exit(Vector3 p, out Vector3 n)
+        {
+            Vector3 l = transform.InverseTransformPoint(p) - center, h = size * 0.5f, s = transform.lossyScale;
+            float[] gap = { (h.x - Math.Abs(l.x)) * Math.Abs(s.x), (h.y - Math.Abs(l.y)) * Math.Abs(s.y), (h.z - Math.Abs(l.z)) * Math.Abs(s.z) };
+            Vector3[] axis = { transform.right * Mathf.Sign(l.x), transform.up * Mathf.Sign(l.y), transform.forward * Mathf.Sign(l.z) };
+            int k = gap[0] <= gap[1] && gap[0] <= gap[2] ? 0 : gap[1] <= gap[2] ? 1 : 2;
+            n = axis[k];
+            return gap[k];
         }
     }
 
@@ -157,6 +181,14 @@ namespace UnityEngine
         }
 
         internal override float Extent(Vector3 n) { return radius * Scale + Math.Abs(Vector3.Dot(Axis, n)) * Half; }
+        internal override float Size { get { return radius * Scale + Half; } }
+
+        internal override float Exit(Vector3 p, out Vector3 n)
+        {
+            Vector3 c = WorldCenter, a = Axis, d = p - (c + a * Mathf.Clamp(Vector3.Dot(p - c, a), -Half, Half));
+            n = d.sqrMagnitude > 1e-10f ? d.normalized : transform.right;
+            return radius * Scale - d.magnitude;
+        }
     }
 
     public class MeshCollider : BoxCollider
@@ -305,21 +337,31 @@ namespace UnityEngine
             s_touching = now;
         }
 
+        /// <summary>Whether two shapes overlap, pushing the movable bodies apart: the smaller shape's centre is held against the larger shape.</summary>
         static bool Touch(Collider a, Collider b, Rigidbody ra, Rigidbody rb, out Vector3 point)
         {
-            Vector3 ca = a.WorldCenter, q = b.ClosestPoint(ca);
-            Vector3 n = ca - q;
-            float dist = n.magnitude;
-            n = dist > 1e-5f ? n / dist : (ca - b.WorldCenter).normalized;
-            if (n.sqrMagnitude < 0.5f) n = Vector3.up;
-            float depth = dist > 1e-5f ? a.Extent(n) - dist : a.Extent(n) + b.Extent(n);
+            bool aSmall = a.Size <= b.Size;
+            Collider small = aSmall ? a : b, big = aSmall ? b : a;
+            Vector3 c = small.WorldCenter, q = big.ClosestPoint(c), n;
+            float depth, dist = (c - q).magnitude;
+            if (dist > 1e-5f)
+            {
+                n = (c - q) / dist;
+                depth = small.Extent(n) - dist;
+            }
+            else
+            {
+                float inside = big.Exit(c, out n);
+                depth = small.Extent(n) + inside;
+            }
             point = q;
             if (depth < -1e-3f) return false;
             if (a.isTrigger || b.isTrigger) return true;
-            bool moveA = ra != null && !ra.isKinematic, moveB = rb != null && !rb.isKinematic;
-            float share = moveA && moveB ? 0.5f : 1f;
-            if (moveA) Separate(ra, n, depth * share);
-            if (moveB) Separate(rb, -n, depth * share);
+            Rigidbody rs = aSmall ? ra : rb, rg = aSmall ? rb : ra;
+            bool moveS = rs != null && !rs.isKinematic, moveG = rg != null && !rg.isKinematic;
+            float share = moveS && moveG ? 0.5f : 1f;
+            if (moveS) Separate(rs, n, depth * share);
+            if (moveG) Separate(rg, -n, depth * share);
             return true;
         }
 
