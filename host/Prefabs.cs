@@ -87,7 +87,13 @@ public static class Prefabs
             foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
             {
                 object v = f.GetValue(c);
-                if (f.FieldType == typeof(GameObject) && v == null) f.SetValue(c, Blank(f.Name, c.transform));
+                if (f.FieldType == typeof(GameObject) && v == null)
+                {
+                    GameObject blank = Blank(f.Name, c.transform);
+                    // An effect removes itself through its death script once told to.
+                    if (f.Name.Contains("ffect") || f.Name.Contains("Fx")) Ui.Add<BelvevexDeathScript>(blank);
+                    f.SetValue(c, blank);
+                }
                 else if (f.FieldType == typeof(Transform) && v == null) f.SetValue(c, Blank(f.Name, c.transform).transform);
                 else if (f.FieldType == typeof(Transform[]) && ((Transform[])v).Length == 0)
                 {
