@@ -92,9 +92,9 @@ public class LoadGame : MonoBehaviour
 
             string[]    msg = kySystemMessage.getSystemMessage();
 
-            // Picks one of five hint messages at indices 138 to 142; Random.Range with ints
-            // excludes the upper bound 5.
-            int     idx = Random.Range( 0, 5 );
+            // Picks one of the six hint messages at indices 138 to 143; Random.Range with ints
+            // excludes the upper bound 6.
+            int     idx = Random.Range( 0, 6 );
 
             m_Text[2].Text = msg[138 + idx];
         }
