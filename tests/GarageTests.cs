@@ -1,0 +1,71 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GarageTests : GameTest
+{
+    static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectsOfType(typeof(T))[0]; }
+
+    Garage Open(string commands = "wait 2")
+    {
+        m_host.Start("Garage");
+        Play(commands);
+        return Find<Garage>();
+    }
+
+    [Fact]
+    public void A_first_launch_opens_machine_select_and_the_arrows_cycle_the_unlocked_machines()
+    {
+        Garage garage = Open();
+        Assert.Equal(ekySelectFlow.MachineSel, garage.m_eSelFlow);
+        Assert.Equal("Cronos", garage.m_SpriteText[(int)ekySprText.MachineName].Text);
+        Play("tap ArrowRButton\nwait 1");
+        Assert.Equal("Valkyrie", garage.m_SpriteText[(int)ekySprText.MachineName].Text);
+        Assert.Equal(eOTM.Serena, garage.m_ModelViewer.m_player.m_OTM.m_otmType);
+        Assert.StartsWith(mtParams.otmStats[1].maxHP + "\n", garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
+        Play("tap ArrowLButton\nwait 1\ntap ArrowLButton\nwait 1");
+        Assert.Equal("Himiko", garage.m_SpriteText[(int)ekySprText.MachineName].Text);
+    }
+
+    [Fact]
+    public void Deleting_a_machine_after_yes_resets_its_save()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 801);
+        PlayerPrefs.SetInt("ArmFlag0", 255);
+        PlayerPrefs.SetInt("ClearTime0_1", 95);
+        Garage garage = Open();
+        Play("tap DeleteButton\nwait 2\ntap DialogButton01\nwait 2");
+        Assert.Equal(0, garage.m_SaveData.getSaveGame(0).EventFlow);
+        Assert.Equal(3, PlayerPrefs.GetInt("ArmFlag0"));
+        Assert.False(PlayerPrefs.HasKey("ClearTime0_1"));
+    }
+
+    [Fact]
+    public void A_new_machine_is_named_from_the_keyboard_and_its_intro_story_leads_to_the_first_battle()
+    {
+        Garage garage = Open("wait 2\ntap OKButton\nwait 2\ntap NameEnterButton\nwait 1\ntype Rex\ntap OKNameButton\nwait 2");
+        Assert.Equal("Rex", PlayerPrefs.GetString("OtmName0"));
+        Assert.Equal(ekySelectFlow.EventSel, garage.m_eSelFlow);
+        string firstPage = garage.m_SpriteText[(int)ekySprText.EventMessage].Text;
+        Play("tap 100 100\nwait 0.5");
+        Assert.NotEqual(firstPage, garage.m_SpriteText[(int)ekySprText.EventMessage].Text);
+        for (int i = 0; i < 30 && Application.loadedLevelName == "Garage"; i++) Play("tap 100 100\nwait 0.5");
+        Assert.Equal("mtGameScene", Application.loadedLevelName);
+        Assert.Equal(101, PlayerPrefs.GetInt("EventFlow0"));
+        Assert.Equal(eGameMode.tutorial, BelvevexUserOptions.GetGameInfo().m_gameMode);
+    }
+
+    [Fact]
+    public void A_rank_story_event_unlocks_its_reward_weapons_in_an_ok_dialog()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 300);
+        Garage garage = Open();
+        Assert.Equal(ekySelectFlow.EventSel, garage.m_eSelFlow);
+        for (int i = 0; i < 30 && garage.m_eFlow != ekyGarageFlow.Dialog_Wait; i++) Play("tap 100 100\nwait 0.5");
+        Assert.Contains(kySystemMessage.vSystemMessage[32 + 2], garage.m_kyDialog.m_Text[0].Text);
+        Play("tap DialogButton02\nwait 2");
+        Assert.Equal(301, PlayerPrefs.GetInt("EventFlow0"));
+        Assert.Equal(3 | 4 | 8, PlayerPrefs.GetInt("ArmFlag0") & 15);
+        Assert.Equal(ekySelectFlow.GarageSel, garage.m_eSelFlow);
+    }
+}
