@@ -68,4 +68,52 @@ public class GarageTests : GameTest
         Assert.Equal(3 | 4 | 8, PlayerPrefs.GetInt("ArmFlag0") & 15);
         Assert.Equal(ekySelectFlow.GarageSel, garage.m_eSelFlow);
     }
+
+    [Fact]
+    public void Customising_swaps_arm_weapons_and_ok_saves_them_while_back_restores_them()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 101);
+        PlayerPrefs.SetInt("ArmFlag0", 1 | 2 | 4);
+        Garage garage = Open("wait 2\ntap OKButton\nwait 2\ntap CustomButton\nwait 2\ntap LeftArmButton\nwait 2\ntap ArrowRButton\nwait 1");
+        Assert.Equal(ekySelectFlow.ArmLSel, garage.m_eSelFlow);
+        Assert.Equal(kySystemMessage.vSystemMessage[32 + 1], garage.m_SpriteText[(int)ekySprText.MachineName].Text);
+        Assert.StartsWith(mtParams.wepStats[1].hpDamage + "\n", garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
+        Assert.Equal(1, garage.m_ArmLIndex);
+        Assert.Equal(0, garage.m_ArmRIndex);
+        Play("tap OKButton\nwait 2");
+        Assert.Equal(1, PlayerPrefs.GetInt("OtmArmL0"));
+        Assert.Equal(0, PlayerPrefs.GetInt("OtmArmR0"));
+
+        Play("tap RightArmButton\nwait 2\ntap ArrowRButton\nwait 1\ntap BackButton\nwait 2");
+        Assert.Equal(1, garage.m_ArmLIndex);
+        Assert.Equal(0, garage.m_ArmRIndex);
+        Assert.Equal(ekySelectFlow.CustomSel, garage.m_eSelFlow);
+
+        Play("tap SpecBuuton\nwait 2");
+        Assert.StartsWith(mtParams.otmStats[0].maxHP + "\n", garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
+        Transform model = garage.m_ModelControl.m_ModelControl;
+        float before = model.eulerAngles.y;
+        Play("drag ModelHit 700 320\nwait 0.5");
+        Assert.NotEqual(before, model.eulerAngles.y);
+    }
+
+    [Fact]
+    public void Choosing_a_tournament_loads_the_battle_with_its_match()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 301);
+        PlayerPrefs.SetString("OtmName0", "Rex");
+        Garage garage = Open("wait 2\ntap OKButton\nwait 2\ntap TourButton\nwait 2");
+        Assert.Equal(3, garage.m_TourEventNum);
+        Play("tap ListButton02\nwait 2\ntap DialogButton01\nwait 2");
+        Assert.StartsWith(kySystemMessage.vSystemMessage[2], garage.m_SpriteText[(int)ekySprText.TnmtClass].Text);
+        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        Assert.Equal("mtGameScene", Application.loadedLevelName);
+        BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
+        Assert.Equal(eGameMode.survival, info.m_gameMode);
+        Assert.Equal("Rex", info.m_playerName);
+        Assert.Equal(Garage.m_BattleStage[2], info.m_stage);
+        sMatch match = mtMatch.match[(int)Garage.m_EnemyList[8 * 2]];
+        Assert.Equal(match.enemyOTM, info.m_enemyOTMs[0]);
+        Assert.Equal(match.enemyArmLeft, info.m_enemyWepL[0]);
+    }
 }
