@@ -34,6 +34,7 @@ public class Host
     /// <summary>Loads the first scene, as the game starts.</summary>
     public void Start(string scene = "Title")
     {
+        Engine.Restart();
         Engine.LoadNow(scene, false);
         Frames(1);
     }

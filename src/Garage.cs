@@ -1898,11 +1898,10 @@ public class Garage : MonoBehaviour
         // 0).
         if( saveRecord.ClearTime > m_RecordData.ClearTime || saveRecord.ClearTime == 0 )
         {
-            // AvgHP holds the sum of remaining HP over m_RecordCount fights; dividing by count and
-            // max HP gives a percentage. Integer division runs before the * 100, so the result is
-            // a whole fraction times 100. Example: sum 1800, 3 fights, maxHP 1000: 600 / 1000 = 0,
-            // giving 0%.
-            m_RecordData.AvgHP = (int)(m_RecordData.AvgHP / m_RecordCount / otmStat.maxHP * 100);
+            // AvgHP holds the sum of remaining HP over m_RecordCount fights; scaled by 100 first,
+            // then divided by count and max HP, it gives a percentage. Example: sum 1800, 3
+            // fights, maxHP 1000: 180000 / 3 / 1000 = 60%.
+            m_RecordData.AvgHP = (int)(m_RecordData.AvgHP * 100 / m_RecordCount / otmStat.maxHP);
 
             m_SaveData.saveGameRecord( m_MachineIndex, m_Rank, m_RecordData );
             Debug.Log( "Update Record. Clear Time = " + m_RecordData.ClearTime);

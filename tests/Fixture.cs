@@ -16,7 +16,6 @@ public abstract class GameTest : IDisposable
         Engine.FlushDestroyed();
         PlayerPrefs.Path = m_prefsPath;
         UnityEngine.Random.seed = 1;
-        Time.timeScale = 1f;
         Garage.vUserEventFlow = -1;
         BelvevexUserOptions.SetGameInfo(new BelvevexGameInfo());
         BelvevexUserOptions.SetResult(eResult.none);

@@ -116,4 +116,103 @@ public class GarageTests : GameTest
         Assert.Equal(match.enemyOTM, info.m_enemyOTMs[0]);
         Assert.Equal(match.enemyArmLeft, info.m_enemyWepL[0]);
     }
+
+    [Fact]
+    public void The_test_drive_asks_then_loads_a_battle_against_the_same_machine()
+    {
+        PlayerPrefs.SetInt("EventFlow1", 101);
+        BelvevexUserOptions.GetGameInfo().m_playerOTM = eOTM.Serena;
+        Open("wait 2\ntap OKButton\nwait 2\ntap TestButton\nwait 2\ntap DialogButton01");
+        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
+        Assert.Equal("mtGameScene", Application.loadedLevelName);
+        Assert.Equal(eGameMode.battle, info.m_gameMode);
+        Assert.Equal(eOTM.Serena, info.m_enemyOTMs[0]);
+        Assert.Equal("OTM TEST", info.m_enemyNames[0]);
+    }
+
+    static void Won(eGameMode mode, int flow, float hp)
+    {
+        Garage.vUserEventFlow = flow;
+        BelvevexUserOptions.GetGameInfo().m_gameMode = mode;
+        BelvevexUserOptions.SetResult(eResult.win);
+        BelvevexUserOptions.ResetMatchRecord();
+        BelvevexUserOptions.GetMatchRecord().m_clearTime = 60;
+        BelvevexUserOptions.GetMatchRecord().m_remainingHP = hp;
+    }
+
+    [Fact]
+    public void A_tournament_win_goes_on_and_the_last_win_of_a_rank_writes_its_record_and_opens_its_story()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 101);
+        Garage.m_Rank = 0;
+        Garage.m_RecordCount = 0;
+        Garage.m_RecordData = new kySaveRecord();
+        Won(eGameMode.survival, 100, 720);
+        Open();
+        Assert.Equal(200, PlayerPrefs.GetInt("EventFlow0"));
+        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        Assert.Equal("mtGameScene", Application.loadedLevelName);
+
+        Won(eGameMode.survival, 200, 360);
+        Garage garage = Open();
+        Assert.Equal(120, PlayerPrefs.GetInt("ClearTime0_0"));
+        Assert.Equal(75, PlayerPrefs.GetInt("AvgHP0_0"));
+        Assert.Equal(ekySelectFlow.EventSel, garage.m_eSelFlow);
+
+        PlayerPrefs.SetInt("EventFlow0", 301);
+        BelvevexUserOptions.SetResult(eResult.lose);
+        Garage.vUserEventFlow = 400;
+        Assert.Equal(ekySelectFlow.GarageSel, Open().m_eSelFlow);
+    }
+
+    [Fact]
+    public void A_survival_win_carries_capped_hp_on_and_a_loss_enters_the_top_five()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 1601);
+        Garage.m_SurvivalCount = 0;
+        Won(eGameMode.karma_battle, 1600, 9800);
+        Open();
+        Assert.Equal(9999, BelvevexUserOptions.GetGameInfo().m_survivalHP);
+        Assert.Equal(1, Garage.m_SurvivalCount);
+
+        PlayerPrefs.SetInt("Survival0_0", 900);
+        PlayerPrefs.SetInt("Survival0_1", 300);
+        BelvevexUserOptions.SetResult(eResult.lose);
+        BelvevexUserOptions.GetGameInfo().m_survivalScore = 500;
+        Garage garage = Open();
+        Assert.True(garage.m_SurvivalEnd);
+        Assert.Equal(new[] { 900, 500, 300 }, new[] { PlayerPrefs.GetInt("Survival0_0"), PlayerPrefs.GetInt("Survival0_1"), PlayerPrefs.GetInt("Survival0_2") });
+    }
+
+    [Fact]
+    public void The_record_views_show_a_rank_record_or_no_data_and_submit_the_best_survival_score()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 501);
+        PlayerPrefs.SetInt("ClearTime0_0", 125);
+        PlayerPrefs.SetInt("AvgHP0_0", 80);
+        PlayerPrefs.SetInt("Retry0_0", 1);
+        PlayerPrefs.SetInt("Survival0_0", 4200);
+        BelvevexOpenFeintManager.Init();
+        Garage garage = Open("wait 2\ntap OKButton\nwait 2\ntap TourButton\nwait 2\ntap KingButton01\nwait 2");
+        string record = garage.m_SpriteText[(int)ekySprText.Result].Text;
+        Assert.Contains("02:05", record);
+        Assert.Contains("80%", record);
+        Play("tap OKNameButton\nwait 2\ntap KingButton02\nwait 2");
+        Assert.Equal(kySystemMessage.vSystemMessage[137], garage.m_SpriteText[(int)ekySprText.Result].Text);
+        Play("tap OKNameButton\nwait 2\ntap KingButton04\nwait 2");
+        Assert.Equal(ekySelectFlow.ResultSurvivalSel, garage.m_eSelFlow);
+        Assert.Contains("4200", garage.m_SpriteText[(int)ekySprText.Survival01].Text);
+        Play("tap OpenFeintButton01_en\nwait 2");
+        Assert.Contains("OpenFeint: SubmitHighScore 4200 " + kyOpenFeint.vkyOFSurvivalName[0], m_log.ToString());
+    }
+
+    [Fact]
+    public void Clearing_a_machine_s_last_rank_unlocks_its_achievements()
+    {
+        PlayerPrefs.SetInt("EventFlow0", 1600);
+        BelvevexOpenFeintManager.Init();
+        Open();
+        Assert.Contains("OpenFeint: UnlockAchievement " + kyOpenFeint.vkyOFAchievement[2], m_log.ToString());
+    }
 }

@@ -338,6 +338,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A fresh start of the game: no load is pending, no finger is down and time runs.</summary>
+        public static void Restart()
+        {
+            s_loads.Clear();
+            Input.Reset();
+            Time.timeScale = 1f;
+        }
+
         public static void LoadNow(string name, bool additive)
         {
             if (!additive)

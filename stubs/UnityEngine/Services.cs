@@ -90,6 +90,14 @@ namespace UnityEngine
             if (i == 0) { s_mouseHeld = false; s_mouseUp = true; }
         }
 
+        internal static void Reset()
+        {
+            s_touches.Clear();
+            s_keysDown.Clear();
+            s_keysHeld.Clear();
+            s_mouseDown = s_mouseHeld = s_mouseUp = false;
+        }
+
         public static void PressKey(KeyCode key) { s_keysDown.Add(key); s_keysHeld.Add(key); }
         public static void ReleaseKey(KeyCode key) { s_keysHeld.Remove(key); }
         public static void SetAxis(string name, float value) { s_axes[name] = value; }
