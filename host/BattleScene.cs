@@ -203,6 +203,12 @@ public static class BattleScene
         var touch = Ui.Add<dtTouchManager>(go);
         touch.m_kyHUD = hud;
         touch.m_balance_time = 8;
+        // The mini-game's pieces are placed through an orthographic camera one unit to the pixel.
+        var lens = Ui.Add<Camera>(Ui.Child("BalanceCamera", go.transform));
+        lens.orthographic = true;
+        lens.orthographicSize = Screen.height / 2f;
+        lens.enabled = false;
+        camera = lens;
         touch.poly_obj = new GameObject[5];
         for (int i = 0; i < 5; i++)
         {

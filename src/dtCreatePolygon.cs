@@ -53,6 +53,49 @@ public class dtCreatePolygon : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Caches the meshes, transforms and materials of the three pieces, measures the screen through
+	/// cam and lays out the five regions the parts appear in, then hides the pieces until
+	/// TriangleCreate shows them.
+	/// </summary>
+	public virtual void Awake(){
+		poly1_mesh = (MeshFilter)poly1.GetComponent(typeof(MeshFilter));
+		poly2_mesh = (MeshFilter)poly2.GetComponent(typeof(MeshFilter));
+		poly1_hahen_mesh = (MeshFilter)poly1_hahen.GetComponent(typeof(MeshFilter));
+		poly1_trans = poly1.transform;
+		poly2_trans = poly2.transform;
+		poly1_hahen_trans = poly1_hahen.transform;
+		poly1_mate = poly1.renderer.material;
+		poly1_hahen_mate = poly1_hahen.renderer.material;
+
+		//画面サイズ：カメラの中心から端までの幅と高さ
+		sc_rect = new Rect(0, 0, Screen.width, Screen.height);
+		sc_size.y = cam.orthographicSize;
+		sc_size.x = cam.orthographicSize * sc_rect.width / sc_rect.height;
+		// rot_len is the distance for a 480-wide screen, whose half width is 240.
+		sc_len = rot_len * sc_size.x / 240.0f;
+
+		// Five regions side by side, each a quarter of the width across and from the lower to the
+		// upper middle of the screen, in the camera's -1 to 1 range.
+		m_pos_start_vec = new Vector2[5];
+		m_pos_end_vec = new Vector2[5];
+		m_pos_len_vec = new Vector2[5];
+		for(int i = 0;i < 5;++i){
+			m_pos_start_vec[i] = new Vector2(-0.8f + 0.33f * i, -0.5f);
+			m_pos_end_vec[i] = new Vector2(m_pos_start_vec[i].x + 0.25f, 0.5f);
+			m_pos_len_vec[i] = m_pos_end_vec[i] - m_pos_start_vec[i];
+		}
+
+		if(BelvevexGame.Instance())	m_sound_manager = BelvevexGame.GetSoundManager();
+
+		phase = 0;
+		touch_no = -1;
+		active_flg = false;
+		poly1.SetActive(false);
+		poly2.SetActive(false);
+		poly1_hahen.SetActive(false);
+	}
+
+	/// <summary>
 	/// Phases: 1 waits, then drifts; 2 idles, waiting for a touch; 3 follows the finger; 4 tests
 	/// the drop; 5 snaps home; 6 fades out; 10 is the forced ending.
 	/// </summary>

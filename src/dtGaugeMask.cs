@@ -156,7 +156,7 @@ public class dtGaugeMask:UnityEngine.MonoBehaviour
 		float length_base;
 		float z;
 		float x;
-		m_par=par;
+		m_main_par=par;
 		offset=100 - par;
 		// The meter splits into two parts. The first 10 points fill the straight base, and the
 		// remaining 90 turn the rotating part.
