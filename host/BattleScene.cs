@@ -76,10 +76,11 @@ public static class BattleScene
         body.center = new Vector3(0, 4, 0);
         var otm = (BelvevexOTMController)go.AddComponent(script);
         otm.m_maxVelo = 30;
-        otm.m_movForce = 200;
+        otm.m_movForce = 150;
+        otm.m_dragCoeff = 5;
         otm.m_rotRate = 120;
         otm.m_tiltRate = 60;
-        otm.m_jumpForce = 30;
+        otm.m_jumpForce = 2000;
         otm.m_lockToGround = true;
         Prefabs.Fill(otm);
         return go;
