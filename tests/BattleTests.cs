@@ -97,4 +97,24 @@ public class BattleTests : GameTest
         Play("release\nwait 0.2");
         Assert.True(player.IsReloading(eArm.body));
     }
+
+    [Fact]
+    public void Shots_that_meet_an_enemy_take_its_hp_and_bp_and_show_the_hit_mark()
+    {
+        Battle(eGameMode.battle);
+        BelvevexEnemy enemy = Enemy(0);
+        Play("wait 1");
+        enemy.transform.position = Player().transform.position + new Vector3(0, 0, 30);
+        Play("hold pad");
+        bool hitMark = false;
+        for (int i = 0; i < 30 && enemy.GetHP() == enemy.GetMaxHP(); i++)
+        {
+            m_host.Frames(1);
+            hitMark |= BelvevexGame.GetHUD().isPlay(kyHudList.Hit_L);
+        }
+        Play("release");
+        Assert.True(enemy.GetHP() <= enemy.GetMaxHP() - mtParams.wepStats[0].hpDamage);
+        Assert.True(enemy.GetBP() < enemy.m_OTM.m_maxBP);
+        Assert.True(hitMark || BelvevexGame.GetHUD().isPlay(kyHudList.Hit_L));
+    }
 }

@@ -70,6 +70,11 @@ namespace UnityEngine
             if ((constraints & RigidbodyConstraints.FreezeRotationX) != 0) angularVelocity.x = 0;
             if ((constraints & RigidbodyConstraints.FreezeRotationY) != 0) angularVelocity.y = 0;
             if ((constraints & RigidbodyConstraints.FreezeRotationZ) != 0) angularVelocity.z = 0;
+        }
+
+        internal void Move(float dt)
+        {
+            if (isKinematic) return;
             transform.position += velocity * dt;
             float w = angularVelocity.magnitude;
             if (w > 1e-6f) transform.rotation = Quaternion.AngleAxis(w * dt * Mathf.Rad2Deg, angularVelocity) * transform.rotation;
@@ -308,29 +313,46 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             List<Collider> all = Colliders(-1);
+            var bodies = new List<Rigidbody>();
+            float fastest = 0f;
             foreach (GameObject go in Engine.AllObjects())
             {
                 var rb = go.active ? (Rigidbody)go.GetComponent(typeof(Rigidbody)) : null;
-                if (rb != null) rb.Step(dt);
+                if (rb == null) continue;
+                rb.Step(dt);
+                bodies.Add(rb);
+                if (!rb.isKinematic) fastest = Math.Max(fastest, rb.velocity.magnitude);
             }
+            // Fast bodies move in short steps, so that they cannot pass through a shape unnoticed.
+            int steps = Math.Min(12, Math.Max(1, (int)Math.Ceiling(fastest * dt / 1.5f)));
             var now = new Dictionary<long, Collider[]>();
-            for (int i = 0; i < all.Count; i++)
+            var points = new Dictionary<long, Vector3>();
+            for (int k = 0; k < steps; k++)
             {
-                for (int j = i + 1; j < all.Count; j++)
+                foreach (Rigidbody rb in bodies) rb.Move(dt / steps);
+                for (int i = 0; i < all.Count; i++)
                 {
-                    Collider a = all[i], b = all[j];
-                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                    if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b))) continue;
-                    Vector3 point;
-                    if (!Touch(a, b, ra, rb, out point)) continue;
-                    long key = Key(a, b);
-                    now[key] = new[] { a, b };
-                    if (a.isTrigger || b.isTrigger)
+                    for (int j = i + 1; j < all.Count; j++)
                     {
-                        if (!s_touching.ContainsKey(key)) { Notify(a, "OnTriggerEnter", b); Notify(b, "OnTriggerEnter", a); }
+                        Collider a = all[i], b = all[j];
+                        Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b))) continue;
+                        Vector3 point;
+                        if (!Touch(a, b, ra, rb, out point)) continue;
+                        long key = Key(a, b);
+                        now[key] = new[] { a, b };
+                        if (!points.ContainsKey(key)) points[key] = point;
                     }
-                    else Report(a, b, s_touching.ContainsKey(key) ? "Stay" : "Enter", point);
                 }
+            }
+            foreach (KeyValuePair<long, Collider[]> p in now)
+            {
+                Collider a = p.Value[0], b = p.Value[1];
+                if (a.isTrigger || b.isTrigger)
+                {
+                    if (!s_touching.ContainsKey(p.Key)) { Notify(a, "OnTriggerEnter", b); Notify(b, "OnTriggerEnter", a); }
+                }
+                else Report(a, b, s_touching.ContainsKey(p.Key) ? "Stay" : "Enter", points[p.Key]);
             }
             foreach (KeyValuePair<long, Collider[]> p in s_touching)
                 if (!now.ContainsKey(p.Key) && !p.Value[0].isTrigger && !p.Value[1].isTrigger) Report(p.Value[0], p.Value[1], "Exit", Vector3.zero);
