@@ -173,6 +173,7 @@ public static class Prefabs
         otm.m_armLeft = Ui.Child("armL", otm.m_otmRoot.transform);
         otm.m_armRight = Ui.Child("armR", otm.m_otmRoot.transform);
         otm.m_posOffset = new Vector3(0, 4, 0);
+        otm.m_BPrecovery = 30;
         otm.m_armLeft.transform.localPosition = new Vector3(-3, 0, 0);
         otm.m_armRight.transform.localPosition = new Vector3(3, 0, 0);
         Fill(otm);

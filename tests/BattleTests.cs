@@ -117,4 +117,48 @@ public class BattleTests : GameTest
         Assert.True(enemy.GetBP() < enemy.m_OTM.m_maxBP);
         Assert.True(hitMark || BelvevexGame.GetHUD().isPlay(kyHudList.Hit_L));
     }
+
+    [Fact]
+    public void Bp_at_zero_starts_the_touch_game_whose_success_refills_bp_and_holding_recover_refills_it_too()
+    {
+        Battle(eGameMode.battle);
+        BelvevexPlayer player = Player();
+        Play("wait 1");
+        player.TakeBPDamage(9999);
+        Play("wait 2");
+        Assert.Equal(BelvevexGame.eGameState.balance, BelvevexGame.GetState());
+        var parts = UnityEngine.Object.FindObjectsOfType(typeof(dtCreatePolygon)).Cast<dtCreatePolygon>().Where(p => p.active_flg).ToList();
+        Assert.NotEmpty(parts);
+        foreach (dtCreatePolygon part in parts)
+        {
+            Vector3 from = part.cam.WorldToScreenPoint(part.poly1.transform.position), to = part.cam.WorldToScreenPoint(part.poly2.transform.position);
+            Play(FormattableString.Invariant($"drag {from.x} {from.y} {to.x} {to.y}"));
+        }
+        Play("wait 1");
+        Assert.Equal(BelvevexGame.eGameState.play, BelvevexGame.GetState());
+        Assert.Equal(player.m_OTM.m_maxBP, player.GetBP());
+
+        player.UseBP(100);
+        float bp = player.GetBP();
+        Play("hold recover\nwait 1\nrelease");
+        Assert.True(player.GetBP() > bp);
+    }
+
+    [Fact]
+    public void A_failed_touch_game_stuns_the_player()
+    {
+        Battle(eGameMode.battle);
+        BelvevexPlayer player = Player();
+        Play("wait 1");
+        player.TakeBPDamage(9999);
+        Play("wait 1");
+        for (int i = 0; i < 40 && BelvevexGame.GetState() == BelvevexGame.eGameState.balance; i++) Play("wait 0.5");
+        Assert.Equal(BelvevexGame.eGameState.play, BelvevexGame.GetState());
+        Assert.False(((dtTouchManager)UnityEngine.Object.FindObjectsOfType(typeof(dtTouchManager))[0]).balance_result);
+        Vector3 at = player.transform.position;
+        Play("drag stick 230 128\nwait 0.5");
+        Assert.Equal(at.x, player.transform.position.x, 1);
+        Play("wait 6");
+        Assert.Equal(player.m_OTM.m_maxBP, player.GetBP());
+    }
 }
