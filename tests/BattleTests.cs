@@ -161,4 +161,96 @@ public class BattleTests : GameTest
         Play("wait 6");
         Assert.Equal(player.m_OTM.m_maxBP, player.GetBP());
     }
+
+    [Fact]
+    public void Enemies_move_and_attack_by_their_match_s_ai_level()
+    {
+        Battle(eGameMode.battle, 1, info => info.m_matchTypes[0] = eMatchType.match05);
+        BelvevexEnemy enemy = Enemy(0);
+        Vector3 spawn = enemy.transform.position;
+        BelvevexWepBase left = Weapon(enemy.m_LeftWeapon), right = Weapon(enemy.m_RightWeapon);
+        bool fired = false;
+        for (int i = 0; i < 30 && !fired; i++)
+        {
+            Play("wait 0.5");
+            fired = left.GetMagAmmo() < mtParams.wepStats[(int)left.m_type].ammo || right.GetMagAmmo() < mtParams.wepStats[(int)right.m_type].ammo
+                || Player().GetHP() < Player().GetMaxHP();
+        }
+        Assert.True(fired);
+        Assert.True(Vector3.Distance(spawn, enemy.transform.position) > 5);
+    }
+
+    /// <summary>A tournament fight being retried, which starts without the stage intro.</summary>
+    void Retried(eGameMode mode, Action<BelvevexGameInfo> set = null)
+    {
+        Battle(mode, 1, set);
+        BelvevexUserOptions.GetMatchRecord().m_retry = 1;
+        m_host.Start("mtGameScene");
+        Play("wait 1");
+    }
+
+    void WaitFor(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.5f) Play("wait 0.5");
+    }
+
+    [Fact]
+    public void Downing_every_enemy_wins_records_the_match_and_goes_back_to_the_garage()
+    {
+        Retried(eGameMode.survival);
+        Play("wait 2");
+        Enemy(0).TakeHPDamage(99999);
+        WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.result, 10);
+        Assert.Equal(eResult.victory, BelvevexUserOptions.GetResult());
+        Assert.Equal(Player().GetHP(), BelvevexUserOptions.GetMatchRecord().m_remainingHP);
+        Assert.True(BelvevexUserOptions.GetMatchRecord().m_clearTime >= 2);
+        WaitFor(() => Application.loadedLevelName == "Garage", 15);
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void A_tournament_lost_on_time_offers_a_retry_against_weaker_enemies()
+    {
+        Retried(eGameMode.survival, info => info.m_gameTime = 3);
+        WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.retry, 10);
+        Assert.Equal(eResult.lose, BelvevexUserOptions.GetResult());
+        Play("wait 1\ntap CommonButton01");
+        WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.play, 15);
+        Assert.Equal(2, BelvevexUserOptions.GetMatchRecord().m_retry);
+        Assert.Equal(mtParams.otmStats[1].maxHP * 0.5f, Enemy(0).GetMaxHP());
+    }
+
+    [Fact]
+    public void A_survival_fight_won_shows_its_score_and_quits_to_the_garage()
+    {
+        Retried(eGameMode.karma_battle, info => info.m_survivalScore = 1000);
+        Play("wait 2");
+        Enemy(0).TakeHPDamage(99999);
+        WaitFor(() => BelvevexGame.GetHUD().m_Flow == kyHudFlow.Result_Input, 15);
+        float left = BelvevexGame.GetTimeRemaining();
+        Assert.Equal(1000 + 200 + (int)left, (int)BelvevexUserOptions.GetGameInfo().m_survivalScore);
+        Play("key Space");
+        WaitFor(() => Application.loadedLevelName == "Garage", 15);
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void The_tutorial_runs_its_steps_in_order_each_waiting_for_its_action_with_the_ai_off()
+    {
+        Battle(eGameMode.tutorial);
+        for (int i = 0; i < 20 && !m_log.ToString().Contains("Tutorial - Attack trial"); i++) Play("wait 1\ntap TutorialButton");
+        string log = m_log.ToString();
+        string[] steps = { "Tutorial\n", "Wincons dialog", "Cursor dialog", "Camera dialog", "Movement dialog", "Movement trial", "Attack dialog", "Attack trial" };
+        int[] at = steps.Select(step => log.IndexOf(step)).ToArray();
+        Assert.DoesNotContain(-1, at);
+        Assert.Equal(at.OrderBy(i => i), at);
+
+        Vector3 spot = Enemy(0).transform.position;
+        Play("wait 3");
+        Assert.DoesNotContain("enemy hit", m_log.ToString());
+        Assert.Equal(spot, Enemy(0).transform.position);
+        Enemy(0).transform.position = Player().transform.position + new Vector3(0, 0, 30);
+        Play("hold pad\nwait 1\nrelease\nwait 1");
+        Assert.Contains("Tutorial - Attack: enemy hit", m_log.ToString());
+    }
 }
