@@ -253,4 +253,51 @@ public class BattleTests : GameTest
         Play("hold pad\nwait 1\nrelease\nwait 1");
         Assert.Contains("Tutorial - Attack: enemy hit", m_log.ToString());
     }
+
+    [Fact]
+    public void Pause_stops_game_time_and_its_menu_resumes_changes_the_cursor_option_and_quits()
+    {
+        Battle(eGameMode.battle);
+        Play("wait 1\ntap pause\nwait 1");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(kyHudFlow.Pause_Input, BelvevexGame.GetHUD().m_Flow);
+        Play("tap PauseButton01\nwait 1");
+        Assert.Equal(1f, Time.timeScale);
+
+        bool drag = BelvevexUserOptions.GetCursorDragEnabled();
+        Play("tap pause\nwait 1\ntap PauseButton03\nwait 1\ntap CommonButton01\nwait 1");
+        Assert.NotEqual(drag, BelvevexUserOptions.GetCursorDragEnabled());
+
+        for (int i = 0; i < 5 && BelvevexGame.GetHUD().m_Flow != kyHudFlow.Pause_Input; i++) Play("tap pause\nwait 1");
+        Play("tap PauseButton04\nwait 1\ntap CommonButton01");
+        WaitFor(() => Application.loadedLevelName == "Garage", 15);
+        Assert.Equal("Garage", Application.loadedLevelName);
+    }
+
+    static int ShownHP()
+    {
+        kySprNumber[] digits = BelvevexGame.GetHUD().m_NumberObj;
+        return digits[0].m_Value % 10 * 1000 + digits[1].m_Value % 10 * 100 + digits[2].m_Value % 10 * 10 + digits[3].m_Value % 10;
+    }
+
+    [Fact]
+    public void The_hud_counts_hp_toward_its_value_flashes_it_when_low_and_keeps_each_gauge_s_value()
+    {
+        Battle(eGameMode.battle);
+        Play("wait 1");
+        Assert.Equal(720, ShownHP());
+        Player().TakeHPDamage(620);
+        Play("wait 0.5");
+        Assert.InRange(ShownHP(), 101, 719);
+        Play("wait 3");
+        Assert.Equal(100, ShownHP());
+        Assert.True(BelvevexGame.GetHUD().m_FlashHP);
+
+        dtGaugeMask gauge = BelvevexGame.GetHUD().m_Gauge;
+        gauge.SetGauge(100);
+        gauge.SetMainGauge(55);
+        gauge.SetBalanceView(true);
+        Assert.True(gauge.m_bp_gauge_rot.active);
+        Assert.Equal(270f, gauge.m_bp_gauge_rot.transform.eulerAngles.z, 1);
+    }
 }
