@@ -35,12 +35,15 @@ public class Host
     public void Start(string scene = "Title")
     {
         Engine.Restart();
-        Engine.LoadNow(scene, false);
+        Ui.Reset();
+        if (scene != "none") Engine.LoadNow(scene, false);
         Frames(1);
     }
 
     public void Frames(int count)
     {
+        // Scripts placed by hand wake when the frames run, as when play is pressed in the editor.
+        if (m_placing) { m_placing = false; Engine.EndLoad(); }
         for (int i = 0; i < count; i++)
         {
             Engine.Frame(FrameTime);
@@ -58,6 +61,62 @@ public class Host
     void ListTargets()
     {
         foreach (var t in Ui.Targets) m_out.WriteLine("  " + t.Key + " " + t.Value());
+    }
+
+    GameObject m_placed;
+    bool m_placing;
+
+    static Type Script(string name)
+    {
+        return typeof(Title).Assembly.GetType(name) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + name) ?? typeof(GameObject).Assembly.GetType(name);
+    }
+
+    /// <summary>A new object with the named scripts and components, as the editor makes when they are dropped on an empty object.</summary>
+    GameObject Place(string[] a, Transform parent)
+    {
+        if (!m_placing) { m_placing = true; Engine.BeginLoad(); }
+        // "add [NAME] SCRIPT..." names the object when the first word is no script.
+        int from = Script(a[1]) == null ? 2 : 1;
+        var go = new GameObject(a[1]);
+        if (parent != null) go.transform.parent = parent;
+        else m_placed = go;
+        for (int i = from; i < a.Length; i++)
+        {
+            Type type = Script(a[i]);
+            if (type == null || !typeof(Component).IsAssignableFrom(type)) throw new ArgumentException("no script named " + a[i]);
+            if (go.GetComponent(type) == null) go.AddComponent(type);
+        }
+        return go;
+    }
+
+    /// <summary>Sets an inspector field of the last placed object's scripts: numbers, true/false, text, x,y,z or the names of objects.</summary>
+    void Set(string[] a)
+    {
+        foreach (Component c in m_placed.GetComponents(typeof(Component)))
+        {
+            System.Reflection.FieldInfo f = c.GetType().GetField(a[1]);
+            if (f == null) continue;
+            Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            var values = System.Array.CreateInstance(t, a.Length - 2);
+            for (int i = 2; i < a.Length; i++) values.SetValue(Value(t, a[i]), i - 2);
+            f.SetValue(c, f.FieldType.IsArray ? values : values.GetValue(0));
+            return;
+        }
+        throw new ArgumentException("no field named " + a[1]);
+    }
+
+    static object Value(Type t, string text)
+    {
+        if (t == typeof(Vector3))
+        {
+            float[] v = text.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            return new Vector3(v[0], v[1], v[2]);
+        }
+        if (t.IsEnum) return Enum.Parse(t, text);
+        if (t.IsPrimitive || t == typeof(string)) return Convert.ChangeType(text, t, CultureInfo.InvariantCulture);
+        GameObject go = Engine.AllObjects().FirstOrDefault(o => o.name == text);
+        if (go == null) throw new ArgumentException("no object named " + text);
+        return t == typeof(GameObject) ? (object)go : go.GetComponent(t);
     }
 
     /// <summary>In a battle: its state and time, and where each machine stands with its HP and BP.</summary>
@@ -126,24 +185,28 @@ public class Host
                     if (iPhoneKeyboard.current == null) m_out.WriteLine("no keyboard is open");
                     else { iPhoneKeyboard.current.text = line.Trim().Substring(4).Trim(); Frames(1); }
                     break;
-                case "click": GUI.ClickLabel(line.Trim().Substring(5).Trim()); Frames(1); break;
+                case "click":
+                {
+                    // "click LABEL" presses the first button of that label, "click LABEL N" the nth.
+                    int nth = 1;
+                    bool counted = a.Length > 2 && int.TryParse(a[a.Length - 1], out nth);
+                    if (!counted) nth = 1;
+                    GUI.ClickLabel(string.Join(" ", a, 1, a.Length - (counted ? 2 : 1)), nth);
+                    Frames(1);
+                    break;
+                }
                 case "clickat": GUI.Click(Point(a, 1)); Frames(1); break;
                 case "gui": foreach (string d in GUI.Drawn) m_out.WriteLine("  " + d); break;
                 case "controls": ListTargets(); break;
                 case "status": Status(); break;
-                case "add":
-                {
-                    Type type = typeof(Title).Assembly.GetType(a[1]);
-                    if (type == null) { m_out.WriteLine("no script named " + a[1]); break; }
-                    new GameObject(a[1]).AddComponent(type);
-                    Frames(1);
-                    break;
-                }
+                case "add": Place(a, null); break;
+                case "child": Place(a, m_placed.transform); break;
+                case "set": Set(a); break;
                 case "quit": return false;
                 default: m_out.WriteLine("unknown command " + a[0]); break;
             }
         }
-        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+        catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException)
         {
             m_out.WriteLine("bad command: " + e.Message);
         }

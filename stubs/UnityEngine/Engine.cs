@@ -338,9 +338,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A fresh start of the game: no load is pending, no finger is down and time runs.</summary>
+        /// <summary>A fresh start of the game: no object, no load pending, no finger down, and time running.</summary>
         public static void Restart()
         {
+            foreach (GameObject go in s_objects.ToArray()) if (go.transform.parent == null) QueueDestroy(go);
+            FlushDestroyed();
+            LoadedLevelName = "";
             s_loads.Clear();
             Input.Reset();
             Time.timeScale = 1f;

@@ -299,10 +299,11 @@ namespace UnityEngine
         static List<string> s_building = new List<string>();
         static Vector2? s_click;
         static string s_clickLabel;
+        static int s_clickSkip;
 
-        /// <summary>The host clicks a point, or a layout button by its label, in the next OnGUI pass.</summary>
+        /// <summary>The host clicks a point, or the nth button of a label, in the next OnGUI pass.</summary>
         public static void Click(Vector2 screenPoint) { s_click = screenPoint; }
-        public static void ClickLabel(string label) { s_clickLabel = label; }
+        public static void ClickLabel(string label, int nth) { s_clickLabel = label; s_clickSkip = nth - 1; }
 
         internal static void BeginFrame()
         {
@@ -320,7 +321,7 @@ namespace UnityEngine
 
         internal static bool Clicked(Rect r, string label)
         {
-            if (s_clickLabel != null && s_clickLabel == label) { s_clickLabel = null; return true; }
+            if (s_clickLabel != null && s_clickLabel == label && s_clickSkip-- == 0) { s_clickLabel = null; return true; }
             if (s_click.HasValue && r.width > 0 && r.Contains(new Vector2(s_click.Value.x, Screen.height - s_click.Value.y))) { s_click = null; return true; }
             return false;
         }
