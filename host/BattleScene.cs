@@ -69,7 +69,7 @@ public static class BattleScene
     {
         GameObject go = Ui.Child(name, root);
         go.layer = LayerMask.NameToLayer(layer);
-        Ui.Add<Rigidbody>(go);
+        Ui.Add<Rigidbody>(go).mass = 100;
         var body = Ui.Add<CapsuleCollider>(go);
         body.radius = 3;
         body.height = 8;

@@ -154,7 +154,7 @@ public static class Prefabs
     {
         GameObject go = Ui.Child(((eWeapon)i).ToString(), null);
         var wep = (BelvevexWepBase)go.AddComponent(s_weapon[i]);
-        Ui.Add<dtColorChange>(go);
+        Paint(Ui.Add<dtColorChange>(go), go);
         Arm(wep, Shot(go.name + "_shot", s_shot[i], (eWeapon)i, eOTM.MikaGarneff), (eWeapon)i);
         return go;
     }
@@ -180,8 +180,21 @@ public static class Prefabs
         var sp = (BelvevexWepBase)go.AddComponent(s_sp[k]);
         sp.m_bHoldToFire = true;
         Arm(sp, Shot(go.name + "_sp", s_spShot[k], eWeapon.SP, (eOTM)k), eWeapon.SP);
-        ((dtColorChange)Ui.Add<dtColorChange>(go)).m_otm_no = (eOTM)k;
+        Paint(Ui.Add<dtColorChange>(go), otm.m_otmRoot).m_otm_no = (eOTM)k;
         return go;
+    }
+
+    /// <summary>A two-material model that dtColorChange tints: slot 0 with colour 1 and slot 1 with colour 2, one material block each for the player and three enemies.</summary>
+    static dtColorChange Paint(dtColorChange colour, GameObject parent)
+    {
+        var body = Ui.Add<MeshRenderer>(Ui.Child("paint", parent.transform));
+        body.sharedMaterials = new[] { new Material(), new Material() };
+        colour.m_color_model = new Renderer[] { body };
+        colour.m_color_tbl = new[] { 10, 20 };
+        colour.m_mat_num1 = colour.m_mat_num2 = 1;
+        colour.m_mat_change1 = new[] { new Material(), new Material(), new Material(), new Material() };
+        colour.m_mat_change2 = new[] { new Material(), new Material(), new Material(), new Material() };
+        return colour;
     }
 
     static GameObject Stage(string name)

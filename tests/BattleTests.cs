@@ -34,6 +34,12 @@ public class BattleTests : GameTest
         Assert.Equal(eOTM.Electra, Enemy(1).m_OTM.m_otmType);
         Assert.Equal(mtParams.otmStats[2].maxHP, Enemy(1).GetMaxHP());
         Assert.Null(Enemy(2).m_OTM);
+        Play("wait 0.1");
+        var paint = (dtColorChange)Enemy(0).m_OTM.GetComponent(typeof(dtColorChange));
+        Renderer body = paint.m_color_model[0];
+        Assert.Equal(paint.m_color1, body.sharedMaterials[0].color);
+        Assert.Equal(paint.m_color2, body.sharedMaterials[1].color);
+        Assert.NotEqual(Color.white, paint.m_color1);
         Assert.Equal(40f, Vector3.Distance(Vector3.zero, Enemy(0).transform.position), 0);
         Play("wait 1");
         Assert.Equal(BelvevexGame.eGameState.none, BelvevexGame.GetState());
@@ -116,6 +122,11 @@ public class BattleTests : GameTest
         Assert.True(enemy.GetHP() <= enemy.GetMaxHP() - mtParams.wepStats[0].hpDamage);
         Assert.True(enemy.GetBP() < enemy.m_OTM.m_maxBP);
         Assert.True(hitMark || BelvevexGame.GetHUD().isPlay(kyHudList.Hit_L));
+
+        Vector3 before = enemy.transform.position;
+        enemy.TakeKnockback(eKnockback.Strong, before - Player().transform.forward);
+        Play("wait 0.3");
+        Assert.True(Vector3.Dot(enemy.transform.position - before, Player().transform.forward) > 0.3f);
     }
 
     [Fact]
