@@ -195,7 +195,6 @@ public class Host
                     Frames(1);
                     break;
                 }
-                case "clickat": GUI.Click(Point(a, 1)); Frames(1); break;
                 case "gui": foreach (string d in GUI.Drawn) m_out.WriteLine("  " + d); break;
                 case "controls": ListTargets(); break;
                 case "status": Status(); break;

@@ -4,5 +4,4 @@ public class ComboBox
     int m_selected;
 
     public void SetSelectedItemIndex(int index) { m_selected = index; }
-    public int GetSelectedItemIndex() { return m_selected; }
 }

@@ -9,7 +9,6 @@ public class SpriteText : MonoBehaviour
     bool m_hidden;
 
     public void Hide(bool hide) { m_hidden = hide; }
-    public bool IsHidden() { return m_hidden; }
 }
 
 public class UIButton : MonoBehaviour
@@ -26,5 +25,4 @@ public class UIButton : MonoBehaviour
     }
 
     public void Hide(bool hide) { m_hidden = hide; }
-    public bool IsHidden() { return m_hidden; }
 }

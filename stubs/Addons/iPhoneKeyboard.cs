@@ -6,8 +6,6 @@ public enum iPhoneKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, U
 public class iPhoneKeyboard
 {
     public string text;
-    public bool active = true;
-    public bool done;
 
     /// <summary>The keyboard opened last, which the host types into.</summary>
     public static iPhoneKeyboard current;

@@ -38,7 +38,6 @@ namespace UnityEngine
         readonly List<string> m_queue = new List<string>();
         public AnimationClip clip;
         public WrapMode wrapMode;
-        public bool playAutomatically = true;
 
         public AnimationState this[string name]
         {
@@ -155,12 +154,10 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool mute;
-        public bool playOnAwake = true;
         bool m_playing;
         float m_time;
 
         public bool isPlaying { get { return m_playing; } }
-        public float time { get { return m_time; } }
 
         public void Play() { m_playing = clip != null; m_time = 0f; }
         public void Stop() { m_playing = false; m_time = 0f; }
@@ -190,20 +187,14 @@ namespace UnityEngine
         public int height = 1;
     }
 
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-    }
-
     public class Material : Object
     {
         readonly Dictionary<string, Color> m_colors = new Dictionary<string, Color>();
         public Shader shader;
-        public Texture mainTexture;
         public Vector2 mainTextureOffset;
 
         public Material() { m_colors["_Color"] = Color.white; }
-        public Material(Material source) { name = source.name; shader = source.shader; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset; m_colors = new Dictionary<string, Color>(source.m_colors); }
+        public Material(Material source) { name = source.name; shader = source.shader; mainTextureOffset = source.mainTextureOffset; m_colors = new Dictionary<string, Color>(source.m_colors); }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public bool HasProperty(string name) { return m_colors.ContainsKey(name); }
@@ -237,12 +228,6 @@ namespace UnityEngine
             get { return materials.Length > 0 ? materials[0] : null; }
             set { materials = new[] { value }; }
         }
-
-        public Material sharedMaterial
-        {
-            get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
-            set { sharedMaterials = new[] { value }; }
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -252,13 +237,6 @@ namespace UnityEngine
     public class TrailRenderer : Renderer
     {
         public float time;
-    }
-
-    public class LineRenderer : Renderer
-    {
-        public void SetVertexCount(int count) { }
-        public void SetPosition(int index, Vector3 position) { }
-        public void SetWidth(float start, float end) { }
     }
 
     public class ParticleEmitter : Component
@@ -276,7 +254,6 @@ namespace UnityEngine
         public Vector3[] normals = new Vector3[0];
         public Vector2[] uv = new Vector2[0];
         public int[] triangles = new int[0];
-        public Color[] colors = new Color[0];
 
         public void Clear()
         {
@@ -284,11 +261,7 @@ namespace UnityEngine
             normals = new Vector3[0];
             uv = new Vector2[0];
             triangles = new int[0];
-            colors = new Color[0];
         }
-
-        public void RecalculateNormals() { }
-        public void RecalculateBounds() { }
     }
 
     public class MeshFilter : Component
@@ -300,13 +273,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public byte[] bytes = new byte[0];
-        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
-    }
-
-    public class Light : Behaviour
-    {
-        public Color color = Color.white;
-        public float intensity = 1f;
     }
 
     /// <summary>A perspective (or orthographic) camera over the whole screen, for the scripts' screen and world conversions.</summary>
@@ -315,7 +281,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
 
         public static Camera main
         {
@@ -372,7 +337,6 @@ namespace UnityEngine
     {
         /// <summary>True where the screen point lies inside the element's rect.</summary>
         public bool HitTest(Vector3 screenPosition, Camera camera) { return ScreenRect.Contains(screenPosition); }
-        public bool HitTest(Vector3 screenPosition) { return HitTest(screenPosition, null); }
         internal virtual Rect ScreenRect { get { return new Rect(0, 0, 0, 0); } }
     }
 
@@ -405,6 +369,5 @@ namespace UnityEngine
         internal bool m_additive;
         internal float m_readyAt;
         public bool isDone;
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 }

@@ -39,8 +39,6 @@ namespace UnityEngine
             }
         }
 
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
-
         public void AddTorque(Vector3 torque, ForceMode mode)
         {
             angularVelocity += mode == ForceMode.Force || mode == ForceMode.Impulse ? torque / mass : torque;
@@ -196,14 +194,9 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : BoxCollider
-    {
-    }
-
     public struct ContactPoint
     {
         public Vector3 point;
-        public Vector3 normal;
     }
 
     public class Collision
@@ -211,7 +204,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public Collider collider;
         public ContactPoint[] contacts;
-        public Vector3 relativeVelocity;
     }
 
     public struct RaycastHit
@@ -231,7 +223,6 @@ namespace UnityEngine
         };
 
         public static int NameToLayer(string name) { return System.Array.IndexOf(s_names, name); }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < s_names.Length ? s_names[layer] : ""; }
     }
 
     public static class Physics

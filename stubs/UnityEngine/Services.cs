@@ -36,15 +36,12 @@ namespace UnityEngine
     {
         public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
         public TouchPhase phase;
-        public int tapCount;
     }
 
     public enum KeyCode
     {
-        None = 0, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow, Escape = 27, Return = 13
+        None = 0, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
     }
 
     /// <summary>Touches, keys and axes as the host sets them; the first touch also drives the mouse and "Fire1".</summary>
@@ -64,7 +61,7 @@ namespace UnityEngine
 
         public static void BeginTouch(int fingerId, Vector2 position)
         {
-            s_touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began, tapCount = 1 });
+            s_touches.Add(new Touch { fingerId = fingerId, position = position, phase = TouchPhase.Began });
             if (s_touches.Count == 1) { mousePosition = position; s_mouseDown = s_mouseHeld = true; }
         }
 
@@ -73,7 +70,6 @@ namespace UnityEngine
             int i = s_touches.FindIndex(t => t.fingerId == fingerId);
             if (i < 0) return;
             Touch t = s_touches[i];
-            t.deltaPosition = position - t.position;
             t.position = position;
             if (t.phase != TouchPhase.Began) t.phase = TouchPhase.Moved;
             s_touches[i] = t;
@@ -110,7 +106,6 @@ namespace UnityEngine
             {
                 Touch t = s_touches[i];
                 t.phase = TouchPhase.Stationary;
-                t.deltaPosition = Vector2.zero;
                 s_touches[i] = t;
             }
             foreach (KeyCode k in s_keysDown) s_keysHeld.Remove(k);
@@ -248,8 +243,6 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Write(); }
-        public static void DeleteAll() { Values.Clear(); Write(); }
-        public static void Save() { Write(); }
     }
 
     public static class Debug
@@ -258,7 +251,6 @@ namespace UnityEngine
         public static TextWriter Out = Console.Out;
 
         public static void Log(object message) { Out.WriteLine(message); }
-        public static void LogWarning(object message) { Out.WriteLine("Warning: " + message); }
         public static void LogError(object message)
         {
             Engine.ErrorCount++;
@@ -269,26 +261,20 @@ namespace UnityEngine
     public class GUIContent
     {
         public string text;
-        public Texture image;
 
-        public GUIContent() { text = ""; }
         public GUIContent(string text) { this.text = text; }
     }
 
     public class GUIStyle
     {
-        public string name;
-
-        public static implicit operator GUIStyle(string name) { return new GUIStyle { name = name }; }
+        public static implicit operator GUIStyle(string name) { return new GUIStyle(); }
     }
 
     public sealed class GUILayoutOption
     {
-        internal string m_kind;
-        internal float m_value;
     }
 
-    /// <summary>Records what OnGUI draws each frame; a button answers true when the host clicked its rect or its label.</summary>
+    /// <summary>Records what OnGUI draws each frame; a layout button answers true when the host clicked its label.</summary>
     public static class GUI
     {
         public static Color color = Color.white;
@@ -297,12 +283,10 @@ namespace UnityEngine
         public static Matrix4x4 matrix = Matrix4x4.identity;
         public static List<string> Drawn = new List<string>();
         static List<string> s_building = new List<string>();
-        static Vector2? s_click;
         static string s_clickLabel;
         static int s_clickSkip;
 
-        /// <summary>The host clicks a point, or the nth button of a label, in the next OnGUI pass.</summary>
-        public static void Click(Vector2 screenPoint) { s_click = screenPoint; }
+        /// <summary>The host clicks the nth button of a label in the next OnGUI pass.</summary>
         public static void ClickLabel(string label, int nth) { s_clickLabel = label; s_clickSkip = nth - 1; }
 
         internal static void BeginFrame()
@@ -313,45 +297,36 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             Drawn = s_building;
-            s_click = null;
             s_clickLabel = null;
         }
 
         internal static void Record(string what) { s_building.Add(what); }
 
-        internal static bool Clicked(Rect r, string label)
+        internal static bool Clicked(string label)
         {
-            if (s_clickLabel != null && s_clickLabel == label && s_clickSkip-- == 0) { s_clickLabel = null; return true; }
-            if (s_click.HasValue && r.width > 0 && r.Contains(new Vector2(s_click.Value.x, Screen.height - s_click.Value.y))) { s_click = null; return true; }
-            return false;
+            if (s_clickLabel == null || s_clickLabel != label || s_clickSkip-- != 0) return false;
+            s_clickLabel = null;
+            return true;
         }
 
         public static void Label(Rect position, string text) { Record("label " + position + " " + text); }
         public static void DrawTexture(Rect position, Texture image) { Record("texture " + position + " " + (image != null ? image.name : "")); }
         public static string TextField(Rect position, string text) { Record("textfield " + position + " " + text); return text; }
-        public static bool Button(Rect position, string text)
-        {
-            Record("button " + position + " " + text);
-            return Clicked(position, text);
-        }
     }
 
     public static class GUILayout
     {
-        static readonly Stack<Rect> s_areas = new Stack<Rect>();
-
-        public static GUILayoutOption Width(float w) { return new GUILayoutOption { m_kind = "w", m_value = w }; }
-        public static GUILayoutOption Height(float h) { return new GUILayoutOption { m_kind = "h", m_value = h }; }
-        public static void BeginArea(Rect screenRect) { s_areas.Push(screenRect); }
-        public static void EndArea() { if (s_areas.Count > 0) s_areas.Pop(); }
+        public static GUILayoutOption Width(float w) { return new GUILayoutOption(); }
+        public static GUILayoutOption Height(float h) { return new GUILayoutOption(); }
+        public static void BeginArea(Rect screenRect) { }
+        public static void EndArea() { }
         public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
-        public static void BeginHorizontal(params GUILayoutOption[] options) { }
         public static void EndHorizontal() { }
 
         public static bool Button(string text, params GUILayoutOption[] options)
         {
             GUI.Record("button " + text);
-            return GUI.Clicked(new Rect(0, 0, 0, 0), text);
+            return GUI.Clicked(text);
         }
 
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options)
@@ -359,8 +334,6 @@ namespace UnityEngine
             GUI.Record("textfield " + text);
             return text;
         }
-
-        public static void Label(string text, params GUILayoutOption[] options) { GUI.Record("label " + text); }
     }
 
     public static class GUIUtility
