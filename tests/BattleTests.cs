@@ -163,7 +163,7 @@ public class BattleTests : GameTest
         Play("wait 1");
         player.TakeBPDamage(9999);
         Play("wait 1");
-        for (int i = 0; i < 40 && BelvevexGame.GetState() == BelvevexGame.eGameState.balance; i++) Play("wait 0.5");
+        WaitFor(() => BelvevexGame.GetState() != BelvevexGame.eGameState.balance, 20);
         Assert.Equal(BelvevexGame.eGameState.play, BelvevexGame.GetState());
         Assert.False(((dtTouchManager)UnityEngine.Object.FindObjectsOfType(typeof(dtTouchManager))[0]).balance_result);
         Vector3 at = player.transform.position;
@@ -198,11 +198,6 @@ public class BattleTests : GameTest
         BelvevexUserOptions.GetMatchRecord().m_retry = 1;
         m_host.Start("mtGameScene");
         Play("wait 1");
-    }
-
-    void WaitFor(Func<bool> done, float seconds)
-    {
-        for (float t = 0; t < seconds && !done(); t += 0.5f) Play("wait 0.5");
     }
 
     [Fact]

@@ -4,8 +4,6 @@ using Xunit;
 
 public class DebugScriptTests : GameTest
 {
-    static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectsOfType(typeof(T)).FirstOrDefault(); }
-
     [Fact]
     public void The_game_loader_s_arrows_set_up_a_battle_that_start_game_loads_additively()
     {

@@ -36,6 +36,19 @@ public abstract class GameTest : IDisposable
         File.Delete(m_prefsPath);
     }
 
+    /// <summary>Runs half seconds of frames until done or the seconds are up.</summary>
+    protected void WaitFor(Func<bool> done, float seconds)
+    {
+        for (float t = 0; t < seconds && !done(); t += 0.5f) Play("wait 0.5");
+    }
+
+    /// <summary>The first live object of a script type, or null.</summary>
+    protected static T Find<T>() where T : UnityEngine.Object
+    {
+        UnityEngine.Object[] found = UnityEngine.Object.FindObjectsOfType(typeof(T));
+        return found.Length > 0 ? (T)found[0] : null;
+    }
+
     /// <summary>Adds a script to a new object as a scene load does: fields are set before Awake.</summary>
     protected static T Load<T>(Action<T> setFields) where T : Component
     {

@@ -4,8 +4,6 @@ using Xunit;
 
 public class GarageTests : GameTest
 {
-    static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectsOfType(typeof(T))[0]; }
-
     Garage Open(string commands = "wait 2")
     {
         m_host.Start("Garage");
@@ -106,7 +104,7 @@ public class GarageTests : GameTest
         Assert.Equal(3, garage.m_TourEventNum);
         Play("tap ListButton02\nwait 2\ntap DialogButton01\nwait 2");
         Assert.StartsWith(kySystemMessage.vSystemMessage[2], garage.m_SpriteText[(int)ekySprText.TnmtClass].Text);
-        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        WaitFor(() => Application.loadedLevelName != "Garage", 20);
         Assert.Equal("mtGameScene", Application.loadedLevelName);
         BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
         Assert.Equal(eGameMode.survival, info.m_gameMode);
@@ -123,7 +121,7 @@ public class GarageTests : GameTest
         PlayerPrefs.SetInt("EventFlow1", 101);
         BelvevexUserOptions.GetGameInfo().m_playerOTM = eOTM.Serena;
         Open("wait 2\ntap OKButton\nwait 2\ntap TestButton\nwait 2\ntap DialogButton01");
-        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        WaitFor(() => Application.loadedLevelName != "Garage", 20);
         BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
         Assert.Equal("mtGameScene", Application.loadedLevelName);
         Assert.Equal(eGameMode.battle, info.m_gameMode);
@@ -151,7 +149,7 @@ public class GarageTests : GameTest
         Won(eGameMode.survival, 100, 720);
         Open();
         Assert.Equal(200, PlayerPrefs.GetInt("EventFlow0"));
-        for (int i = 0; i < 20 && Application.loadedLevelName == "Garage"; i++) Play("wait 1");
+        WaitFor(() => Application.loadedLevelName != "Garage", 20);
         Assert.Equal("mtGameScene", Application.loadedLevelName);
 
         Won(eGameMode.survival, 200, 360);

@@ -5,8 +5,6 @@ using Xunit;
 
 public class TitleTests : GameTest
 {
-    static T Find<T>() where T : UnityEngine.Object { return (T)UnityEngine.Object.FindObjectsOfType(typeof(T))[0]; }
-
     static AudioSource TitleMusic()
     {
         return Find<kySoundManager>().m_AudioSource.First(a => a.isPlaying && a.clip.name == kySoundList.BGM_Title.ToString());
