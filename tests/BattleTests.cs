@@ -49,7 +49,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void The_pad_moves_the_player_jump_costs_bp_or_is_refused_and_search_turns_to_the_enemy()
+    public void The_stick_moves_the_player_the_aim_at_an_edge_turns_it_jump_costs_bp_or_is_refused_and_search_faces_the_enemy()
     {
         Battle(eGameMode.battle);
         BelvevexPlayer player = Player();
@@ -64,6 +64,11 @@ public class BattleTests : GameTest
         player.UseBP(player.GetBP() - 5);
         Play("tap jump\nwait 0.5");
         Assert.True(player.transform.position.y < 1);
+
+        float yaw = player.transform.eulerAngles.y;
+        Play("drag pad 900 128\nwait 0.5");
+        Assert.True(BelvevexInput.GetEdgeVec().x > 0);
+        Assert.NotEqual(yaw, player.transform.eulerAngles.y);
 
         player.TakeBPDamage(-100);
         Play("tap search\nwait 1.5");
