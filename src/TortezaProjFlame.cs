@@ -216,7 +216,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 
 			// ナビ
 			if(m_owner == BelvevexGame.GetPlayer()) {
-				// Hit voice index = NAVI_P_HIT + weapon slot + 1, so enum order must follow weapon
+				// Hit voice index = Hit_B + weapon slot + 1, so enum order must follow weapon
 				// order.
 				int se_no = (int)kyHudList.Hit_B + (int)m_arm + 1;
 				BelvevexGame.GetHUD().play((kyHudList)se_no, 0);
