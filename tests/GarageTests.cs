@@ -89,6 +89,8 @@ public class GarageTests : GameTest
 
         Play("tap SpecBuuton\nwait 2");
         Assert.StartsWith(mtParams.otmStats[0].maxHP + "\n", garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
+        Play("tap BackButton\nwait 2\ntap WeaponButton\nwait 2");
+        Assert.StartsWith(mtParams.spWepStats[0].hpDamage + "\n" + mtParams.spWepStats[0].bpDamage, garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
         Transform model = garage.m_ModelControl.m_ModelControl;
         float before = model.eulerAngles.y;
         Play("drag ModelHit 700 320\nwait 0.5");
