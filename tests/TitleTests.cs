@@ -59,7 +59,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void The_openfeint_button_opens_the_dashboard_once_its_press_has_played()
+    public void The_openfeint_button_opens_the_dashboard_once_its_press_has_played_and_options_hide_the_feed()
     {
         m_host.Start();
         Play("wait 3");
@@ -68,6 +68,9 @@ public class TitleTests : GameTest
         Assert.DoesNotContain("OpenFeint: LaunchDashboard", m_log.ToString());
         Play("wait 1\nrelease");
         Assert.Contains("OpenFeint: LaunchDashboard", m_log.ToString());
+        Assert.DoesNotContain("OpenFeint: HideGameFeed", m_log.ToString());
+        Play("wait 1\ntap OptionButton\nwait 1");
+        Assert.Contains("OpenFeint: HideGameFeed", m_log.ToString());
     }
 
     [Fact]
