@@ -10,7 +10,7 @@ public class BattleTests : GameTest
     static BelvevexWepBase Weapon(GameObject w) { return (BelvevexWepBase)w.GetComponent(typeof(BelvevexWepBase)); }
 
     /// <summary>Starts a battle with the game info the garage would write.</summary>
-    void Battle(eGameMode mode, int enemies = 1, Action<BelvevexGameInfo> set = null)
+    void Battle(eGameMode mode, int enemies = 1, Action<BelvevexGameInfo> set = null, int retries = 0)
     {
         var info = new BelvevexGameInfo { m_gameMode = mode, m_enemyNum = enemies, m_playerName = "Rex" };
         info.m_playerWepLeft = eWeapon.lightlaser;
@@ -19,6 +19,7 @@ public class BattleTests : GameTest
         if (set != null) set(info);
         BelvevexUserOptions.SetGameInfo(info);
         BelvevexUserOptions.ResetMatchRecord();
+        BelvevexUserOptions.GetMatchRecord().m_retry = retries;
         m_host.Start("mtGameScene");
     }
 
@@ -199,9 +200,7 @@ public class BattleTests : GameTest
     /// <summary>A tournament fight being retried, which starts without the stage intro.</summary>
     void Retried(eGameMode mode, Action<BelvevexGameInfo> set = null)
     {
-        Battle(mode, 1, set);
-        BelvevexUserOptions.GetMatchRecord().m_retry = 1;
-        m_host.Start("mtGameScene");
+        Battle(mode, 1, set, 1);
         Play("wait 1");
     }
 
