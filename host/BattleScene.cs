@@ -47,6 +47,8 @@ public static class BattleScene
             enemy.m_modeTimeMin = 1;
             enemy.m_modeTimeMax = 3;
             enemy.m_maxIdleTime = 2;
+            // Off the stage until the game moves the enemies it uses to their spawn points.
+            enemies[i].transform.position = new Vector3(0, 0, 1000 + 100 * i);
         }
         dtHpGauge bars = HpBars(root, enemies);
 
@@ -73,7 +75,9 @@ public static class BattleScene
         var body = Ui.Add<CapsuleCollider>(go);
         body.radius = 3;
         body.height = 8;
-        body.center = new Vector3(0, 4, 0);
+        // The capsule stands a unit above the feet, which the game holds on the floor, so that a
+        // falling machine's feet pass the floor, where the game lands it, before the capsule meets it.
+        body.center = new Vector3(0, 5, 0);
         var otm = (BelvevexOTMController)go.AddComponent(script);
         otm.m_maxVelo = 30;
         otm.m_movForce = 150;
@@ -186,7 +190,10 @@ public static class BattleScene
         objects[(int)eGUIButton.edge] = edge;
         var aim = Button<BelvevexGUIPointer>("aim", t, gui, 0.5f, 0.5f, 0.06f, 1);
         aim.m_screenWidthRelMovSpeed = 0.5f;
-        aim.m_vecCenterRelRad = 0.1f;
+        // A finger pressed anywhere on the pointer grabs it and drags it while it stays down.
+        aim.m_vecCenterRelRad = 1;
+        aim.m_movable = true;
+        aim.m_keepDownOutsideArea = true;
         objects[(int)eGUIButton.aim] = aim;
         edge.m_pointer = aim;
         gui.m_guiObjects = objects;

@@ -17,26 +17,32 @@ public static class Prefabs
         typeof(BelvevexOtmBase), typeof(TortezaOtm05), typeof(BelvevexOtm06), typeof(BelvevexOtmBase)
     };
 
-    // Each machine's SP weapon (system text 24..31) and what it fires.
+    // Each machine's SP weapon (system text 24..31) and what it fires. SPBase itself launches
+    // nothing: Kotetsu's blade (range 0) rides on a dash as the charge's shot does, and Drakenor's
+    // homing row 7 fires missiles as Odin's homing row 5 does.
     static readonly Type[] s_sp =
     {
         typeof(BelvevexWepSPGiantLaser), typeof(BelvevexWepSPValkyrie), typeof(TortezaWepSPDrill), typeof(BelvevexWepSPHimiko),
-        typeof(BelvevexWepSPBase), typeof(TortezaWepSPLucifer), typeof(BelvevexWepSPCharge), typeof(BelvevexWepSPBase)
+        typeof(BelvevexWepSPCharge), typeof(TortezaWepSPLucifer), typeof(BelvevexWepSPCharge), typeof(TortezaWepSPLucifer)
     };
     static readonly Type[] s_spShot =
     {
         typeof(BelvevexProjTrailed), typeof(TortezaProjSPMissile), typeof(TortezaProjSPDrill), typeof(BelvevexProjBase),
-        typeof(TortezaProjBlade), typeof(TortezaProjSPMissile), typeof(BelvevexProjBase), typeof(TortezaProjFlame)
+        typeof(TortezaProjBlade), typeof(TortezaProjSPMissile), typeof(BelvevexProjBase), typeof(TortezaProjSPMissile)
     };
 
     // The arm weapons in eWeapon order, with the weapon class and the projectile class that each name implies.
+    // Four have no class of their own, and BelvevexWepBase only gates and counts a shot: the beam
+    // rifle fires one beam as the light laser does; the magnum and the cannon, one shot a press
+    // (multifire 1), take the single-shot launcher; the pitcher throws its ball level from above
+    // the muzzle as the megapon does, whose shot is built as TortezaProjMechPitcher is.
     static readonly Type[] s_weapon =
     {
         typeof(BelvevexWepLightlaser), typeof(BelvevexWep3Bazooka), typeof(BelvevexWepMachinegun), typeof(BelvevexWepGrenade),
-        typeof(BelvevexWepBase), typeof(BelvevexWepA5Missile), typeof(TortezaWepKarasu), typeof(TortezaWepBowGun),
-        typeof(BelvevexWepBase), typeof(TortezaWepPileBunker), typeof(BelvevexWepBase), typeof(TortezaWepMine),
+        typeof(BelvevexWepLightlaser), typeof(BelvevexWepA5Missile), typeof(TortezaWepKarasu), typeof(TortezaWepBowGun),
+        typeof(TortezaWepBowGun), typeof(TortezaWepPileBunker), typeof(TortezaWepBowGun), typeof(TortezaWepMine),
         typeof(TortezaWepCrossLaser), typeof(TortezaWepFlame), typeof(BelvevexWepGatling), typeof(TortezaWepRocketPunch),
-        typeof(TortezaWepHammer), typeof(BelvevexWepBase), typeof(TortezaWepMegaPon), typeof(BelvevexWepLightlaser)
+        typeof(TortezaWepHammer), typeof(TortezaWepMegaPon), typeof(TortezaWepMegaPon), typeof(BelvevexWepLightlaser)
     };
     static readonly Type[] s_shot =
     {
@@ -47,11 +53,15 @@ public static class Prefabs
         typeof(TortezaProjHammer), typeof(TortezaProjMechPitcher), typeof(TortezaProjMegaPon), typeof(BelvevexProjTrailed)
     };
 
+    static readonly Type[] s_parts = { typeof(Rigidbody), typeof(CapsuleCollider), typeof(dtSpriteAnimation) };
+
     static readonly string[] s_clips = { "idle", "extend", "fire", "retract", "death", "Take 001", "base" };
 
     public static void Ensure()
     {
         if (Machines != null) return;
+        // The project's layer matrix: shots pass each other, as a volley's missiles leave side by side.
+        Physics.IgnoreLayerCollision(LayerMask.NameToLayer("Projectile"), LayerMask.NameToLayer("Projectile"));
         Engine.BuildingPrefab = true;
         Stages = new GameObject[4];
         for (int i = 0; i < 4; i++) Stages[i] = Stage("stage0" + (i + 1));
@@ -95,6 +105,8 @@ public static class Prefabs
                     f.SetValue(c, blank);
                 }
                 else if (f.FieldType == typeof(Transform) && v == null) f.SetValue(c, Blank(f.Name, c.transform).transform);
+                // The parts a shot keeps on a child: the hammer's star bodies, the flame's collider, the pitcher's blast sprite.
+                else if (v == null && Array.IndexOf(s_parts, f.FieldType) >= 0) f.SetValue(c, Blank(f.Name, c.transform).AddComponent(f.FieldType));
                 else if (f.FieldType == typeof(Transform[]) && ((Transform[])v).Length == 0)
                 {
                     var list = new Transform[12];
@@ -114,13 +126,24 @@ public static class Prefabs
         go.layer = LayerMask.NameToLayer("Projectile");
         var body = Ui.Add<Rigidbody>(go);
         body.useGravity = false;
-        Ui.Add<SphereCollider>(go);
+        if (weapon == eWeapon.SP && machine == eOTM.MikaGarneff)
+        {
+            // The giant laser's beam reaches its range down its -Y, which its weapon turns forward.
+            var beam = Ui.Add<BoxCollider>(go);
+            beam.size = new Vector3(1, mtParams.spWepStats[0].range, 1);
+            beam.center = new Vector3(0, -beam.size.y / 2, 0);
+        }
+        else Ui.Add<SphereCollider>(go);
         Ui.Add<MeshRenderer>(go);
         var proj = (BelvevexProjBase)go.AddComponent(type);
         proj.m_overridePrefabStats = true;
         proj.m_wepType = weapon;
         proj.m_otmType = machine;
+        if (proj is BelvevexProjGrenade) ((BelvevexProjGrenade)proj).m_damageSphere = Blast(name + "_blast", weapon, machine);
         Fill(proj);
+        // The pitcher's ball falls in flight, as its blast turns gravity off; the blade cuts as a trigger.
+        body.useGravity = proj is TortezaProjMechPitcher;
+        go.collider.isTrigger = proj is TortezaProjBlade;
         if (proj is BelvevexProjRocket)
         {
             // A rocket dies and explodes through these two scripts on its own object.
@@ -129,6 +152,23 @@ public static class Prefabs
             blast.m_layerMask = new[] { "Player", "Enemy", "StageObject" };
             Fill(blast);
         }
+        return go;
+    }
+
+    /// <summary>A grenade's blast: a still trigger sphere that deals the grenade's damage to each machine it meets.</summary>
+    static GameObject Blast(string name, eWeapon weapon, eOTM machine)
+    {
+        GameObject go = Ui.Child(name, null);
+        go.layer = LayerMask.NameToLayer("Projectile");
+        Ui.Add<Rigidbody>(go).useGravity = false;
+        var sphere = Ui.Add<SphereCollider>(go);
+        sphere.isTrigger = true;
+        sphere.radius = 8;
+        var blast = Ui.Add<BelvevexProjBase>(go);
+        blast.m_overridePrefabStats = true;
+        blast.m_wepType = weapon;
+        blast.m_otmType = machine;
+        blast.m_lifeTime = 0.3f;
         return go;
     }
 
@@ -142,7 +182,8 @@ public static class Prefabs
         wep.m_spawnTrans = Ui.Child("spawn", wep.m_armRoot.transform).transform;
         wep.m_spawnTrans.localPosition = new Vector3(0, 0, 2);
         wep.m_modelRoot = Ui.Child("model", wep.m_armRoot.transform);
-        Clips(wep.m_modelRoot, 0.2f);
+        // The fire clip holds a whole volley: the bazooka's third barrel fires 0.52 s into it.
+        Clips(wep.m_modelRoot, 0.2f)["fire"].length = 0.6f;
         wep.m_animIdle = "idle";
         wep.m_animExtend = "extend";
         wep.m_animFire = "fire";
@@ -156,6 +197,8 @@ public static class Prefabs
         var wep = (BelvevexWepBase)go.AddComponent(s_weapon[i]);
         Paint(Ui.Add<dtColorChange>(go), go);
         Arm(wep, Shot(go.name + "_shot", s_shot[i], (eWeapon)i, eOTM.MikaGarneff), (eWeapon)i);
+        // The hammer swings down from the end of its arm, which reaches out to the foe.
+        if (wep is TortezaWepHammer) wep.m_spawnTrans.localPosition = new Vector3(0, 0, 10);
         return go;
     }
 
@@ -179,7 +222,13 @@ public static class Prefabs
         Fill(otm);
         var sp = (BelvevexWepBase)go.AddComponent(s_sp[k]);
         sp.m_bHoldToFire = true;
+        // Fire time holds the SP's volley: the Valkyrie's twelfth missile leaves 0.55 s in.
+        ((BelvevexWepSPBase)sp).m_fireTime = 1;
+        if (sp is TortezaWepSPLucifer) { ((TortezaWepSPLucifer)sp).m_missile_num = 6; ((TortezaWepSPLucifer)sp).m_missile_itv = 0.1f; }
         Arm(sp, Shot(go.name + "_sp", s_spShot[k], eWeapon.SP, (eOTM)k), eWeapon.SP);
+        // The SP fires from the front of the body, out of its capsule; the giant laser's spawn turns its -Y forward, as the model's is.
+        sp.m_armRoot.transform.localPosition = new Vector3(0, 0, 3);
+        if (sp is BelvevexWepSPGiantLaser) sp.m_spawnTrans.localRotation = Quaternion.Euler(-90, 0, 0);
         Paint(Ui.Add<dtColorChange>(go), otm.m_otmRoot).m_otm_no = (eOTM)k;
         return go;
     }

@@ -13,6 +13,8 @@ public static class TitleScene
         title.m_SpriteControl[0] = Ui.Control("StartButton", panel, new Vector2(0, 50), 120, 30);
         title.m_SpriteControl[1] = Ui.Control("OptionButton", panel, new Vector2(0, 90), 120, 30);
         title.m_SpriteControl[3] = Ui.Control("Title", panel, new Vector2(0, -70), 300, 60, 0);
+        // The logo plays for two seconds, through the background's fade-in 1.6 s into it.
+        ((kySprDataObj)title.m_SpriteControl[3].GetComponent(typeof(kySprDataObj))).m_BinaryData = new[] { Ui.Frames(60) };
         title.m_SpriteControl[4] = Ui.Control("Option_In", panel, new Vector2(0, 0), 320, 60, 0);
         title.m_SpriteControl[5] = Ui.Control("Option_Sel_Back", panel, new Vector2(-70, 110), 100, 30);
         title.m_SpriteControl[6] = Ui.Control("Option_Sel_Default", panel, new Vector2(70, 110), 100, 30);

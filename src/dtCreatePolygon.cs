@@ -85,14 +85,19 @@ public class dtCreatePolygon : MonoBehaviour
 			m_pos_len_vec[i] = m_pos_end_vec[i] - m_pos_start_vec[i];
 		}
 
-		if(BelvevexGame.Instance())	m_sound_manager = BelvevexGame.GetSoundManager();
-
 		phase = 0;
 		touch_no = -1;
 		active_flg = false;
 		poly1.SetActive(false);
 		poly2.SetActive(false);
 		poly1_hahen.SetActive(false);
+	}
+
+	/// <summary>
+	/// BelvevexGame wakes after the pieces, so its sound manager is fetched once every script is awake.
+	/// </summary>
+	public virtual void Start(){
+		if(BelvevexGame.Instance())	m_sound_manager = BelvevexGame.GetSoundManager();
 	}
 
 	/// <summary>

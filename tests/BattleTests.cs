@@ -50,7 +50,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void The_stick_moves_the_player_the_aim_at_an_edge_turns_it_jump_costs_bp_or_is_refused_and_search_faces_the_enemy()
+    public void The_stick_moves_the_player_the_aim_at_an_edge_turns_it_each_jump_costs_bp_or_is_refused_and_search_faces_the_enemy()
     {
         Battle(eGameMode.battle);
         BelvevexPlayer player = Player();
@@ -62,6 +62,10 @@ public class BattleTests : GameTest
         Assert.Equal(player.m_OTM.m_maxBP - mtParams.otmStats[0].jumpBP, player.GetBP());
         Play("wait 5");
         Assert.True(player.transform.position.y < 1);
+        Play("tap jump\nwait 0.5");
+        Assert.True(player.transform.position.y > 10);
+        Assert.Equal(player.m_OTM.m_maxBP - 2 * mtParams.otmStats[0].jumpBP, player.GetBP());
+        Play("wait 5");
         player.UseBP(player.GetBP() - 5);
         Play("tap jump\nwait 0.5");
         Assert.True(player.transform.position.y < 1);
@@ -88,7 +92,7 @@ public class BattleTests : GameTest
         Assert.True(laser.GetMagAmmo() < mtParams.wepStats[0].ammo);
         Assert.Equal(mtParams.wepStats[1].ammo, bazooka.GetMagAmmo());
         Play("release\nwait 1");
-        Assert.Equal(mtParams.wepStats[1].ammo - 1, bazooka.GetMagAmmo());
+        Assert.Equal(mtParams.wepStats[1].ammo - mtParams.wepStats[1].multifire, bazooka.GetMagAmmo());
         Play("hold pad\nwait 3\nrelease\nwait 0.5");
         Assert.True(laser.IsReloading());
         Play("wait " + mtParams.wepStats[0].reloadTime);
@@ -133,6 +137,50 @@ public class BattleTests : GameTest
         enemy.TakeKnockback(eKnockback.Strong, before - Player().transform.forward);
         Play("wait 0.3");
         Assert.True(Vector3.Dot(enemy.transform.position - before, Player().transform.forward) > 0.3f);
+    }
+
+    static bool PlayerShot()
+    {
+        return UnityEngine.Object.FindObjectsOfType(typeof(BelvevexProjBase)).Cast<BelvevexProjBase>().Any(p => p.GetOwner() == BelvevexGame.GetPlayer());
+    }
+
+    [Fact]
+    public void Every_arm_weapon_and_every_sp_weapon_but_the_cloak_launches_a_shot()
+    {
+        for (int w = 0; w < (int)eWeapon.SP; w++)
+        {
+            Battle(eGameMode.battle, 1, info => info.m_playerWepLeft = info.m_playerWepRight = (eWeapon)w);
+            Play("wait 1\nhold pad");
+            bool shot = false;
+            for (int f = 0; f < 60 && !shot; f++)
+            {
+                if (f == 30) Play("release");
+                m_host.Frames(1);
+                shot = PlayerShot();
+            }
+            Assert.True(shot, ((eWeapon)w).ToString());
+        }
+        for (int k = 0; k < 8; k++)
+        {
+            if (k == (int)eOTM.Kazahana) continue;
+            Battle(eGameMode.battle, 1, info => info.m_playerOTM = (eOTM)k);
+            Play("wait 1\ntap body\nhold pad\nwait " + (mtParams.otmStats[k].spChargeTime + 0.5f) + "\nrelease");
+            WaitFor(PlayerShot, 2);
+            Assert.True(PlayerShot(), ((eOTM)k).ToString());
+        }
+    }
+
+    [Fact]
+    public void A_grenade_s_blast_deals_its_damage()
+    {
+        Battle(eGameMode.battle, 1, info => info.m_playerWepLeft = eWeapon.grenade);
+        BelvevexEnemy enemy = Enemy(0);
+        Play("wait 1");
+        enemy.transform.position = Player().transform.position + new Vector3(0, 0, 20);
+        Weapon(Player().m_LeftWeapon).Fire();
+        WaitFor(() => enemy.GetHP() < enemy.GetMaxHP(), 2);
+        Assert.True(enemy.GetHP() <= enemy.GetMaxHP() - mtParams.wepStats[(int)eWeapon.grenade].hpDamage);
+        Assert.DoesNotContain("Exception", m_log.ToString());
     }
 
     [Fact]

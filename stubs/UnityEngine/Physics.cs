@@ -242,6 +242,14 @@ namespace UnityEngine
             if (a != null && b != null) s_ignored.Add(Key(a, b));
         }
 
+        static readonly HashSet<int> s_ignoredLayers = new HashSet<int>();
+
+        /// <summary>The project's layer collision matrix: shapes on these two layers pass through each other.</summary>
+        public static void IgnoreLayerCollision(int a, int b)
+        {
+            s_ignoredLayers.Add(Math.Min(a, b) * 32 + Math.Max(a, b));
+        }
+
         static List<Collider> Colliders(int mask)
         {
             var list = new List<Collider>();
@@ -260,14 +268,15 @@ namespace UnityEngine
 
         public static Collider[] OverlapSphere(Vector3 position, float radius) { return OverlapSphere(position, radius, -1); }
 
-        /// <summary>Marches along the ray by each shape's distance, which finds the first surface of a convex solid.</summary>
+        /// <summary>Marches along the ray by each shape's distance, which finds the first surface of a convex solid; as in the engine, a shape the ray starts inside is not hit.</summary>
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
         {
             hitInfo = new RaycastHit { distance = float.PositiveInfinity };
             direction = direction.normalized;
             foreach (Collider c in Colliders(layerMask))
             {
-                if (c.isTrigger) continue;
+                Vector3 n;
+                if (c.isTrigger || (c.ClosestPoint(origin) - origin).sqrMagnitude < 1e-10f && c.Exit(origin, out n) > 1e-3f) continue;
                 float t = 0f;
                 for (int i = 0; i < 200 && t <= distance && t < 1e5f; i++)
                 {
@@ -327,7 +336,8 @@ namespace UnityEngine
                     {
                         Collider a = all[i], b = all[j];
                         Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b))) continue;
+                        int la = a.gameObject.layer, lb = b.gameObject.layer;
+                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b)) || s_ignoredLayers.Contains(Math.Min(la, lb) * 32 + Math.Max(la, lb))) continue;
                         Vector3 point;
                         if (!Touch(a, b, ra, rb, out point)) continue;
                         long key = Key(a, b);
