@@ -123,6 +123,7 @@ public static class BattleScene
         dlg.m_BinaryData = new[] { Ui.Frames(5), Ui.Frames(5) };
         dlg.m_PackList = new[] { hud.m_TutorialPic[0], hud.m_TutorialPic[1] };
         hud.m_TutorialDlg = dlg;
+        Texts(hud);
         // The HUD's dialogs animate while the game is paused.
         foreach (kySpriteControlBase c in hud.m_Control)
             foreach (Component anim in c.gameObject.GetComponents(typeof(kySprDataObj))) ((kySprDataObj)anim).m_bNo_Pause = true;
@@ -130,6 +131,37 @@ public static class BattleScene
         Masks(gauge);
         hud.m_Gauge = gauge;
         return hud;
+    }
+
+    /// <summary>
+    /// The HUD's texts on what shows them: the pause labels on their buttons, which the pause menu
+    /// shows; the question on the common dialog, which shows its two answers; the stage and rank on
+    /// the stage panel, the name, weapons and SP on the player's and enemies' panels, the tutorial
+    /// message on its dialog and the survival score on the result dialog in either language.
+    /// </summary>
+    static void Texts(kyHudControl hud)
+    {
+        kySpriteControlBase[] c = hud.m_Control;
+        SpriteText[] t = hud.m_Text;
+        for (int i = 0; i < 4; i++)
+        {
+            kyPackSprObj button = Ui.PackOf(c[(int)kyHudList.PauseButton01 + i]);
+            Ui.On(t[i], button);
+            Ui.Show(button, c[(int)kyHudList.PauseMenu]);
+        }
+        Ui.On(t[4], Ui.PackOf(c[(int)kyHudList.CommonDlg]));
+        for (int i = 0; i < 2; i++)
+        {
+            Ui.On(t[5 + i], hud.m_SprDlgButton[i]);
+            Ui.Show(hud.m_SprDlgButton[i], c[(int)kyHudList.CommonDlg]);
+        }
+        Ui.Plate(t[7], c[(int)kyHudList.StageInfo]);
+        Ui.Plate(t[8], c[(int)kyHudList.StageInfo]);
+        for (int i = 9; i <= 12; i++)
+            Ui.Plate(t[i], c[(int)kyHudList.CharaInfo], c[(int)kyHudList.EnemyInfo], c[(int)kyHudList.EnemyInfo2], c[(int)kyHudList.EnemyInfo3]);
+        Ui.Plate(t[13], c[(int)kyHudList.TutorialDlg]);
+        Ui.Plate(t[14], c[(int)kyHudList.ResultDlg], hud.m_Control_en[1]);
+        Ui.Plate(t[15], c[(int)kyHudList.ResultDlg], hud.m_Control_en[1]);
     }
 
     /// <summary>Gives a script's unset object fields blank children with a mesh, a renderer and dtMaskPoly, as the gauges need.</summary>
@@ -230,8 +262,19 @@ public static class BattleScene
             poly.poly2 = Mask("poly2", p.transform);
             poly.poly1_hahen = Mask("poly1_hahen", p.transform);
             touch.poly_obj[i] = p;
+            // While the mini-game shows a piece, it and the place it goes on are touch targets.
+            Ui.Targets.Add(new System.Collections.Generic.KeyValuePair<string, Func<Rect>>("Piece" + i, () => Around(poly, poly.poly1)));
+            Ui.Targets.Add(new System.Collections.Generic.KeyValuePair<string, Func<Rect>>("Place" + i, () => Around(poly, poly.poly2)));
         }
         return touch;
+    }
+
+    /// <summary>The screen rect of a shown piece, as wide as the 35 units within which a drop counts; empty while it is hidden.</summary>
+    static Rect Around(dtCreatePolygon poly, GameObject part)
+    {
+        if (!poly.active_flg || !part.active) return new Rect();
+        Vector3 p = poly.cam.WorldToScreenPoint(part.transform.position);
+        return new Rect(p.x - 35, p.y - 35, 70, 70);
     }
 
     static dtHpGauge HpBars(Transform root, GameObject[] enemies)

@@ -2,6 +2,7 @@
 // three English ones, its 19 texts (ekySprText), the fade, the dialog, the tournament list with its
 // scroll slider, the model viewer on the game's own machine and weapon prefabs, sound, save data
 // and the loading screen.
+using System.Linq;
 using UnityEngine;
 
 public static class GarageScene
@@ -39,6 +40,7 @@ public static class GarageScene
         };
         garage.m_SpriteText = new SpriteText[(int)ekySprText.Num];
         for (int i = 0; i < garage.m_SpriteText.Length; i++) garage.m_SpriteText[i] = Ui.Text(((ekySprText)i).ToString(), panel);
+        Texts(garage.m_SpriteText, controls, garage.m_SpriteControl_en, garage);
         garage.m_EventNameList = new string[7];
         garage.m_SliderControl = Ui.Slider("TourSlider", panel, new Vector2(170, 0), kySliderType.Vertical);
         garage.m_kyDialog = Dialog(root);
@@ -60,6 +62,37 @@ public static class GarageScene
         garage.m_ModelControl = turn;
     }
 
+    /// <summary>
+    /// Each text (ekySprText) on the panels (ekyGarageSprControl) that the game opens in the select
+    /// flows where it fills that text, the result panels in either language: the name on custom and
+    /// results, the name being typed on the name entry, the machine, weapon or speaker name and the
+    /// message on the machine, tour, arm, weapon, spec, story and result panels (the message on the
+    /// garage and custom ones too), the specs on the machine, arm, weapon and spec panels, the class
+    /// and rank on the tournament intro, the record and the survival scores on their results. The
+    /// tournament rows sit on their list buttons, which the tour panel shows.
+    /// </summary>
+    static void Texts(SpriteText[] t, kySpriteControlBase[] c, kySpriteControlBase[] en, Garage garage)
+    {
+        kySpriteControlBase[] specs = { c[1], c[35], c[36], c[37], c[38] };
+        kySpriteControlBase[] named = specs.Concat(new[] { c[4], c[41], c[42], c[43], en[1], en[2] }).ToArray();
+        Ui.Plate(t[0], c[3], c[42], c[43], en[1], en[2]);
+        Ui.Plate(t[1], c[39]);
+        Ui.Plate(t[2], named);
+        Ui.Plate(t[3], specs);
+        Ui.Plate(t[12], specs);
+        Ui.Plate(t[4], c[40]);
+        Ui.Plate(t[5], c[40]);
+        Ui.Plate(t[10], c[42], en[1]);
+        Ui.Plate(t[11], named.Concat(new[] { c[2], c[3] }).ToArray());
+        for (int i = 13; i <= 18; i++) Ui.Plate(t[i], c[43], en[2]);
+        for (int row = 0; row < 4; row++)
+        {
+            Ui.On(t[6 + row], garage.m_ListButton[row]);
+            Ui.Show(garage.m_ListButton[row], c[4]);
+            Ui.Show(garage.m_KingButton[row], c[4]);
+        }
+    }
+
     /// <summary>The generic dialog: its panel, two buttons and a fade (ekyDialogSprControl), and three texts.</summary>
     public static kyDialog Dialog(Transform parent)
     {
@@ -72,6 +105,12 @@ public static class GarageScene
         dialog.m_Fade = Ui.Fade("DialogFade", go.transform, out dialog.m_Control[3]);
         dialog.m_SprDlgButton = new[] { Ui.PackOf(dialog.m_Control[1]), Ui.PackOf(dialog.m_Control[2]) };
         dialog.m_Text = new[] { Ui.Text("DialogMessage", go.transform), Ui.Text("DialogButton01Text", go.transform), Ui.Text("DialogButton02Text", go.transform) };
+        // The panel shows its two buttons; the message sits on the panel, each label on its button.
+        Ui.Show(dialog.m_SprDlgButton[0], dialog.m_Control[0]);
+        Ui.Show(dialog.m_SprDlgButton[1], dialog.m_Control[0]);
+        Ui.On(dialog.m_Text[0], Ui.PackOf(dialog.m_Control[0]));
+        Ui.On(dialog.m_Text[1], dialog.m_SprDlgButton[0]);
+        Ui.On(dialog.m_Text[2], dialog.m_SprDlgButton[1]);
         return dialog;
     }
 }

@@ -53,14 +53,66 @@ public class Host
                 m_out.WriteLine("Scene " + m_shownScene);
                 ListTargets();
             }
+            // The balance-error mini-game lists its pieces and their places as it shows them.
+            bool balance = Ui.Targets.Any(t => Piece(t.Key) && t.Value().width > 0);
+            if (balance && !m_balance)
+            {
+                m_out.WriteLine("Balance error: drag each piece onto its place");
+                ListTargets(Piece);
+            }
+            m_balance = balance;
         }
     }
 
+    bool m_balance;
+
     public void Wait(float seconds) { Frames(Math.Max(1, (int)Math.Round(seconds / FrameTime))); }
 
-    void ListTargets()
+    static bool Piece(string target) { return target.StartsWith("Piece") || target.StartsWith("Place"); }
+
+    /// <summary>The controls that are there now, a hidden piece of the mini-game aside.</summary>
+    void ListTargets(Func<string, bool> which = null)
     {
-        foreach (var t in Ui.Targets) m_out.WriteLine("  " + t.Key + " " + t.Value());
+        foreach (var t in Ui.Targets)
+            if ((which == null || which(t.Key)) && t.Value().width > 0) m_out.WriteLine("  " + t.Key + " " + t.Value());
+    }
+
+    /// <summary>
+    /// The texts on screen, as the renderer would draw them: shown, not empty, not fully transparent,
+    /// and nearer than the sprite camera's far plane, past which the game pushes sprites (z 200) to hide them.
+    /// </summary>
+    void Texts()
+    {
+        foreach (GameObject go in Engine.AllObjects())
+        {
+            var text = (SpriteText)go.GetComponent(typeof(SpriteText));
+            if (text == null || !Shown(go) || text.IsHidden || text.Text == "" || text.Color.a <= 0 || go.transform.position.z >= 200) continue;
+            m_out.WriteLine("  " + go.name + ": " + string.Join(" / ", text.Text.Split('\n').Select(l => l.Trim()).Where(l => l != "")));
+        }
+    }
+
+    static bool Shown(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent) if (!t.gameObject.active) return false;
+        return true;
+    }
+
+    /// <summary>The clips playing now, with their loop flags and volumes.</summary>
+    void Sounds()
+    {
+        foreach (GameObject go in Engine.AllObjects())
+        {
+            var source = (AudioSource)go.GetComponent(typeof(AudioSource));
+            if (source == null || !source.isPlaying || !Shown(go)) continue;
+            m_out.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0}{1} volume {2:F2}", source.clip.name, source.loop ? " loop" : "", source.volume));
+        }
+    }
+
+    /// <summary>A weapon's ammo left and whether it is reloading or charging.</summary>
+    static string Weapon(string arm, Component wep, string name, bool charging)
+    {
+        var w = (BelvevexWepBase)wep;
+        return string.Format(" {0} {1} ammo {2}{3}{4}", arm, name, w.GetMagAmmo(), w.IsReloading() ? " reloading" : "", charging ? " charging" : "");
     }
 
     GameObject m_placed;
@@ -134,6 +186,13 @@ public class Host
             m_out.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} at {1} HP {2:F0}/{3:F0} BP {4:F0}{5}", go.name, go.transform.position,
                 otm.GetHP(), otm.GetMaxHP(), otm.GetBP(), otm.IsAlive() ? "" : " down"));
         }
+        // Each weapon under its name in the game's texts: arm weapons at 32 on, SP weapons at 24 on.
+        var player = (BelvevexPlayer)BelvevexGame.GetPlayer().GetComponent(typeof(BelvevexPlayer));
+        string[] names = kySystemMessage.getSystemMessage();
+        Component left = player.m_LeftWeapon.GetComponent(typeof(BelvevexWepBase)), right = player.m_RightWeapon.GetComponent(typeof(BelvevexWepBase));
+        m_out.WriteLine("  weapons:" + Weapon("left", left, names[32 + (int)((BelvevexWepBase)left).m_type], false) + ","
+            + Weapon("right", right, names[32 + (int)((BelvevexWepBase)right).m_type], false) + ","
+            + Weapon("SP", player.m_OTM.GetComponent(typeof(BelvevexWepSPBase)), names[24 + (int)player.m_OTM.m_otmType], player.IsCharging()));
     }
 
     /// <summary>A point given as "x y" in screen pixels from the bottom left, or the centre of a named control.</summary>
@@ -198,6 +257,8 @@ public class Host
                 case "gui": foreach (string d in GUI.Drawn) m_out.WriteLine("  " + d); break;
                 case "controls": ListTargets(); break;
                 case "status": Status(); break;
+                case "texts": Texts(); break;
+                case "sounds": Sounds(); break;
                 case "add": Place(a, null); break;
                 case "child": Place(a, m_placed.transform); break;
                 case "set": Set(a); break;

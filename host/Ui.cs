@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public static class Ui
@@ -99,6 +100,33 @@ public static class Ui
         }
         Target(name, pack);
         return control;
+    }
+
+    /// <summary>Puts a text on the sprite that shows it: the text sits on the sprite's object, which fades and hides it.</summary>
+    public static void On(SpriteText text, kyPackSprObj pack)
+    {
+        pack.m_Text = text;
+        text.transform.parent = pack.transform;
+    }
+
+    /// <summary>Adds a sprite to panels' animations, as a panel's sprites are shown, faded and hidden with it.</summary>
+    public static void Show(kyPackSprObj pack, params kySpriteControlBase[] panels)
+    {
+        foreach (kySpriteControlBase panel in panels)
+            foreach (Component c in panel.gameObject.GetComponents(typeof(kySprDataObj)))
+            {
+                var anim = (kySprDataObj)c;
+                anim.m_PackList = anim.m_PackList.Concat(new[] { pack }).ToArray();
+                anim.m_BinaryData = anim.m_BinaryData.Concat(new[] { anim.m_BinaryData[0] }).ToArray();
+            }
+    }
+
+    /// <summary>A text on a plate of its own that the panels show: the panels the game opens where it fills the text.</summary>
+    public static void Plate(SpriteText text, params kySpriteControlBase[] panels)
+    {
+        kyPackSprObj plate = Pack(text.name + "Plate", text.transform.parent, Vector2.zero, 100, 20);
+        On(text, plate);
+        Show(plate, panels);
     }
 
     public static kyPackSprObj PackOf(kySpriteControlBase control)

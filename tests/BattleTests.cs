@@ -106,6 +106,7 @@ public class BattleTests : GameTest
         BelvevexPlayer player = Player();
         Play("wait 1\ntap body\nhold pad\nwait 0.5");
         Assert.True(player.IsCharging());
+        Assert.Contains("SP " + kySystemMessage.vSystemMessage[24] + " ammo 1 charging", Shows("status"));
         Assert.False(player.GetWepEnabled(eArm.left));
         float bp = player.GetBP();
         Play("wait " + mtParams.otmStats[0].spChargeTime + "\nwait 1");
@@ -192,13 +193,9 @@ public class BattleTests : GameTest
         player.TakeBPDamage(9999);
         Play("wait 2");
         Assert.Equal(BelvevexGame.eGameState.balance, BelvevexGame.GetState());
-        var parts = UnityEngine.Object.FindObjectsOfType(typeof(dtCreatePolygon)).Cast<dtCreatePolygon>().Where(p => p.active_flg).ToList();
-        Assert.NotEmpty(parts);
-        foreach (dtCreatePolygon part in parts)
-        {
-            Vector3 from = part.cam.WorldToScreenPoint(part.poly1.transform.position), to = part.cam.WorldToScreenPoint(part.poly2.transform.position);
-            Play(FormattableString.Invariant($"drag {from.x} {from.y} {to.x} {to.y}"));
-        }
+        string[] pieces = m_log.ToString().Split('\n').SkipWhile(l => !l.StartsWith("Balance error")).Select(l => l.Trim()).Where(l => l.StartsWith("Piece")).ToArray();
+        Assert.Equal(UnityEngine.Object.FindObjectsOfType(typeof(dtCreatePolygon)).Cast<dtCreatePolygon>().Count(p => p.active_flg), pieces.Length);
+        foreach (string piece in pieces) Play("drag " + piece.Substring(0, 6) + " Place" + piece[5]);
         Play("wait 1");
         Assert.Equal(BelvevexGame.eGameState.play, BelvevexGame.GetState());
         Assert.Equal(player.m_OTM.m_maxBP, player.GetBP());
@@ -272,7 +269,9 @@ public class BattleTests : GameTest
         Retried(eGameMode.survival, info => info.m_gameTime = 3);
         WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.retry, 10);
         Assert.Equal(eResult.lose, BelvevexUserOptions.GetResult());
-        Play("wait 1\ntap CommonButton01");
+        Assert.Contains("Text4: " + kySystemMessage.vSystemMessage[151].Trim(), Shows("wait 1\ntexts"));
+        Play("tap CommonButton01");
+        Assert.DoesNotContain("Text4", Shows("wait 1\ntexts"));
         WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.play, 15);
         Assert.Equal(2, BelvevexUserOptions.GetMatchRecord().m_retry);
         Assert.Equal(mtParams.otmStats[1].maxHP * 0.5f, Enemy(0).GetMaxHP());

@@ -31,6 +31,14 @@ public abstract class GameTest : IDisposable
         foreach (string line in commands.Split('\n')) m_host.Run(line);
     }
 
+    /// <summary>What a host command prints.</summary>
+    protected string Shows(string command)
+    {
+        int at = m_log.ToString().Length;
+        Play(command);
+        return m_log.ToString().Substring(at);
+    }
+
     public void Dispose()
     {
         File.Delete(m_prefsPath);

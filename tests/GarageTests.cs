@@ -54,6 +54,22 @@ public class GarageTests : GameTest
     }
 
     [Fact]
+    public void The_screen_shows_each_text_while_the_panel_that_holds_it_is_open()
+    {
+        Open();
+        string machine = Shows("texts");
+        Assert.Contains("MachineName: Cronos", machine);
+        Assert.Contains("MachineSpec2: " + mtParams.otmStats[0].maxHP + " / ", machine);
+        Assert.DoesNotContain("OtmNameTmp", machine);
+        Assert.Contains("OtmNameTmp: Rex", Shows("tap OKButton\nwait 2\ntap NameEnterButton\nwait 1\ntype Rex\ntexts"));
+        string story = Shows("tap OKNameButton\nwait 3\ntexts");
+        Assert.Contains("MachineName: " + kySystemMessage.vSystemMessage[0], story);
+        Assert.Contains("EventMessage: ", story);
+        Assert.DoesNotContain("MachineSpec2", story);
+        Assert.DoesNotContain("OtmNameTmp", story);
+    }
+
+    [Fact]
     public void A_rank_story_event_unlocks_its_reward_weapons_in_an_ok_dialog()
     {
         PlayerPrefs.SetInt("EventFlow0", 300);
@@ -104,7 +120,8 @@ public class GarageTests : GameTest
         PlayerPrefs.SetString("OtmName0", "Rex");
         Garage garage = Open("wait 2\ntap OKButton\nwait 2\ntap TourButton\nwait 2");
         Assert.Equal(3, garage.m_TourEventNum);
-        Play("tap ListButton02\nwait 2\ntap DialogButton01\nwait 2");
+        Assert.Contains("DialogMessage: ", Shows("tap ListButton02\nwait 2\ntexts"));
+        Assert.DoesNotContain("DialogMessage", Shows("tap DialogButton01\nwait 2\ntexts"));
         Assert.StartsWith(kySystemMessage.vSystemMessage[2], garage.m_SpriteText[(int)ekySprText.TnmtClass].Text);
         WaitFor(() => Application.loadedLevelName != "Garage", 20);
         Assert.Equal("mtGameScene", Application.loadedLevelName);

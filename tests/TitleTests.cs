@@ -42,6 +42,7 @@ public class TitleTests : GameTest
         Play(FormattableString.Invariant($"drag {x} {y} {x - 60} {y}"));
         Assert.Equal(0.25f, Find<kySoundManager>().getVolumeBgm(), 2);
         Assert.Equal(0.25f, TitleMusic().volume, 2);
+        Assert.Contains("BGM_Title loop volume 0.25", Shows("sounds"));
 
         Play("tap Option_Sel_Default\nwait 1");
         Assert.Equal(0.5f, Find<kySoundManager>().getVolumeBgm());

@@ -9,6 +9,7 @@ public class SpriteText : MonoBehaviour
     bool m_hidden;
 
     public void Hide(bool hide) { m_hidden = hide; }
+    public bool IsHidden { get { return m_hidden; } }
 }
 
 public class UIButton : MonoBehaviour

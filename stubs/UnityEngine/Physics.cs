@@ -1,6 +1,7 @@
 // Stand-in for the UnityEngine engine's physics, kept plain: rigid bodies integrate velocity,
 // forces, gravity, drag and constraints; sphere, box and capsule colliders push apart, report
-// OnCollisionEnter/Stay/Exit and OnTriggerEnter, and answer Raycast and OverlapSphere.
+// OnCollisionEnter/Stay/Exit and OnTriggerEnter, and answer Raycast and OverlapSphere; the layer
+// collision matrix is what the host's project settings set.
 using System;
 using System.Collections.Generic;
 
