@@ -224,7 +224,8 @@ public static class Prefabs
         sp.m_bHoldToFire = true;
         // Fire time holds the SP's volley: the Valkyrie's twelfth missile leaves 0.55 s in.
         ((BelvevexWepSPBase)sp).m_fireTime = 1;
-        if (sp is TortezaWepSPLucifer) { ((TortezaWepSPLucifer)sp).m_missile_num = 6; ((TortezaWepSPLucifer)sp).m_missile_itv = 0.1f; }
+        var lucifer = sp as TortezaWepSPLucifer;
+        if (lucifer != null) { lucifer.m_missile_num = 6; lucifer.m_missile_itv = 0.1f; }
         Arm(sp, Shot(go.name + "_sp", s_spShot[k], eWeapon.SP, (eOTM)k), eWeapon.SP);
         // The SP fires from the front of the body, out of its capsule; the giant laser's spawn turns its -Y forward, as the model's is.
         sp.m_armRoot.transform.localPosition = new Vector3(0, 0, 3);

@@ -109,9 +109,8 @@ public class Host
     }
 
     /// <summary>A weapon's ammo left and whether it is reloading or charging.</summary>
-    static string Weapon(string arm, Component wep, string name, bool charging)
+    static string Weapon(string arm, BelvevexWepBase w, string name, bool charging)
     {
-        var w = (BelvevexWepBase)wep;
         return string.Format(" {0} {1} ammo {2}{3}{4}", arm, name, w.GetMagAmmo(), w.IsReloading() ? " reloading" : "", charging ? " charging" : "");
     }
 
@@ -189,10 +188,12 @@ public class Host
         // Each weapon under its name in the game's texts: arm weapons at 32 on, SP weapons at 24 on.
         var player = (BelvevexPlayer)BelvevexGame.GetPlayer().GetComponent(typeof(BelvevexPlayer));
         string[] names = kySystemMessage.getSystemMessage();
-        Component left = player.m_LeftWeapon.GetComponent(typeof(BelvevexWepBase)), right = player.m_RightWeapon.GetComponent(typeof(BelvevexWepBase));
-        m_out.WriteLine("  weapons:" + Weapon("left", left, names[32 + (int)((BelvevexWepBase)left).m_type], false) + ","
-            + Weapon("right", right, names[32 + (int)((BelvevexWepBase)right).m_type], false) + ","
-            + Weapon("SP", player.m_OTM.GetComponent(typeof(BelvevexWepSPBase)), names[24 + (int)player.m_OTM.m_otmType], player.IsCharging()));
+        var left = (BelvevexWepBase)player.m_LeftWeapon.GetComponent(typeof(BelvevexWepBase));
+        var right = (BelvevexWepBase)player.m_RightWeapon.GetComponent(typeof(BelvevexWepBase));
+        var sp = (BelvevexWepBase)player.m_OTM.GetComponent(typeof(BelvevexWepSPBase));
+        m_out.WriteLine("  weapons:" + Weapon("left", left, names[32 + (int)left.m_type], false) + ","
+            + Weapon("right", right, names[32 + (int)right.m_type], false) + ","
+            + Weapon("SP", sp, names[24 + (int)player.m_OTM.m_otmType], player.IsCharging()));
     }
 
     /// <summary>A point given as "x y" in screen pixels from the bottom left, or the centre of a named control.</summary>
