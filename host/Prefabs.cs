@@ -1,7 +1,8 @@
 // The prefabs the game instantiates, built once in code with blank placeholder art: the four
 // stages, the eight machines with their SP weapons, the twenty arm weapons and their projectiles.
 // Inspector fields that a class names and the host does not set itself get a blank child object
-// (with the named animations and two particle emitters), as a blank prefab would give them.
+// (with the named animations and two particle emitters), as a blank prefab would give them, and
+// the rigid body, capsule or sprite animation that a shot names gets one carrying that part.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -53,6 +54,7 @@ public static class Prefabs
         typeof(TortezaProjHammer), typeof(TortezaProjMechPitcher), typeof(TortezaProjMegaPon), typeof(BelvevexProjTrailed)
     };
 
+    // The parts a shot keeps on a child: the hammer's star bodies, the flame's collider, the pitcher's blast sprite.
     static readonly Type[] s_parts = { typeof(Rigidbody), typeof(CapsuleCollider), typeof(dtSpriteAnimation) };
 
     static readonly string[] s_clips = { "idle", "extend", "fire", "retract", "death", "Take 001", "base" };
@@ -105,7 +107,6 @@ public static class Prefabs
                     f.SetValue(c, blank);
                 }
                 else if (f.FieldType == typeof(Transform) && v == null) f.SetValue(c, Blank(f.Name, c.transform).transform);
-                // The parts a shot keeps on a child: the hammer's star bodies, the flame's collider, the pitcher's blast sprite.
                 else if (v == null && Array.IndexOf(s_parts, f.FieldType) >= 0) f.SetValue(c, Blank(f.Name, c.transform).AddComponent(f.FieldType));
                 else if (f.FieldType == typeof(Transform[]) && ((Transform[])v).Length == 0)
                 {
