@@ -246,10 +246,9 @@ namespace UnityEngine
         static readonly HashSet<int> s_ignoredLayers = new HashSet<int>();
 
         /// <summary>The project's layer collision matrix: shapes on these two layers pass through each other.</summary>
-        public static void IgnoreLayerCollision(int a, int b)
-        {
-            s_ignoredLayers.Add(Math.Min(a, b) * 32 + Math.Max(a, b));
-        }
+        public static void IgnoreLayerCollision(int a, int b) { s_ignoredLayers.Add(LayerPair(a, b)); }
+
+        static int LayerPair(int a, int b) { return Math.Min(a, b) * 32 + Math.Max(a, b); }
 
         static List<Collider> Colliders(int mask)
         {
@@ -337,8 +336,7 @@ namespace UnityEngine
                     {
                         Collider a = all[i], b = all[j];
                         Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                        int la = a.gameObject.layer, lb = b.gameObject.layer;
-                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b)) || s_ignoredLayers.Contains(Math.Min(la, lb) * 32 + Math.Max(la, lb))) continue;
+                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b)) || s_ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))) continue;
                         Vector3 point;
                         if (!Touch(a, b, ra, rb, out point)) continue;
                         long key = Key(a, b);
