@@ -125,8 +125,8 @@ public static class Prefabs
         GameObject go = Ui.Child(name, null);
         go.tag = "Projectile";
         go.layer = LayerMask.NameToLayer("Projectile");
-        var body = Ui.Add<Rigidbody>(go);
-        body.useGravity = false;
+        // The pitcher's ball falls in flight, as its blast turns gravity off.
+        Ui.Add<Rigidbody>(go).useGravity = type == typeof(TortezaProjMechPitcher);
         if (weapon == eWeapon.SP && machine == eOTM.MikaGarneff)
         {
             // The giant laser's beam reaches its range down its -Y, which its weapon turns forward.
@@ -142,8 +142,7 @@ public static class Prefabs
         proj.m_otmType = machine;
         if (proj is BelvevexProjGrenade) ((BelvevexProjGrenade)proj).m_damageSphere = Blast(name + "_blast", weapon, machine);
         Fill(proj);
-        // The pitcher's ball falls in flight, as its blast turns gravity off; the blade cuts as a trigger.
-        body.useGravity = proj is TortezaProjMechPitcher;
+        // The blade cuts as a trigger.
         go.collider.isTrigger = proj is TortezaProjBlade;
         if (proj is BelvevexProjRocket)
         {
