@@ -33,9 +33,6 @@ public static class BattleScene
         follow.m_target = scrPlayer.m_cameraTarget.transform;
         follow.m_targetPosOffset = new Vector3(0, 4, -24);
         follow.m_targetLookOffset = new Vector3(0, 2, 20);
-        follow.m_rotationDamping = 4;
-        follow.m_vertRotDamping = 4;
-        follow.m_targetDamping = 0.1f;
         var enemies = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
@@ -90,6 +87,10 @@ public static class BattleScene
         return go;
     }
 
+    // The dialogs that the game only fades in and out (play 100 and 101) get one animation, since
+    // each animation of a control runs the fade and the first to end stops the control.
+    static readonly kyHudList[] Dialogs = { kyHudList.CommonDlg, kyHudList.TutorialDlg, kyHudList.ResultDlg };
+
     static kyHudControl Hud(Transform root, Camera camera, kySoundManager sound)
     {
         GameObject go = Ui.Child("HUD", root);
@@ -111,9 +112,10 @@ public static class BattleScene
         for (int i = 0; i < hud.m_Control.Length; i++)
         {
             if (i == (int)kyHudList.Fade) hud.m_Fade = Ui.Fade("Fade", t, out hud.m_Control[i]);
+            else if (Array.IndexOf(Dialogs, (kyHudList)i) >= 0) hud.m_Control[i] = Ui.Control(((kyHudList)i).ToString(), t, 0);
             else hud.m_Control[i] = Ui.Control(((kyHudList)i).ToString(), t, 0, 1, 2, 3);
         }
-        hud.m_Control_en = new[] { Ui.Control("BodyButton_en", t, 0, 1, 2, 3), Ui.Control("ResultDlg_en", t, 0, 1, 2, 3) };
+        hud.m_Control_en = new[] { Ui.Control("BodyButton_en", t, 0, 1, 2, 3), Ui.Control("ResultDlg_en", t, 0) };
         hud.m_SprDlgButton = new[] { Ui.PackOf(hud.m_Control[(int)kyHudList.CommonButton01]), Ui.PackOf(hud.m_Control[(int)kyHudList.CommonButton02]) };
         hud.m_Text = new SpriteText[16];
         for (int i = 0; i < hud.m_Text.Length; i++) hud.m_Text[i] = Ui.Text("Text" + i, t);

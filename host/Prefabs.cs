@@ -199,6 +199,9 @@ public static class Prefabs
         Arm(wep, Shot(go.name + "_shot", s_shot[i], (eWeapon)i, eOTM.MikaGarneff), (eWeapon)i);
         // The hammer swings down from the end of its arm, which reaches out to the foe.
         if (wep is TortezaWepHammer) wep.m_spawnTrans.localPosition = new Vector3(0, 0, 10);
+        // Two classes read their shot's speed and volley from inspector fields rather than the row.
+        if (wep is BelvevexWepGatling) ((BelvevexWepGatling)wep).m_bulletVelo = mtParams.wepStats[i].speed;
+        if (wep is TortezaWepCrossLaser) ((TortezaWepCrossLaser)wep).m_shot_num = mtParams.wepStats[i].multifire;
         return go;
     }
 
@@ -261,6 +264,12 @@ public static class Prefabs
             wall.transform.localPosition = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 20, 205);
             wall.transform.localRotation = Quaternion.Euler(0, 90 * i, 0);
             ((BoxCollider)Ui.Add<BoxCollider>(wall)).size = new Vector3(420, 60, 10);
+            // Blank scenery behind the wall, which the aim ray meets where it passes the walls.
+            GameObject scenery = Ui.Child("scenery" + i, go.transform);
+            scenery.layer = LayerMask.NameToLayer("Stage");
+            scenery.transform.localPosition = Quaternion.Euler(0, 90 * i, 0) * new Vector3(0, 100, 230);
+            scenery.transform.localRotation = wall.transform.localRotation;
+            ((BoxCollider)Ui.Add<BoxCollider>(scenery)).size = new Vector3(480, 240, 10);
         }
         Transform spawns = Ui.Child(name + "_pos", go.transform).transform;
         for (int i = 0; i < 4; i++)

@@ -99,7 +99,8 @@ public class BelvevexWepGatling : BelvevexWepBase
 			GameObject obj = BelvevexObjectManager.InstantiateObject (m_projectile, pos, Quaternion.identity);
 			if (obj) {
 				//something impulse
-				obj.rigidbody.AddForce(vecDirection, ForceMode.VelocityChange);
+				// Through the shot, which keeps it as the launch velocity its homing and constant-speed checks read.
+				((BelvevexProjBase)obj.GetComponent(typeof(BelvevexProjBase))).SetInitialVelocity(vecDirection);
 				((BelvevexProjBase)obj.GetComponent(typeof(BelvevexProjBase))).SetOwner( m_owner );
 			}
 		}

@@ -146,20 +146,29 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void Every_arm_weapon_and_every_sp_weapon_but_the_cloak_launches_a_shot()
+    public void Every_arm_weapon_and_every_sp_weapon_but_the_cloak_launches_a_shot_that_flies()
     {
         for (int w = 0; w < (int)eWeapon.SP; w++)
         {
             Battle(eGameMode.battle, 1, info => info.m_playerWepLeft = info.m_playerWepRight = (eWeapon)w);
             Play("wait 1\nhold pad");
-            bool shot = false;
-            for (int f = 0; f < 60 && !shot; f++)
+            // Where each of the player's shots was last seen: a shot still armed a frame later has moved on.
+            var seen = new System.Collections.Generic.Dictionary<BelvevexProjBase, Vector3>();
+            for (int f = 0; f < 60; f++)
             {
                 if (f == 30) Play("release");
                 m_host.Frames(1);
-                shot = PlayerShot();
+                foreach (BelvevexProjBase p in UnityEngine.Object.FindObjectsOfType(typeof(BelvevexProjBase)))
+                {
+                    if (p.GetOwner() != BelvevexGame.GetPlayer()) continue;
+                    Vector3 was;
+                    if (seen.TryGetValue(p, out was) && p.GetArmed()) Assert.True(p.transform.position != was, ((eWeapon)w) + " shot stands still");
+                    seen[p] = p.transform.position;
+                }
             }
-            Assert.True(shot, ((eWeapon)w).ToString());
+            Assert.True(seen.Count > 0, ((eWeapon)w).ToString());
+            // A press of the cross laser fires its row's rounds from each arm.
+            if (w == (int)eWeapon.crosslaser) Assert.Equal(2 * mtParams.wepStats[w].multifire, seen.Count);
         }
         for (int k = 0; k < 8; k++)
         {
@@ -295,6 +304,9 @@ public class BattleTests : GameTest
     public void The_tutorial_runs_its_steps_in_order_each_waiting_for_its_action_with_the_ai_off()
     {
         Battle(eGameMode.tutorial);
+        for (int i = 0; i < 20 && !m_log.ToString().Contains("Attack the enemy"); i++) Play("tap TutorialButton\nwait 1");
+        // A dialog opened as the one before it closes shows too.
+        Assert.Contains("Text13: <Attack Enemy OTM>", Shows("texts"));
         for (int i = 0; i < 20 && !m_log.ToString().Contains("Tutorial - Attack trial"); i++) Play("wait 1\ntap TutorialButton");
         string log = m_log.ToString();
         string[] steps = { "Tutorial\n", "Wincons dialog", "Cursor dialog", "Camera dialog", "Movement dialog", "Movement trial", "Attack dialog", "Attack trial" };
