@@ -327,6 +327,8 @@ namespace UnityEngine
             int steps = Math.Min(12, Math.Max(1, (int)Math.Ceiling(fastest * dt / 1.5f)));
             var now = new Dictionary<long, Collider[]>();
             var points = new Dictionary<long, Vector3>();
+            // Each shape's body, found once a step rather than for every pair in every short step.
+            Rigidbody[] bodyOf = all.ConvertAll(c => c.attachedRigidbody).ToArray();
             for (int k = 0; k < steps; k++)
             {
                 foreach (Rigidbody rb in bodies) rb.Move(dt / steps);
@@ -335,11 +337,12 @@ namespace UnityEngine
                     for (int j = i + 1; j < all.Count; j++)
                     {
                         Collider a = all[i], b = all[j];
-                        Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-                        if ((ra == null && rb == null) || ra == rb || s_ignored.Contains(Key(a, b)) || s_ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))) continue;
+                        Rigidbody ra = bodyOf[i], rb = bodyOf[j];
+                        if ((ra == null && rb == null) || ra == rb) continue;
+                        long key = Key(a, b);
+                        if (s_ignored.Contains(key) || s_ignoredLayers.Contains(LayerPair(a.gameObject.layer, b.gameObject.layer))) continue;
                         Vector3 point;
                         if (!Touch(a, b, ra, rb, out point)) continue;
-                        long key = Key(a, b);
                         now[key] = new[] { a, b };
                         if (!points.ContainsKey(key)) points[key] = point;
                     }
