@@ -72,9 +72,9 @@ public static class BattleScene
         var body = Ui.Add<CapsuleCollider>(go);
         body.radius = 3;
         body.height = 8;
-        // The capsule stands a unit above the feet, which the game holds on the floor, so that a
-        // falling machine's feet pass the floor, where the game lands it, before the capsule meets it.
-        body.center = new Vector3(0, 5, 0);
+        // The capsule's foot is the machine's, which the game holds half a unit over the floor, and
+        // a falling machine lands when its feet come that near; the capsule stops them at the floor.
+        body.center = new Vector3(0, 4, 0);
         var otm = (BelvevexOTMController)go.AddComponent(script);
         otm.m_maxVelo = 30;
         otm.m_movForce = 150;
@@ -83,6 +83,7 @@ public static class BattleScene
         otm.m_tiltRate = 60;
         otm.m_jumpForce = 2000;
         otm.m_lockToGround = true;
+        otm.m_lockHeight = 0.5f;
         Prefabs.Fill(otm);
         return go;
     }

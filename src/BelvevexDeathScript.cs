@@ -113,7 +113,8 @@ public class BelvevexDeathScript : MonoBehaviour
 			else					destRot = Quaternion.identity;
 			
 			if (m_CollUseObjectPos)	destPos = transform.position;
-			else					destPos = collisionInfo.contacts[0].point;
+			else if (collisionInfo.contacts.Length > 0)	destPos = collisionInfo.contacts[0].point;
+			else					destPos = transform.position;		// an exit has no contact
 			
 			if (m_CollDestAnim)	Death (m_CollDestAnim, destRot, destPos);
 			

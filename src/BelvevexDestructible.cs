@@ -34,7 +34,8 @@ public class BelvevexDestructible : MonoBehaviour {
 		// Negative damage raises life with no cap at m_maxLife.
 		m_life -= damage;
 		
-		if(m_life <= 0){
+		// Only the hit that takes life to zero kills.
+		if(m_life <= 0 && m_life + damage > 0){
 			Kill();
 		}
 		return m_life;

@@ -90,7 +90,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		this.m_ctrl_data.m_charge_think_time = this.m_param.m_recover.m_time + UnityEngine.Random.value * this.m_param.m_recover.m_time_range;
 		this.m_ctrl_data.m_attack_time[0] = this.m_param.m_attack.m_time + UnityEngine.Random.value * this.m_param.m_attack.m_time_range;
 		this.m_ctrl_data.m_attack_time[1] = this.m_param.m_attack.m_time + UnityEngine.Random.value * this.m_param.m_attack.m_time_range;
-		this.m_ctrl_data.m_attack_time[2] = this.m_param.m_attackA.m_time + UnityEngine.Random.value * this.m_param.m_attack.m_time_range;
+		this.m_ctrl_data.m_attack_time[2] = this.m_param.m_attackA.m_time + UnityEngine.Random.value * this.m_param.m_attackA.m_time_range;
 		this.m_ai_tbl_no = 0;
 		this.m_ai_change_timer = 0f;
 		dtColorChange component = (dtColorChange)this.m_OTM.GetComponent(typeof(dtColorChange));
@@ -640,6 +640,7 @@ public class BelvevexEnemy : BelvevexOTMController
 		{
 			this.m_ctrl_data.m_wall_hit = this.m_ctrl_data.m_wall_hit + 1;
 			this.m_ctrl_data.m_wall_time = 2.5f;
+			this.m_wall_hit = false;
 			// Two wall contacts within 2.5 seconds start one second of wall mode.
 			if (this.m_ctrl_data.m_wall_hit == 2)
 			{

@@ -25,10 +25,11 @@ public class BelvevexExplosiveForce : MonoBehaviour {
 		
 		int _mask = 0;
 		foreach(var layer in m_layerMask){
-		    int bitValue = (1 << (LayerMask.NameToLayer(layer) & 0x1f));
-		    // Adding bits equals OR only when names are not repeated; a duplicate name adds the
-		    // same bit twice and sets a different layer.
-		    _mask +=bitValue;
+		    // A name with no layer is passed over, and a repeated name sets its bit once.
+		    int layerNo = LayerMask.NameToLayer(layer);
+		    if(layerNo < 0) continue;
+		    int bitValue = (1 << (layerNo & 0x1f));
+		    _mask |=bitValue;
 		}
 		
 		var _cols = Physics.OverlapSphere(_v, m_radius, _mask);

@@ -83,6 +83,9 @@ public class BelvevexGUIButton : BelvevexGraphic2D
 	
 	//! ボタンに対するドラッグオフセット値
 	protected Vector2		m_dragOffset;
+	
+	//! The frame this button last ran, so a partner run by its sharer does not run again
+	protected int			m_runFrame = -1;
 
 	//! 初期化
 	public override void Init ()
@@ -104,7 +107,8 @@ public class BelvevexGUIButton : BelvevexGraphic2D
 	//! 実行
 	public override void Run()
     {
-    	if( !m_bEnabled ) return;
+    	if( !m_bEnabled || m_runFrame == Time.frameCount ) return;
+    	m_runFrame = Time.frameCount;
     	
     	m_bClicked = false;
     	m_bDblTap = false;
@@ -257,7 +261,7 @@ public class BelvevexGUIButton : BelvevexGraphic2D
     		if( !bHit && m_shareDownWith )
     		{
     			// Runs the partner first so its state for this frame is current before being
-    			// copied.
+    			// copied; a partner that already ran this frame keeps its state.
     			m_shareDownWith.Run();
     			if( m_shareDownWith.GetDown() )
     			{
@@ -292,12 +296,13 @@ public class BelvevexGUIButton : BelvevexGraphic2D
 		// a tap.
 		if( !enabled )
 		{
+			bool bHeld = m_bDown || m_bPreDown;
 			SetDown(false);					// プレダウンであってもダウンであっても解除
 			
 			m_bDblTapDown = false;
 
 			// タッピングを必要とするときはロックを解除する
-			if( m_lockTouch ) m_GUIManager.SetTouchLock( m_fingerId, false );
+			if( m_lockTouch && bHeld ) m_GUIManager.SetTouchLock( m_fingerId, false );
 			
 			m_bUp = false;
 			

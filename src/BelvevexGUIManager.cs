@@ -63,8 +63,8 @@ public class BelvevexGUIManager : MonoBehaviour
 	//! 実行（更新）
 	public virtual void Run()
     {
-		// Unlike Init, this does not skip null entries.
-		foreach( BelvevexGUIObject obj in m_guiObjects ) obj.Run();
+		// Like Init, this skips empty entries.
+		foreach( BelvevexGUIObject obj in m_guiObjects ) if( obj ) obj.Run();
 	}
 	
 	//! GUIステート実行
@@ -92,7 +92,7 @@ public class BelvevexGUIManager : MonoBehaviour
     	for( int i=0; i<m_guiObjects.Length; ++i )
     	{
     		obj = m_guiObjects[i];
-    		if( obj.HitTest( vec ) && obj.m_layer > layer )
+    		if( obj && obj.HitTest( vec ) && obj.m_layer > layer )
     		{
     			retVal = obj;
     			layer = obj.m_layer;
@@ -111,8 +111,8 @@ public class BelvevexGUIManager : MonoBehaviour
     	for( int i=0; i<m_guiObjects.Length; ++i )
     	{
     		obj = m_guiObjects[i];
-    		// Inactive objects neither block nor match.
-    		if( !obj.gameObject.active ) continue;
+    		// Empty slots and inactive objects neither block nor match.
+    		if( !obj || !obj.gameObject.active ) continue;
     		if( obj.HitTest( vec ) )
     		{
 	    		if( guiObj == obj ) front = true;

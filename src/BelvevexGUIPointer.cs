@@ -64,8 +64,9 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 
 	public override void Run()
 	{
-		if (!m_bEnabled)
+		if (!m_bEnabled || m_runFrame == Time.frameCount)
 			return;
+		m_runFrame = Time.frameCount;
 
 		// These flags hold for one frame only and are cleared before the touch list is read.
 		m_bClicked = false;
@@ -206,6 +207,7 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 					
 						m_bDownOnCenter = true;
 						SetState(ePointerState.fire);
+						break;
 					}
 				}
 			}

@@ -635,9 +635,9 @@ public class BelvevexGame : MonoBehaviour
 						
 						for( i = 0 ; i < 8 ; i++ ) { m_kyHUD.setSpriteEnable( (kyHudSprite)((int)kyHudSprite.Arrow01 + i), false ); }
 						
-						// Requires both components to be non-zero, so a purely horizontal or
-						// vertical drag lights no reticle sprite.
-						if( vec.x != 0 && vec.y != 0 ) {
+						// Any drag lights a reticle sprite, a purely horizontal or vertical one
+						// too.
+						if( vec.x != 0 || vec.y != 0 ) {
 							if( m_gameState != eGameState.balance ) {
 								// Converts the drag vector to one of eight reticle sprites. Atan2
 								// gives radians from +x, and the shift and negation turn that into

@@ -39,8 +39,8 @@ public class BelvevexGameLoader : MonoBehaviour
 
     public BelvevexGameLoader()
     {
-        // Twenty names, one per weapon list entry; lists index this array directly, so a weapon
-        // list longer than 20 would throw.
+        // The 19 weapon names and the count entry "num"; the weapon lists index this array
+        // directly and stop before "num", which is no weapon.
         m_wepName = new string[]
         {
             "lightlaser", "bazooka", "machinegun", "grenade", "beamrifle", "missile", "karasu", "bowgun", "magnum",
@@ -66,15 +66,15 @@ public class BelvevexGameLoader : MonoBehaviour
         m_stageBox = new ComboBox();
         m_playerOTMList = new GUIContent[8];
         m_playerOTMBox = new ComboBox();
-        m_playerRightList = new GUIContent[20];
+        m_playerRightList = new GUIContent[19];
         m_playerRightBox = new ComboBox();
-        m_playerLeftList = new GUIContent[20];
+        m_playerLeftList = new GUIContent[19];
         m_playerLeftBox = new ComboBox();
         m_enemyOTMList = new GUIContent[8];
         m_enemyOTMBox = new ComboBox();
-        m_enemyRightList = new GUIContent[20];
+        m_enemyRightList = new GUIContent[19];
         m_enemyRightBox = new ComboBox();
-        m_enemyLeftList = new GUIContent[20];
+        m_enemyLeftList = new GUIContent[19];
         m_enemyLeftBox = new ComboBox();
         for (num = 0; num < ((Array)m_stageList).Length; num = checked(num + 1))
         {

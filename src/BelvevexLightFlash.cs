@@ -29,7 +29,7 @@ public class BelvevexLightFlash : MonoBehaviour
     public virtual void Awake() {}
 
     //! 初期化
-    public virtual void OnEnabled () { Init(); }
+    public virtual void OnEnable () { Init(); }
 
     //! 初期化
     public virtual void Init()

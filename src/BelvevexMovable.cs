@@ -151,9 +151,9 @@ public class BelvevexMovable : MonoBehaviour {
 		
 					int layerMask = 1 << LayerMask.NameToLayer("StageCollider");
 					layerMask += 1 << LayerMask.NameToLayer("StageObject");
-					Physics.Raycast(transform.position, Vector3.down, out hit, 20, layerMask);
+					bool bFloor = Physics.Raycast(transform.position, Vector3.down, out hit, 20, layerMask);
 					
-					if(transform.position.y <= hit.point.y + m_lockHeight)
+					if(bFloor && transform.position.y <= hit.point.y + m_lockHeight)
 					{
 						var y = hit.point.y + m_lockHeight;
 						var v = transform.position;
@@ -184,12 +184,11 @@ public class BelvevexMovable : MonoBehaviour {
 		var speed = velo.magnitude;
 		
 		// Over the speed cap, the push part along the current direction is removed so the body can
-		// still turn but not speed up. The Dot result is taken on an unnormalized vector and
-		// subtracted along m_vecMovForce's own direction.
+		// still turn but not speed up.
 		if(m_limitVelo && speed > m_maxVelo){
 			var f = Vector3.Dot(m_vecMovForce, moveDir);
 			
-			m_vecMovForce -= m_vecMovForce.normalized * f;
+			m_vecMovForce -= moveDir * f;
 		}
 		
 		

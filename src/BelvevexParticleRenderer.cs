@@ -79,8 +79,8 @@ public class BelvevexParticleRenderer : BelvevexBillboard
 			m_color.a = Mathf.Lerp( m_startColor.a, m_endColor.a, t );
 			this.renderer.material.SetColor("_TintColor", m_color );
 		}
-		// Scales linearly, e.g. init 1, end 3, t 0.5 gives 2.
-		if( !m_endScale.Equals( 1 ) ) this.transform.localScale = m_initScale + m_scaleDiff * t;
+		// Scales linearly, e.g. init 1, end 3, t 0.5 gives 2; an unset (zero) end scale keeps the scale.
+		if( m_endScale != Vector3.zero ) this.transform.localScale = m_initScale + m_scaleDiff * t;
 		if( m_elapsedTime >= m_duration ){
 			if( m_loop ){
 				// Keeps the overshoot, e.g. duration 1 and elapsed 1.2 restarts at 0.2, and

@@ -57,6 +57,10 @@ public class BelvevexProjBase : MonoBehaviour {
 		
 		m_armed = true;
 		m_elapsedTime = 0;
+		// A reused projectile searches for its target again.
+		m_homing_init = false;
+		m_bHoming = false;
+		m_target_obj = null;
 		
 		// Special weapons take stats by robot type from spWepStats; all others take them by weapon
 		// type from wepStats.
@@ -143,10 +147,10 @@ public class BelvevexProjBase : MonoBehaviour {
 	
 	/// <summary>
 	/// Stay and exit are sent through the same hit path; m_armed makes only the first contact
-	/// count.
+	/// count. An exit carries no contact point, so it takes the projectile's own position.
 	/// </summary>
 	public virtual void OnCollisionStay( Collision collisionInfo ){ OnCollisionEnter( collisionInfo ); }
-	public virtual void OnCollisionExit( Collision collisionInfo ){ OnCollisionEnter( collisionInfo ); }
+	public virtual void OnCollisionExit( Collision collisionInfo ){ OnCollide( collisionInfo.gameObject, transform.position ); }
 	public virtual void OnCollisionEnter( Collision collisionInfo ){ OnCollide( collisionInfo.gameObject, collisionInfo.contacts[0].point ); }
 	
 	public virtual void OnTriggerEnter( Collider other ){

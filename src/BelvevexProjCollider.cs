@@ -6,7 +6,7 @@ public class BelvevexProjCollider : MonoBehaviour {
 	public BelvevexProjBase m_parentProjectile;
 	
 	public virtual void OnCollisionStay( Collision collisionInfo ){ OnCollisionEnter( collisionInfo ); }
-	public virtual void OnCollisionExit( Collision collisionInfo ){ OnCollisionEnter( collisionInfo ); }
+	public virtual void OnCollisionExit( Collision collisionInfo ){ m_parentProjectile.OnCollisionExit( collisionInfo ); }
 	
 	/// <summary>
 	/// m_parentProjectile must be assigned or each contact throws.

@@ -106,7 +106,8 @@ public class BelvevexSmoothFollow : MonoBehaviour
         transform.LookAt(m_target.position + m_targetLookOffset);
         m_currentTarget = m_target.position;
         m_currentTargetRot = m_target.rotation.eulerAngles;
-        m_currentTargetRot.x = Mathf.Clamp(m_currentTargetRot.x,
+        // The 0..360 pitch is made signed first, so 350 clamps as -10.
+        m_currentTargetRot.x = Mathf.Clamp(Mathf.DeltaAngle(0f, m_currentTargetRot.x),
             m_vertRotMin,
             m_vertRotMax);
     }

@@ -63,11 +63,11 @@ public class BelvevexStick : MonoBehaviour {
 	public virtual void Init()
 	{
 		m_stickVec = new Vector3(0,0,0);
-		// Center of the input area in pixels, e.g. min (0,0) and max (0.5,0.5) on a 800x600 screen
-		// gives (200,150). Screen size is read only here, so a later resolution change keeps the
+		// Center of the input area in pixels, min plus half the max (a width), e.g. min (0.5,0) and
+		// max (0.5,0.5) on a 800x600 screen gives (600,150). Screen size is read only here, so a later resolution change keeps the
 		// old center.
-		m_vecFixCenter.x = (Screen.width) * (inputAreaMin.x + inputAreaMax.x) / 2f;
-		m_vecFixCenter.y = (Screen.height) * (inputAreaMin.y + inputAreaMax.y) / 2f;
+		m_vecFixCenter.x = (Screen.width) * (inputAreaMin.x + inputAreaMax.x / 2f);
+		m_vecFixCenter.y = (Screen.height) * (inputAreaMin.y + inputAreaMax.y / 2f);
 	}
 	
 	/// <summary>
@@ -190,8 +190,8 @@ public class BelvevexStick : MonoBehaviour {
 			foreach(var touch in Input.touches){
 				if(touch.fingerId == m_fingerID){
 					_findTouch = touch;
-					// Only the Ended phase releases the stick; a Canceled touch keeps it held.
-					if(touch.phase == TouchPhase.Ended){
+					// An Ended or Canceled touch releases the stick.
+					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
 						_findRes = true;
 						m_fingerID= -10;
 						break;

@@ -360,10 +360,9 @@ public class BelvevexWepBase : MonoBehaviour
 	public virtual void  DeadStop (){
 		if(m_wepState == eWepState.Extend){
 			if( m_modelRoot.animation.IsPlaying(m_animExtend) ){	//伸ばしてるとちゅう
+				// The extend clip reverses from where it is now, read before Stop rewinds it.
+				float time = m_modelRoot.animation[m_animExtend].time;
 				m_modelRoot.animation.Stop( m_animExtend );
-				// Uses the retract clip length with the extend time to pick the reverse start
-				// point.
-				float time = m_modelRoot.animation[m_animRetract].length - m_modelRoot.animation[m_animExtend].time;
 				RetractWep( time );
 			} else {
 				RetractWep();

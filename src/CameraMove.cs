@@ -35,7 +35,7 @@ public class CameraMove : MonoBehaviour
 		while (i < 4)
 		{
 			Vector3 stpos = GameCon.GetStartPos(i);
-			if (GameCon.GetStatus(i) == 0 || (!(stpos.y < (float)Screen.height * 0.4f) && !(stpos.x > (float)Screen.width * 0.6f)))
+			if (GameCon.GetStatus(i) == 0 || (!(stpos.y < (float)Screen.height * 0.4f) || !(stpos.x > (float)Screen.width * 0.6f)))
 			{
 				i++;
 				continue;

@@ -18,10 +18,10 @@ public class TortezaAnimaManager : MonoBehaviour
 			for (int j = 0; j < anima_data[i].anima_add_data.Length; j++)
 			{
 				// Unnamed entries get "anima" followed by the clip index and entry index, e.g.
-				// clip 1, entry 2 becomes "anima12"; these names can collide (1,12 and 11,2).
+				// clip 1, entry 2 becomes "anima1_2", so no two entries share a name.
 				if (anima_data[i].anima_add_data[j].name == string.Empty)
 				{
-					anima_data[i].anima_add_data[j].name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("anima", i), j);
+					anima_data[i].anima_add_data[j].name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anima", i), "_"), j);
 				}
 				base.animation.AddClip(anima_data[i].anima_clip, anima_data[i].anima_add_data[j].name, anima_data[i].anima_add_data[j].start_frame, anima_data[i].anima_add_data[j].end_frame, anima_data[i].anima_add_data[j].loop_mode);
 			}

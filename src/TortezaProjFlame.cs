@@ -208,7 +208,7 @@ public class TortezaProjFlame : BelvevexProjBase {
 		// 相手から 'BelvevexOTMController' コンポーネントを取得
 		BelvevexOTMController otm = (BelvevexOTMController)collisionInfo.gameObject.GetComponent(typeof(BelvevexOTMController));
 
-		if(otm) {
+		if(otm && m_armed) {
 			// 相手のダメージ値を算出
 			otm.TakeHPDamage(m_HPDamage);
 			otm.TakeBPDamage(m_BPDamage);

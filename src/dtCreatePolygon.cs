@@ -179,7 +179,7 @@ public class dtCreatePolygon : MonoBehaviour
 					now_pos = touch.position;
 					
 					//指が離れたら次に移動へ戻る
-					if(touch.phase == TouchPhase.Ended){
+					if(touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled){
 						phase = 4;
 						//他のポリゴンが使えるように解放
 						touch_no = -1;

@@ -216,6 +216,8 @@ public class dtGaugeMask:UnityEngine.MonoBehaviour
 	{
 		m_hp_gauge_plane.transform.position=new UnityEngine.Vector3(pos.x + 10,pos.y + 6,5080);
 		m_hp_center_pos=new UnityEngine.Vector3(pos.x + 10,pos.y + 6,5030);
+		m_hp_pos=m_hp_center_pos;
+		m_hp_pos.x -= 40;
 	}
 	public virtual void  SetHudPos(UnityEngine.Vector2 pos)
 	{

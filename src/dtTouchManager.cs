@@ -53,10 +53,8 @@ public class dtTouchManager : MonoBehaviour
         if (BelvevexGame.Instance())
         {
             m_sound_manager = BelvevexGame.GetSoundManager();
+            m_init_bgm_vol = m_sound_manager.getVolumeBgm();
         }
-
-        // This dereferences the sound manager even when BelvevexGame.Instance() failed above.
-        m_init_bgm_vol = m_sound_manager.getVolumeBgm();
     }
 
     public virtual void Update()

@@ -24,7 +24,7 @@ public class kyEventMessage : MonoBehaviour
                                 "The classes you've already beaten\nwill also be available too." ,
                                 "If you choose OTM Customize, you'll\nbe able to mod your Arm Weapons to suit \nhow you want to battle." ,
                                 "Just so you know, you'll win\nnew Arm Weapons as you win\nnew tournaments." ,
-                                "Customize your machine, then\nis the Master class. " ,
+                                "Customize your machine, then\ntake it for a test drive in OTM Test." ,
                                 "Well that's it!\nGood luck!" 
                                 };
 

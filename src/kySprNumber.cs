@@ -71,7 +71,7 @@ public class kySprNumber : MonoBehaviour {
 		{
 			m_SpriteObj[i].setEnable(false);
 		}
-		if(flag)
+		if(flag && m_Value >= 0)
 			m_SpriteObj[m_Value % 10].setEnable(true);
 	}
 	

@@ -19,6 +19,7 @@ public class kySpriteControlBase : MonoBehaviour {
 	private bool	m_bPushAndUp = false;	// 退避先に移動する場合は、ボタンが押された時に
 	private bool	m_bReset = false;		// リセットを行う
 	private bool	m_bHit = false;			// ボタン操作
+	private bool	m_bUpWait = false;		// A release that came while the press animation played
 	private kyAFData	m_ResetAfData;
 	private kySpriteObj		SprObj;			// SpriteObj
 	private kySprDataObj	SprDataObj;		// binaryアニメーションオブジェクト
@@ -60,8 +61,11 @@ public class kySpriteControlBase : MonoBehaviour {
 				m_bPush = true;		// プッシュから、離す動作の場合は、こちらをつかう
 				m_bPushDown = true;
 			}
+			// A release while the press animation (mode 0) plays is kept until it ends.
+			if(m_bPlay && m_bPushDown && Input.GetButtonUp("Fire1"))
+				m_bUpWait = true;
 			// Push
-			if(!m_bPlay && m_ButtonType == 0 && Input.GetButtonUp("Fire1"))
+			if(!m_bPlay && m_ButtonType == 0 && (Input.GetButtonUp("Fire1") || m_bUpWait))
 			{
 				// Releasing away from the button, or without a recorded press, requests a reset
 				// instead of playing mode 1.
@@ -74,6 +78,7 @@ public class kySpriteControlBase : MonoBehaviour {
 					setReset(true);	// 初期値に戻す。	
 				
 				m_bPushDown = false;
+				m_bUpWait = false;
 			}
 		}
 	}

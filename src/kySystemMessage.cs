@@ -69,7 +69,7 @@ public class kySystemMessage : MonoBehaviour
         "Change equipped left and right arm\nweapons.",
         "Acquire new weapons by clearing\neach tournament class.",
 
-        "HP\n", "BP\n", "Speed\n", "Jump BP\n", "Search BP\n", "Jump Duration",
+        "HP\n", "BP\n", "Speed\n", "Jump BP\n", "Search BP\n", "Jump Duration\n",
         "HP Damage\n", "BP Damage\n", "Power-up Time\n", "Homing\n", "Reload Time\n", "Yes", "No",
 
         "HP Damage\n", "BP Damage\n", "Range\n", "Speed\n", "Ammo\n", "Homing\n", "Knockback\n", "Reload Time\n", "Yes", "No",

@@ -8,11 +8,13 @@ public class DebugScriptTests : GameTest
     public void The_game_loader_s_arrows_set_up_a_battle_that_start_game_loads_additively()
     {
         m_host.Start("none");
-        Play("add BelvevexGameLoader\nwait 0.1\nclick → 1\nclick → 2\nclick → 3\nclick → 8\nclick Start Game\nwait 1");
+        Play("add BelvevexGameLoader\nwait 0.1\nclick → 1\nclick → 2\nclick → 3\nclick → 8\nclick ← 4\nclick ← 4\nclick ← 4\nclick Start Game\nwait 1");
         BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
         Assert.Equal((eStage)1, info.m_stage);
         Assert.Equal((eOTM)1, info.m_playerOTM);
         Assert.Equal(2, info.m_enemyNum);
+        // Back from the first weapon wraps to the last, not to the count after it.
+        Assert.Equal(eWeapon.megapon, info.m_playerWepLeft);
         Assert.NotNull(BelvevexGame.Instance());
         Assert.Null(Find<BelvevexGameLoader>());
         Assert.Equal(2, Engine.AllObjects().Count(o => o.GetComponent(typeof(BelvevexEnemy)) != null && ((BelvevexEnemy)o.GetComponent(typeof(BelvevexEnemy))).m_OTM != null));
@@ -45,6 +47,8 @@ public class DebugScriptTests : GameTest
         Assert.Equal(500f, GameCon.GetStartPos(0).y);
         Play("release\nwait 0.1");
         Assert.Equal(2, Engine.AllObjects().Count(o => o.name.StartsWith("Bullet")));
+        Play("drag 100 100 400 100\ndrag 900 600 600 600");
+        Assert.Equal(yaw, cam.eulerAngles.y);
         Play("drag 900 100 600 100");
         Assert.NotEqual(yaw, cam.eulerAngles.y);
     }

@@ -23,6 +23,9 @@ public class GarageTests : GameTest
         Assert.StartsWith(mtParams.otmStats[1].maxHP + "\n", garage.m_SpriteText[(int)ekySprText.MachineSpec2].Text);
         Play("tap ArrowLButton\nwait 1\ntap ArrowLButton\nwait 1");
         Assert.Equal("Himiko", garage.m_SpriteText[(int)ekySprText.MachineName].Text);
+        // A press released before its press animation ends still counts.
+        Play("hold ArrowRButton\nrelease\nwait 1");
+        Assert.Equal("Cronos", garage.m_SpriteText[(int)ekySprText.MachineName].Text);
     }
 
     [Fact]

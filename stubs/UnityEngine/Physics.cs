@@ -399,8 +399,10 @@ namespace UnityEngine
 
         static void Report(Collider a, Collider b, string phase, Vector3 point)
         {
-            Notify(a, "OnCollision" + phase, new Collision { gameObject = b.gameObject, collider = b, contacts = new[] { new ContactPoint { point = point } } });
-            Notify(b, "OnCollision" + phase, new Collision { gameObject = a.gameObject, collider = a, contacts = new[] { new ContactPoint { point = point } } });
+            // An exit carries no contact, as in the engine.
+            ContactPoint[] contacts = phase == "Exit" ? new ContactPoint[0] : new[] { new ContactPoint { point = point } };
+            Notify(a, "OnCollision" + phase, new Collision { gameObject = b.gameObject, collider = b, contacts = contacts });
+            Notify(b, "OnCollision" + phase, new Collision { gameObject = a.gameObject, collider = a, contacts = contacts });
         }
 
         static void Notify(Collider c, string message, object arg)
