@@ -43,6 +43,9 @@ public class BelvevexProjBase : MonoBehaviour {
 	
 	protected bool m_homing_init;
 	
+	private float m_shapeRadius;	// the collider radius and gravity that a blast changes, kept for reuse
+	private bool m_shapeGravity;
+	
 	/// <summary>
 	/// Init runs on every enable, so pooled projectiles reset velocity, lifetime and armed state
 	/// each time they are reused.
@@ -238,6 +241,16 @@ public class BelvevexProjBase : MonoBehaviour {
 	public virtual void SetArm( eArm arm ){ m_arm = arm; }
 	
 	public virtual bool GetArmed(){ return m_armed; }
+	
+	/// <summary>
+	/// The first call keeps the shot's own collider radius and gravity, which its blast changes; a
+	/// reused shot gets them back.
+	/// </summary>
+	protected void RestoreShape( SphereCollider col ){
+		if( m_shapeRadius == 0 ){ m_shapeRadius = col.radius; m_shapeGravity = rigidbody.useGravity; }
+		col.radius = m_shapeRadius;
+		rigidbody.useGravity = m_shapeGravity;
+	}
 	
 	public virtual void SetInitialVelocity( Vector3 vec ){
 		if( rigidbody )

@@ -15,8 +15,6 @@ public class TortezaProjMechPitcher : BelvevexProjBase {
 	public dtSpriteAnimation m_sprite;
 
 	private SphereCollider m_col;
-	private float m_col_radius;		// the ball's own collider radius and gravity, kept for reuse
-	private bool m_use_gravity;
 
 	public TortezaProjMechPitcher() {
 		m_exp_time = 0.8f;
@@ -50,11 +48,7 @@ public class TortezaProjMechPitcher : BelvevexProjBase {
 		// Rotation is frozen so the ball keeps its facing in flight.
 		transform.rigidbody.constraints = RigidbodyConstraints.FreezeRotation;
 		m_col = (SphereCollider)gameObject.GetComponent(typeof(SphereCollider));
-		// The first Init keeps the radius and gravity that the blast changes; a reused ball gets
-		// them back.
-		if(m_col_radius == 0) { m_col_radius = m_col.radius; m_use_gravity = transform.rigidbody.useGravity; }
-		m_col.radius = m_col_radius;
-		transform.rigidbody.useGravity = m_use_gravity;
+		RestoreShape(m_col);
 	}
 
 	/// <summary>

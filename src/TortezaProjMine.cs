@@ -13,8 +13,6 @@ public class TortezaProjMine : BelvevexProjBase {
 	public float m_rot_vec = 12.5f;
 	protected Transform[] m_target_trans; // ターゲットのリスト
 	protected int m_target_num;           // 現在の敵の数
-	private float m_col_radius;           // the mine's own collider radius and gravity, kept for reuse
-	private bool m_use_gravity;
 
 	public GameObject m_mine_obj;
 	public GameObject m_exp_obj;
@@ -52,12 +50,7 @@ public class TortezaProjMine : BelvevexProjBase {
 		// ターゲットリストの初期化
 		m_target_trans = new Transform[3];
 
-		// The first Init keeps the radius and gravity that the blast changes; a reused mine gets
-		// them back.
-		SphereCollider col = (SphereCollider)gameObject.GetComponent(typeof(SphereCollider));
-		if(m_col_radius == 0) { m_col_radius = col.radius; m_use_gravity = transform.rigidbody.useGravity; }
-		col.radius = m_col_radius;
-		transform.rigidbody.useGravity = m_use_gravity;
+		RestoreShape((SphereCollider)gameObject.GetComponent(typeof(SphereCollider)));
 	}
 
 	/// <summary>
