@@ -107,8 +107,7 @@ public class BelvevexGUIButton : BelvevexGraphic2D
 	//! 実行
 	public override void Run()
     {
-    	if( !m_bEnabled || m_runFrame == Time.frameCount ) return;
-    	m_runFrame = Time.frameCount;
+    	if( !BeginRun() ) return;
     	
     	m_bClicked = false;
     	m_bDblTap = false;
@@ -275,6 +274,14 @@ public class BelvevexGUIButton : BelvevexGraphic2D
     			}
     		}
     	}
+    }
+    
+    //! Whether a run goes on: the button is enabled and has not run this frame, which this marks
+    protected bool BeginRun()
+    {
+    	if( !m_bEnabled || m_runFrame == Time.frameCount ) return false;
+    	m_runFrame = Time.frameCount;
+    	return true;
     }
     
     //! 当たり判定

@@ -64,9 +64,8 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 
 	public override void Run()
 	{
-		if (!m_bEnabled || m_runFrame == Time.frameCount)
+		if (!BeginRun())
 			return;
-		m_runFrame = Time.frameCount;
 
 		// These flags hold for one frame only and are cleared before the touch list is read.
 		m_bClicked = false;

@@ -64,8 +64,8 @@ public class BelvevexStick : MonoBehaviour {
 	{
 		m_stickVec = new Vector3(0,0,0);
 		// Center of the input area in pixels, min plus half the max (a width), e.g. min (0.5,0) and
-		// max (0.5,0.5) on a 800x600 screen gives (600,150). Screen size is read only here, so a later resolution change keeps the
-		// old center.
+		// max (0.5,0.5) on a 800x600 screen gives (600,150). Screen size is read only here, so a
+		// later resolution change keeps the old center.
 		m_vecFixCenter.x = (Screen.width) * (inputAreaMin.x + inputAreaMax.x / 2f);
 		m_vecFixCenter.y = (Screen.height) * (inputAreaMin.y + inputAreaMax.y / 2f);
 	}
