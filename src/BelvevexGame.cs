@@ -207,8 +207,8 @@ public class BelvevexGame : MonoBehaviour
 		m_scrPlayer.SetWeaponL( part );
 		m_playerWepL = part.GetComponent( typeof( BelvevexWepBase ) ) as BelvevexWepBase;
 		
-		m_scrPlayer.SetWepEnabled( eArm.left, true );
-		m_scrPlayer.SetWepEnabled( eArm.right, true );
+		m_scrPlayer.SetWepEnabled( eArm.LEFT, true );
+		m_scrPlayer.SetWepEnabled( eArm.RIGHT, true );
 		
 		RespawnPlayer();
 		
@@ -345,9 +345,9 @@ public class BelvevexGame : MonoBehaviour
 			m_gameInfo.m_timeRemaining = 0;
 		}
 		
-		m_scrPlayer.SetWepEnabled( eArm.left, true );
-		m_scrPlayer.SetWepEnabled( eArm.right, true );
-		m_scrPlayer.SetWepEnabled( eArm.body, false );
+		m_scrPlayer.SetWepEnabled( eArm.LEFT, true );
+		m_scrPlayer.SetWepEnabled( eArm.RIGHT, true );
+		m_scrPlayer.SetWepEnabled( eArm.SPIRIT, false );
 		
 		UpdateHUD();
 		UpdateHUDWepButtons();
@@ -782,10 +782,10 @@ public class BelvevexGame : MonoBehaviour
         // Left arm weapons
         if (m_guiManager.GetButtonClick((int)eGUIButton.left))
         {
-            bValue = m_scrPlayer.GetWepEnabled(eArm.left);	// Aquire toggle
+            bValue = m_scrPlayer.GetWepEnabled(eArm.LEFT);	// Aquire toggle
             bValue = !bValue;
 
-            m_scrPlayer.SetWepEnabled(eArm.left, bValue);
+            m_scrPlayer.SetWepEnabled(eArm.LEFT, bValue);
 			m_kyHUD.setSpriteEnable( kyHudSprite.ArmL_Off, !bValue );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_L, bValue );
 			m_kyHUD.setNumberEnable( kyHudNumber.ArmsPointL, bValue );
@@ -794,7 +794,7 @@ public class BelvevexGame : MonoBehaviour
             // the body weapon, and enabling the body weapon disables both arms.
             if (bValue)
             {
-                m_scrPlayer.SetWepEnabled(eArm.body, false);
+                m_scrPlayer.SetWepEnabled(eArm.SPIRIT, false);
 				m_kyHUD.setSpriteEnable( kyHudSprite.Body_Off, true );
 				m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_B, false );
             }
@@ -803,10 +803,10 @@ public class BelvevexGame : MonoBehaviour
         // Right arm weapons
         if (m_guiManager.GetButtonClick((int)eGUIButton.right))
         {
-            bValue = m_scrPlayer.GetWepEnabled(eArm.right);	// Aquire toggle
+            bValue = m_scrPlayer.GetWepEnabled(eArm.RIGHT);	// Aquire toggle
             bValue = !bValue;
 
-            m_scrPlayer.SetWepEnabled(eArm.right, bValue);
+            m_scrPlayer.SetWepEnabled(eArm.RIGHT, bValue);
 			m_kyHUD.setSpriteEnable( kyHudSprite.ArmR_Off, !bValue );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_R, bValue );
 			m_kyHUD.setNumberEnable( kyHudNumber.ArmsPointR, bValue );
@@ -814,7 +814,7 @@ public class BelvevexGame : MonoBehaviour
 			
             if (bValue)
             {
-                m_scrPlayer.SetWepEnabled(eArm.body, false);
+                m_scrPlayer.SetWepEnabled(eArm.SPIRIT, false);
 				m_kyHUD.setSpriteEnable( kyHudSprite.Body_Off, true );
 				m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_B, false );
             }
@@ -823,16 +823,16 @@ public class BelvevexGame : MonoBehaviour
         // Body weapons
         if (m_guiManager.GetButtonClick((int)eGUIButton.body))
         {
-            bValue = m_scrPlayer.GetWepEnabled(eArm.body);	// Aquire toggle
+            bValue = m_scrPlayer.GetWepEnabled(eArm.SPIRIT);	// Aquire toggle
             bValue = !bValue;
 
-            m_scrPlayer.SetWepEnabled(eArm.body, bValue);
+            m_scrPlayer.SetWepEnabled(eArm.SPIRIT, bValue);
 			m_kyHUD.setSpriteEnable( kyHudSprite.Body_Off, !bValue );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_B, bValue );
             if (bValue)
             {
-                m_scrPlayer.SetWepEnabled(eArm.left, false);
-                m_scrPlayer.SetWepEnabled(eArm.right, false);
+                m_scrPlayer.SetWepEnabled(eArm.LEFT, false);
+                m_scrPlayer.SetWepEnabled(eArm.RIGHT, false);
 
 				m_kyHUD.setSpriteEnable( kyHudSprite.ArmL_Off, true );
 				m_kyHUD.setSpriteEnable( kyHudSprite.ArmR_Off, true );
@@ -1171,8 +1171,8 @@ public class BelvevexGame : MonoBehaviour
 			m_guiManager.SetButtonEnabled( (int) eGUIButton.aim, false );
 			
 			// Disable it at first
-			m_scrPlayer.SetWepEnabled( eArm.left, false );
-			m_scrPlayer.SetWepEnabled( eArm.right, false );
+			m_scrPlayer.SetWepEnabled( eArm.LEFT, false );
+			m_scrPlayer.SetWepEnabled( eArm.RIGHT, false );
 			
 			// Zom-bi-ize the both player and enemy
 			m_scrPlayer.SetZombie( true );
@@ -1410,7 +1410,7 @@ public class BelvevexGame : MonoBehaviour
 					m_guiManager.SetButtonEnabled( (int) eGUIButton.pad, true );
 					m_guiManager.SetButtonEnabled( (int) eGUIButton.stick, true );
 					m_guiManager.SetButtonEnabled( (int) eGUIButton.aim, BelvevexUserOptions.GetCursorDragEnabled() );
-					m_scrPlayer.SetWepEnabled( eArm.left, true );			// Why didn't I think of this first? OMG.
+					m_scrPlayer.SetWepEnabled( eArm.LEFT, true );			// Why didn't I think of this first? OMG.
 					UpdateHUDWepButtons();
 				}
 			}
@@ -1590,7 +1590,7 @@ public class BelvevexGame : MonoBehaviour
 			{
 				// The special weapon counts as fired once the body weapon starts reloading. A
 				// two-second wait follows before pausing.
-				if( m_scrPlayer.IsReloading( eArm.body ) )
+				if( m_scrPlayer.IsReloading( eArm.SPIRIT ) )
 				{
 					m_tutorialSubState++;
 					m_tutStateElapsed = 0.0f;
@@ -1877,9 +1877,9 @@ public class BelvevexGame : MonoBehaviour
 		
 		m_scrPlayer.Init();
 		
-		m_scrPlayer.SetWepEnabled( eArm.left, true );
-		m_scrPlayer.SetWepEnabled( eArm.right, true );
-		m_scrPlayer.SetWepEnabled( eArm.body, false );
+		m_scrPlayer.SetWepEnabled( eArm.LEFT, true );
+		m_scrPlayer.SetWepEnabled( eArm.RIGHT, true );
+		m_scrPlayer.SetWepEnabled( eArm.SPIRIT, false );
 		
 		m_scrPlayer.LockToGround();
 		
@@ -2085,7 +2085,7 @@ public class BelvevexGame : MonoBehaviour
 		m_kyHUD.setSpriteEnable( kyHudSprite.ArmR_On, true );
 		m_kyHUD.setSpriteEnable( kyHudSprite.Body_On, true );
 		
-		if( !m_scrPlayer.GetWepEnabled( eArm.left ) )
+		if( !m_scrPlayer.GetWepEnabled( eArm.LEFT ) )
 		{
 			m_kyHUD.setSpriteEnable( kyHudSprite.ArmL_Off, true );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_L, false );
@@ -2100,7 +2100,7 @@ public class BelvevexGame : MonoBehaviour
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_FrameL, true );
 		}
 		
-		if( !m_scrPlayer.GetWepEnabled( eArm.right ) )
+		if( !m_scrPlayer.GetWepEnabled( eArm.RIGHT ) )
 		{
 			m_kyHUD.setSpriteEnable( kyHudSprite.ArmR_Off, true );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_R, false );
@@ -2115,7 +2115,7 @@ public class BelvevexGame : MonoBehaviour
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_FrameR, true );
 		}
 		
-		if( !m_scrPlayer.GetWepEnabled( eArm.body ) )
+		if( !m_scrPlayer.GetWepEnabled( eArm.SPIRIT ) )
 		{
 			m_kyHUD.setSpriteEnable( kyHudSprite.Body_Off, true );
 			m_kyHUD.setSpriteEnable( kyHudSprite.Pointer_B, false );

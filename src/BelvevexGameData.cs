@@ -24,21 +24,21 @@ public class mtDefaultWeps : MonoBehaviour
 	//デフォルト武器定数
 	/// </summary>
 	public static BelvevexDefaultWeps[] defaultWep = {
-		new BelvevexDefaultWeps(eWeapon.Wep_Lock, eWeapon.Wep_Flyer)
+		new BelvevexDefaultWeps(eWeapon.lightlaser, eWeapon.bazooka)
 		
-		,new BelvevexDefaultWeps(eWeapon.Wep_Lock_Lv2, eWeapon.Wep_TripleHominglaser)
+		,new BelvevexDefaultWeps(eWeapon.machinegun, eWeapon.grenade)
 		
-		,new BelvevexDefaultWeps(eWeapon.Wep_kaminari, eWeapon.Wep_Barrel)
+		,new BelvevexDefaultWeps(eWeapon.beamrifle, eWeapon.missile)
 		
-		,new BelvevexDefaultWeps(eWeapon.Wep_Arrow, eWeapon.wep_uojisyoku)
+		,new BelvevexDefaultWeps(eWeapon.karasu, eWeapon.bowgun)
 	    
-		,new BelvevexDefaultWeps(eWeapon.Wep_Dragon, eWeapon.Wep_LSaber)
+		,new BelvevexDefaultWeps(eWeapon.magnum, eWeapon.pilebunker)
 		  
-		,new BelvevexDefaultWeps(eWeapon.Wep_Sylph, eWeapon.Wep_Tripod)
+		,new BelvevexDefaultWeps(eWeapon.cannon, eWeapon.mine)
 		 
-		,new BelvevexDefaultWeps(eWeapon.Wep_Lvl1Bolt, eWeapon.wep_sonicbullet)
+		,new BelvevexDefaultWeps(eWeapon.crosslaser, eWeapon.deathframe)
 		
-		,new BelvevexDefaultWeps(eWeapon.Wep_Lighityou, eWeapon.Wep_Helmet)
+		,new BelvevexDefaultWeps(eWeapon.pulselaser, eWeapon.rocketpunch)
     		
 	};
 

@@ -11,8 +11,8 @@ public class BelvevexGameInfo
 		m_stage    = eStage.eSTAGE_01;
 		m_playerOTM= eOTM.OTM_Mixed;
 		m_playerName	= string.Empty;
-		m_playerWepLeft = eWeapon.Wep_Lock_Lv2;
-		m_playerWepRight= eWeapon.Wep_Lock_Lv2;
+		m_playerWepLeft = eWeapon.machinegun;
+		m_playerWepRight= eWeapon.machinegun;
 
 		m_enemyNum    = 1;
 		m_enemyOTMs   = new eOTM[]{eOTM.OTM_Mixed
@@ -21,12 +21,12 @@ public class BelvevexGameInfo
 		m_enemyNames  = new string[]{"Enemy 01"
 									,"Enemy 02"
 									,"Enemy 03"};
-		m_enemyWepL   = new eWeapon[]{eWeapon.Wep_TripleHominglaser
-									,eWeapon.Wep_TripleHominglaser
-									,eWeapon.Wep_TripleHominglaser};
-		m_enemyWepR   = new eWeapon[]{eWeapon.Wep_Barrel
-									,eWeapon.Wep_Barrel
-									,eWeapon.Wep_Barrel};
+		m_enemyWepL   = new eWeapon[]{eWeapon.grenade
+									,eWeapon.grenade
+									,eWeapon.grenade};
+		m_enemyWepR   = new eWeapon[]{eWeapon.missile
+									,eWeapon.missile
+									,eWeapon.missile};
 		m_matchTypes  = new eMatchType[]{eMatchType.match01
 										,eMatchType.match01
 										,eMatchType.match01};

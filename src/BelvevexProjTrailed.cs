@@ -66,7 +66,7 @@ public class BelvevexProjTrailed : BelvevexProjBase
 			{
 				int SliderNum = 8 + (int)m_arm + 1;
 				
-				BelvevexGame.GetHUD().play((kyHudList)SliderNum, (float)0);
+				BelvevexGame.GetHUD().play((kyHudList)SliderNum, 0f);
 			}
 			
 			// SEを鳴らす

@@ -16,7 +16,7 @@ public class BelvevexWepMachinegun : BelvevexWepBase
 	public BelvevexWepMachinegun()
 	{
 		this.m_calcLoopLimit = 5;
-		this.m_trackMinDist = (float)0.1;
+		this.m_trackMinDist = 0.1f;
 	}
 	
 	public override bool LaunchProjectile()
@@ -29,30 +29,30 @@ public class BelvevexWepMachinegun : BelvevexWepBase
 		{
 			// Refire timing is measured from this moment, so it is stamped only once the base
 			// checks have passed.
-			this.m_lastFire = global::UnityEngine.Time.time;
+			this.m_lastFire = Time.time;
 			// Rewinding to zero restarts the fire clip on every shot even when the previous one is
 			// still playing.
-			this.m_modelRoot.animation[this.m_animFire].time = (float)0;
+			this.m_modelRoot.animation[this.m_animFire].time = 0f;
 			this.m_modelRoot.animation.Play(this.m_animFire);
-			global::UnityEngine.Vector3 position = this.m_spawnTrans.position;
-			global::UnityEngine.Quaternion rotation = this.m_spawnTrans.rotation;
-			global::UnityEngine.Vector3 vector = this.m_spawnTrans.rotation * global::UnityEngine.Vector3.forward;
-			vector.Normalize();
+			Vector3 position = this.m_spawnTrans.position;
+			Quaternion rotation = this.m_spawnTrans.rotation;
+			Vector3 velocity = this.m_spawnTrans.rotation * Vector3.forward;
+			velocity.Normalize();
 			// The direction is normalized first so the projectile speed equals m_muzzleVelocity
 			// whatever the spawn rotation holds.
-			vector *= this.m_muzzleVelocity;
-			global::UnityEngine.GameObject gameObject = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
-			if (gameObject)
+			velocity *= this.m_muzzleVelocity;
+			GameObject shot = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
+			if (shot)
 			{
-				((BelvevexProjBase)gameObject.GetComponent(typeof(BelvevexProjBase))).SetInitialVelocity(vector);
-				((BelvevexProjBase)gameObject.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
+				((BelvevexProjBase)shot.GetComponent(typeof(BelvevexProjBase))).SetInitialVelocity(velocity);
+				((BelvevexProjBase)shot.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
 			}
 			if (this.m_fireEffect)
 			{
-				global::UnityEngine.GameObject gameObject2 = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
+				GameObject effect = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
 				// Parenting the flash to the spawn point keeps it on the muzzle while the gun
 				// moves.
-				gameObject2.transform.parent = this.m_spawnTrans;
+				effect.transform.parent = this.m_spawnTrans;
 			}
 			this.m_magAmmo--;
 			// The reload starts on the shot that empties the magazine, so no extra trigger pull is

@@ -35,23 +35,23 @@ public class BelvevexWepSPBase : BelvevexWepBase
 			}
 			else if (this.m_modelRoot.animation.IsPlaying(this.m_animExtend))
 			{
-				float num = (float)0;
+				float extendTime = 0f;
 				if (this.m_modelRoot.animation[this.m_animExtend])
 				{
-					num = this.m_modelRoot.animation[this.m_animExtend].time;
+					extendTime = this.m_modelRoot.animation[this.m_animExtend].time;
 				}
 				// Retracting from the current extend time makes the retract start where the extend
 				// stopped, so a released half-extended arm does not jump.
-				base.RetractWep(num);
+				base.RetractWep(extendTime);
 			}
 			else
 			{
-				float num2 = (float)0;
+				float extendLength = 0f;
 				if (this.m_modelRoot.animation[this.m_animExtend])
 				{
-					num2 = this.m_modelRoot.animation[this.m_animExtend].length;
+					extendLength = this.m_modelRoot.animation[this.m_animExtend].length;
 				}
-				base.RetractWep(num2);
+				base.RetractWep(extendLength);
 			}
 			break;
 		case eWepState.Fire:
@@ -62,14 +62,14 @@ public class BelvevexWepSPBase : BelvevexWepBase
 			{
 				if (this.m_modelRoot.animation.IsPlaying(this.m_animRetract))
 				{
-					float num3 = (float)0;
+					float extendFrom = 0f;
 					if (this.m_modelRoot.animation[this.m_animExtend])
 					{
 						// Re-extending from the mirrored point of the retract clip keeps the pose
 						// continuous when fire is pressed again mid-retract.
-						num3 = this.m_modelRoot.animation[this.m_animExtend].length - this.m_modelRoot.animation[this.m_animRetract].time;
+						extendFrom = this.m_modelRoot.animation[this.m_animExtend].length - this.m_modelRoot.animation[this.m_animRetract].time;
 					}
-					base.ExtendWep(num3);
+					base.ExtendWep(extendFrom);
 				}
 				else
 				{
@@ -209,7 +209,7 @@ public class BelvevexWepSPBase : BelvevexWepBase
 	
 	public virtual void Firing()
 	{
-		this.m_currFireTime += global::UnityEngine.Time.deltaTime;
+		this.m_currFireTime += Time.deltaTime;
 		// Fire time is clamped at m_fireTime so subclasses comparing against it see an exact end
 		// value.
 		if (this.m_currFireTime >= this.m_fireTime)

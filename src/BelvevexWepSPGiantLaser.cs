@@ -17,34 +17,34 @@ public class BelvevexWepSPGiantLaser : BelvevexWepSPBase
 		}
 		else
 		{
-			global::UnityEngine.Vector3 position = default(global::UnityEngine.Vector3);
-			global::UnityEngine.Quaternion rotation = default(global::UnityEngine.Quaternion);
+			Vector3 position = default(Vector3);
+			Quaternion rotation = default(Quaternion);
 			if (this.m_projectile)
 			{
 				position = this.m_spawnTrans.position;
 				// Pitching 90 degrees around X turns the spawn forward to point along its down
 				// axis, matching the direction vector.
-				rotation = this.m_spawnTrans.rotation * global::UnityEngine.Quaternion.Euler((float)90, (float)0, (float)0);
-				global::UnityEngine.Vector3 vector = this.m_spawnTrans.rotation * global::UnityEngine.Vector3.down;
-				vector.Normalize();
-				vector *= this.m_muzzleVelocity;
-				global::UnityEngine.GameObject gameObject = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
-				if (gameObject)
+				rotation = this.m_spawnTrans.rotation * Quaternion.Euler(90f, 0f, 0f);
+				Vector3 velocity = this.m_spawnTrans.rotation * Vector3.down;
+				velocity.Normalize();
+				velocity *= this.m_muzzleVelocity;
+				GameObject shot = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
+				if (shot)
 				{
-					((BelvevexProjBase)gameObject.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
-					gameObject.transform.parent = this.m_spawnTrans;
+					((BelvevexProjBase)shot.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
+					shot.transform.parent = this.m_spawnTrans;
 					// The local transform is overwritten after parenting, so the beam's pose
 					// follows only these values and the spawn point.
-					gameObject.transform.localEulerAngles = global::UnityEngine.Vector3.zero;
-					gameObject.transform.localPosition = new global::UnityEngine.Vector3((float)0, (float)-0.5, (float)0);
+					shot.transform.localEulerAngles = Vector3.zero;
+					shot.transform.localPosition = new Vector3(0f, -0.5f, 0f);
 					// Widens the beam twofold on X and Z while leaving its length unscaled.
-					gameObject.transform.localScale = new global::UnityEngine.Vector3((float)2, (float)1, (float)2);
+					shot.transform.localScale = new Vector3(2f, 1f, 2f);
 				}
 			}
 			if (this.m_fireEffect)
 			{
-				global::UnityEngine.GameObject gameObject2 = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
-				gameObject2.transform.parent = this.m_spawnTrans;
+				GameObject effect = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
+				effect.transform.parent = this.m_spawnTrans;
 			}
 			this.m_magAmmo--;
 			if (this.m_magAmmo <= 0)

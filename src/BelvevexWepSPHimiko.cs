@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -16,7 +18,7 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 	public BelvevexWepSPHimiko()
 	{
 		// At 0.5 per second, fading from 1 to 0.2 takes 1.6 seconds.
-		this.m_fadeRate = (float)0.5;
+		this.m_fadeRate = 0.5f;
 	}
 	
 	public override void Init()
@@ -24,7 +26,7 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 		base.Init();
 		this.m_bFadingOut = false;
 		this.m_bFadingIn = false;
-		this.m_alpha = (float)1;
+		this.m_alpha = 1f;
 	}
 	
 	/// <summary>
@@ -45,13 +47,13 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 		base.Update();
 		if (this.m_bFadingIn)
 		{
-			this.m_alpha += this.m_fadeRate * global::UnityEngine.Time.deltaTime;
+			this.m_alpha += this.m_fadeRate * Time.deltaTime;
 			this.SetAllAlpha(this.m_modelRoot.transform, this.m_alpha);
 			// Once fully opaque, the opaque shader is set back so the alpha shader is used only
 			// during the fade.
 			if (this.m_alpha >= 1)
 			{
-				this.m_alpha = (float)1;
+				this.m_alpha = 1f;
 				this.m_bFadingIn = false;
 				this.SetAllShaders(this.m_modelRoot.transform, "Custom Vertex/vertexLitCullingOff");
 			}
@@ -84,11 +86,11 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 	{
 		if (this.m_bFadingOut)
 		{
-			this.m_alpha -= this.m_fadeRate * global::UnityEngine.Time.deltaTime;
+			this.m_alpha -= this.m_fadeRate * Time.deltaTime;
 			// Alpha stops at 0.2, so the cloaked model stays faintly visible.
-			if (this.m_alpha <= (float)0.2)
+			if (this.m_alpha <= 0.2f)
 			{
-				this.m_alpha = (float)0.2;
+				this.m_alpha = 0.2f;
 				this.m_bFadingOut = false;
 			}
 			this.SetAllAlpha(this.m_modelRoot.transform, this.m_alpha);
@@ -119,66 +121,60 @@ public class BelvevexWepSPHimiko : BelvevexWepSPBase
 	/// <summary>
 	/// Recursively sets one shader on every material of this transform and all its descendants.
 	/// </summary>
-	protected virtual void SetAllShaders(global::UnityEngine.Transform obj, string str)
+	protected virtual void SetAllShaders(Transform obj, string shaderName)
 	{
 		if (obj.renderer)
 		{
-			global::UnityEngine.Material[] materials = obj.renderer.materials;
-			int i = 0;
-			global::UnityEngine.Material[] array = materials;
-			
-			for (int length = ((global::System.Array)array).Length; i < length; i++)
+			Material[] materials = obj.renderer.materials;
+			for (int i = 0; i < materials.Length; i++)
 			{
 				// The shader is found by name on every call; if Shader.Find returns null, that
 				// null is what gets assigned.
-				array[i].shader = global::UnityEngine.Shader.Find(str);
+				materials[i].shader = Shader.Find(shaderName);
 			}
 		}
-		global::System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(obj);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(obj);
 		
 		while (enumerator.MoveNext())
 		{
-			object obj2 = enumerator.Current;
-			if (!(obj2 is global::UnityEngine.Transform))
+			object child = enumerator.Current;
+			if (!(child is Transform))
 			{
-				obj2 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(global::UnityEngine.Transform));
+				child = RuntimeServices.Coerce(child, typeof(Transform));
 			}
-			global::UnityEngine.Transform t = (global::UnityEngine.Transform)obj2;
-			this.SetAllShaders(t, str);
+			Transform t = (Transform)child;
+			this.SetAllShaders(t, shaderName);
 			UnityRuntimeServices.Update(enumerator, t);
 		}
 	}
 	
-	protected virtual void SetAllAlpha(global::UnityEngine.Transform obj, float alpha)
+	protected virtual void SetAllAlpha(Transform obj, float alpha)
 	{
 		if (obj.renderer)
 		{
-			global::UnityEngine.Material[] materials = obj.renderer.materials;
-			int i = 0;
-			global::UnityEngine.Material[] array = materials;
-			
-			for (int length = ((global::System.Array)array).Length; i < length; i++)
+			Material[] materials = obj.renderer.materials;
+			for (int i = 0; i < materials.Length; i++)
 			{
 				// Materials without a _Color property are skipped, since setting color would have
 				// no effect on them.
-				if (array[i].HasProperty("_Color"))
+				if (materials[i].HasProperty("_Color"))
 				{
-					global::UnityEngine.Color color = array[i].color;
+					Color color = materials[i].color;
 					color.a = alpha;
-					array[i].color = color;
+					materials[i].color = color;
 				}
 			}
 		}
-		global::System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(obj);
+		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(obj);
 		
 		while (enumerator.MoveNext())
 		{
-			object obj2 = enumerator.Current;
-			if (!(obj2 is global::UnityEngine.Transform))
+			object child = enumerator.Current;
+			if (!(child is Transform))
 			{
-				obj2 = global::Boo.Lang.Runtime.RuntimeServices.Coerce(obj2, typeof(global::UnityEngine.Transform));
+				child = RuntimeServices.Coerce(child, typeof(Transform));
 			}
-			global::UnityEngine.Transform t = (global::UnityEngine.Transform)obj2;
+			Transform t = (Transform)child;
 			this.SetAllAlpha(t, alpha);
 			UnityRuntimeServices.Update(enumerator, t);
 		}

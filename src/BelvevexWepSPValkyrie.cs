@@ -37,27 +37,27 @@ public class BelvevexWepSPValkyrie : BelvevexWepSPBase
 	
 	private void MissileCreate()
 	{
-		global::UnityEngine.Vector3 position = default(global::UnityEngine.Vector3);
-		global::UnityEngine.Quaternion rotation = default(global::UnityEngine.Quaternion);
+		Vector3 position = default(Vector3);
+		Quaternion rotation = default(Quaternion);
 		if (this.m_projectile)
 		{
 			position = this.m_missileSpawnTrans[this.m_missile_cnt].position;
 			rotation = this.m_missileSpawnTrans[this.m_missile_cnt].rotation;
-			global::UnityEngine.Vector3 vector = this.m_missileSpawnTrans[this.m_missile_cnt].rotation * global::UnityEngine.Vector3.forward;
-			vector.Normalize();
-			vector *= this.m_muzzleVelocity;
-			global::UnityEngine.GameObject gameObject = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
-			if (gameObject)
+			Vector3 velocity = this.m_missileSpawnTrans[this.m_missile_cnt].rotation * Vector3.forward;
+			velocity.Normalize();
+			velocity *= this.m_muzzleVelocity;
+			GameObject shot = BelvevexObjectManager.InstantiateObject(this.m_projectile, position, rotation);
+			if (shot)
 			{
-				((BelvevexProjBase)gameObject.GetComponent(typeof(BelvevexProjBase))).SetInitialVelocity(vector);
-				((BelvevexProjBase)gameObject.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
-				((TortezaProjSPMissile)gameObject.GetComponent(typeof(TortezaProjSPMissile))).SetEnemyObj();
-				((TortezaProjSPMissile)gameObject.GetComponent(typeof(TortezaProjSPMissile))).m_ramble = this.m_missile_cnt / 2;
+				((BelvevexProjBase)shot.GetComponent(typeof(BelvevexProjBase))).SetInitialVelocity(velocity);
+				((BelvevexProjBase)shot.GetComponent(typeof(BelvevexProjBase))).SetOwner(this.m_owner);
+				((TortezaProjSPMissile)shot.GetComponent(typeof(TortezaProjSPMissile))).SetEnemyObj();
+				((TortezaProjSPMissile)shot.GetComponent(typeof(TortezaProjSPMissile))).m_ramble = this.m_missile_cnt / 2;
 			}
 		}
 		if (this.m_fireEffect)
 		{
-			global::UnityEngine.GameObject obj = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
+			GameObject obj = BelvevexObjectManager.InstantiateObject(this.m_fireEffect, position, rotation);
 			obj.transform.parent = this.m_missileSpawnTrans[this.m_missile_cnt];
 		}
 	}

@@ -25,8 +25,8 @@ public class TortezaBillBoard : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// Rotation comes from BelvevexGame.GetCurrentCamera(), not from m_camera.
-		Vector3 vector = base.transform.position - BelvevexGame.GetCurrentCamera().transform.position;
-		base.transform.rotation = Quaternion.LookRotation(vector, Vector3.up);
+		Vector3 toCamera = base.transform.position - BelvevexGame.GetCurrentCamera().transform.position;
+		base.transform.rotation = Quaternion.LookRotation(toCamera, Vector3.up);
 	}
 
 	public virtual void Main()

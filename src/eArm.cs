@@ -7,10 +7,10 @@ using System;
 [Serializable]
 public enum eArm
 {
-	Left = 0, LEFT = 0, left = 0,
-	Right = 1, RIGHT = 1, right = 1,
+	LEFT = 0,
+	RIGHT = 1,
 	// The machine's own SP weapon.
-	SPIRIT = 2, body = 2,
+	SPIRIT = 2,
 	// No arm: the SP weapons' table rows and a weapon before its stats are read.
 	None = 3,
 }

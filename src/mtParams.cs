@@ -27,26 +27,26 @@ public class mtParams : MonoBehaviour
     /// </summary>
     public static sWepStat[] wepStats =
         {
-            new sWepStat(120,160,6,16,50,1,8,eKnockback.Normal,true,true,5,true,false,eArm.Right),
-            new sWepStat(70,180,80,40,12,3,12,eKnockback.Suction,false,true,15,true,false,eArm.Left),
-            new sWepStat(100,130,8,12,80,1,10,eKnockback.Normal,true,true,5,true,false,eArm.Right),
-            new sWepStat(33,120,40,100,15,1,6,eKnockback.Expansion,false,false,0,true,false,eArm.Left),
-            new sWepStat(155,200,40,180,8,1,9,eKnockback.Normal,false,true,15,true,false,eArm.Left),
-            new sWepStat(60,200,35,40,25,5,12,eKnockback.Expansion,false,false,0,true,false,eArm.Right),
-            new sWepStat(65,180,30,20,18,3,8,eKnockback.Normal,false,true,30,true,false,eArm.Right),
-            new sWepStat(130,180,70,45,25,5,9,eKnockback.Strong,false,true,10,true,false,eArm.Left),
-            new sWepStat(130,190,65,35,12,1,10,eKnockback.Strong,false,true,15,true,false,eArm.Left),
-            new sWepStat(20,35,250,180,8,1,7,eKnockback.Suction,false,false,0,true,false,eArm.Right),
-            new sWepStat(150,190,135,10,4,1,12,eKnockback.Suction,false,true,15,true,false,eArm.Left),
-            new sWepStat(20,60,60,160,4,1,8,eKnockback.Expansion,false,true,40,true,false,eArm.Right),
-            new sWepStat(90,200,45,50,10,2,12,eKnockback.Normal,false,true,10,true,false,eArm.Right),
-            new sWepStat(15,100,85,40,10,1,10,eKnockback.Expansion,false,true,35,true,false,eArm.Left),
-            new sWepStat(40,180,15,60,8,1,8,eKnockback.Normal,true,true,5,true,false,eArm.Right),
-            new sWepStat(15,180,125,90,1,1,11,eKnockback.Suction,false,true,45,true,false,eArm.Left),
-            new sWepStat(15,40,200,200,1,1,5,eKnockback.Suction,false,false,0,true,true,eArm.Right),
-            new sWepStat(6,80,300,0,1,1,10,eKnockback.Suction,false,false,0,true,false,eArm.Right),
-            new sWepStat(20,300,0,999,1,1,12,eKnockback.Normal,false,false,0,true,true,eArm.Left),
-            new sWepStat(120,160,6,16,1,1,8,eKnockback.Normal,true,false,0,true,false,eArm.Left)
+            new sWepStat(120,160,6,16,50,1,8,eKnockback.Normal,true,true,5,true,false,eArm.RIGHT),
+            new sWepStat(70,180,80,40,12,3,12,eKnockback.Suction,false,true,15,true,false,eArm.LEFT),
+            new sWepStat(100,130,8,12,80,1,10,eKnockback.Normal,true,true,5,true,false,eArm.RIGHT),
+            new sWepStat(33,120,40,100,15,1,6,eKnockback.Expansion,false,false,0,true,false,eArm.LEFT),
+            new sWepStat(155,200,40,180,8,1,9,eKnockback.Normal,false,true,15,true,false,eArm.LEFT),
+            new sWepStat(60,200,35,40,25,5,12,eKnockback.Expansion,false,false,0,true,false,eArm.RIGHT),
+            new sWepStat(65,180,30,20,18,3,8,eKnockback.Normal,false,true,30,true,false,eArm.RIGHT),
+            new sWepStat(130,180,70,45,25,5,9,eKnockback.Strong,false,true,10,true,false,eArm.LEFT),
+            new sWepStat(130,190,65,35,12,1,10,eKnockback.Strong,false,true,15,true,false,eArm.LEFT),
+            new sWepStat(20,35,250,180,8,1,7,eKnockback.Suction,false,false,0,true,false,eArm.RIGHT),
+            new sWepStat(150,190,135,10,4,1,12,eKnockback.Suction,false,true,15,true,false,eArm.LEFT),
+            new sWepStat(20,60,60,160,4,1,8,eKnockback.Expansion,false,true,40,true,false,eArm.RIGHT),
+            new sWepStat(90,200,45,50,10,2,12,eKnockback.Normal,false,true,10,true,false,eArm.RIGHT),
+            new sWepStat(15,100,85,40,10,1,10,eKnockback.Expansion,false,true,35,true,false,eArm.LEFT),
+            new sWepStat(40,180,15,60,8,1,8,eKnockback.Normal,true,true,5,true,false,eArm.RIGHT),
+            new sWepStat(15,180,125,90,1,1,11,eKnockback.Suction,false,true,45,true,false,eArm.LEFT),
+            new sWepStat(15,40,200,200,1,1,5,eKnockback.Suction,false,false,0,true,true,eArm.RIGHT),
+            new sWepStat(6,80,300,0,1,1,10,eKnockback.Suction,false,false,0,true,false,eArm.RIGHT),
+            new sWepStat(20,300,0,999,1,1,12,eKnockback.Normal,false,false,0,true,true,eArm.LEFT),
+            new sWepStat(120,160,6,16,1,1,8,eKnockback.Normal,true,false,0,true,false,eArm.LEFT)
         };
     // -------------------------------------------------------------------------------
     public static sWepStat[] spWepStats =

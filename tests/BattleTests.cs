@@ -107,12 +107,12 @@ public class BattleTests : GameTest
         Play("wait 1\ntap body\nhold pad\nwait 0.5");
         Assert.True(player.IsCharging());
         Assert.Contains("SP " + kySystemMessage.vSystemMessage[24] + " ammo 1 charging", Shows("status"));
-        Assert.False(player.GetWepEnabled(eArm.left));
+        Assert.False(player.GetWepEnabled(eArm.LEFT));
         float bp = player.GetBP();
         Play("wait " + mtParams.otmStats[0].spChargeTime + "\nwait 1");
         Assert.True(player.GetBP() < bp);
         Play("release\nwait 0.2");
-        Assert.True(player.IsReloading(eArm.body));
+        Assert.True(player.IsReloading(eArm.SPIRIT));
     }
 
     [Fact]

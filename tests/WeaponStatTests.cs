@@ -13,6 +13,6 @@ public class WeaponStatTests : GameTest
         Assert.Equal(8, pile.GetMagAmmo());
         Assert.Equal(7f, pile.m_reloadTime);
         Assert.False(pile.m_bHoldToFire);
-        Assert.Equal(eArm.Right, pile.m_modelArm);
+        Assert.Equal(eArm.RIGHT, pile.m_modelArm);
     }
 }
