@@ -64,8 +64,8 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	public BelvevexEnemy()
 	{
-		this.m_modeTimeMin = (float)10;
-		this.m_modeTimeMax = (float)10;
+		this.m_modeTimeMin = 10f;
+		this.m_modeTimeMax = 10f;
 		this.m_ai_no = default(eAILevel);
 	}
 
@@ -93,12 +93,12 @@ public class BelvevexEnemy : BelvevexOTMController
 		this.m_ctrl_data.m_attack_time[2] = this.m_param.m_attackA.m_time + UnityEngine.Random.value * this.m_param.m_attackA.m_time_range;
 		this.m_ai_tbl_no = 0;
 		this.m_ai_change_timer = 0f;
-		dtColorChange component = (dtColorChange)this.m_OTM.GetComponent(typeof(dtColorChange));
-		component.m_match_type = this.m_match_type;
-		dtColorChange dtColorChange = (dtColorChange)this.m_wepL.GetComponent(typeof(dtColorChange));
-		dtColorChange.m_match_type = this.m_match_type;
-		dtColorChange component1 = (dtColorChange)this.m_wepR.GetComponent(typeof(dtColorChange));
-		component1.m_match_type = this.m_match_type;
+		dtColorChange otmColor = (dtColorChange)this.m_OTM.GetComponent(typeof(dtColorChange));
+		otmColor.m_match_type = this.m_match_type;
+		dtColorChange wepLColor = (dtColorChange)this.m_wepL.GetComponent(typeof(dtColorChange));
+		wepLColor.m_match_type = this.m_match_type;
+		dtColorChange wepRColor = (dtColorChange)this.m_wepR.GetComponent(typeof(dtColorChange));
+		wepRColor.m_match_type = this.m_match_type;
 	}
 
 	public virtual void Update()
@@ -108,7 +108,7 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	public override void Run()
 	{
-		int mAITblNo = this.m_ai_tbl_no;
+		int prevAITblNo = this.m_ai_tbl_no;
 		base.Run();
 		if (!this.m_bAlive)
 		{
@@ -148,7 +148,7 @@ public class BelvevexEnemy : BelvevexOTMController
 				}
 			}
 		}
-		if (mAITblNo != this.m_ai_tbl_no)
+		if (prevAITblNo != this.m_ai_tbl_no)
 		{
 			this.SetAI(SdtAIPos.sAItype[this.m_match_type].m_ai_type[this.m_ai_tbl_no]);
 		}
@@ -161,30 +161,30 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	public virtual void AIMove()
 	{
-		float single;
-		single = this.m_param.m_position.m_distance;
-		Vector3 mEnemy = new Vector3();
-		Vector3 vector3 = new Vector3();
-		Vector3 vector31 = new Vector3();
-		float single1 = 0f;
-		float mPosition = this.m_param.m_position.m_range;
-		Vector3 vector32 = new Vector3();
-		Vector3 vector33 = new Vector3();
-		Vector3 vector34 = new Vector3();
-		bool flag = false;
-		bool flag1 = false;
-		bool flag2 = false;
-		float mBP = this.m_BP / this.m_OTM.m_maxBP;
-		mEnemy = this.m_enemy.transform.position;
-		vector31 = mEnemy - base.transform.position;
+		float desiredDist;
+		desiredDist = this.m_param.m_position.m_distance;
+		Vector3 goalPos = new Vector3();
+		Vector3 toGoal = new Vector3();
+		Vector3 toEnemy = new Vector3();
+		float goalDist = 0f;
+		float distBand = this.m_param.m_position.m_range;
+		Vector3 avoidVec = new Vector3();
+		Vector3 goalDir = new Vector3();
+		Vector3 moveInput = new Vector3();
+		bool bDodge = false;
+		bool bEnemyFiring = false;
+		bool bReleaseSpecial = false;
+		float bpRate = this.m_BP / this.m_OTM.m_maxBP;
+		goalPos = this.m_enemy.transform.position;
+		toEnemy = goalPos - base.transform.position;
 		if (this.m_ctrl_data.m_wall_mode_time != 0)
 		{
-			mEnemy = base.transform.position * 1.1f;
+			goalPos = base.transform.position * 1.1f;
 		}
-		vector3 = mEnemy - base.transform.position;
-		single1 = vector3.magnitude;
-		vector33 = vector3.normalized;
-		bool vISIBLE = this.m_enemy_otm.GetVisible();
+		toGoal = goalPos - base.transform.position;
+		goalDist = toGoal.magnitude;
+		goalDir = toGoal.normalized;
+		bool bEnemyVisible = this.m_enemy_otm.GetVisible();
 		if (this.m_ctrl_data.m_distance_keep_time <= 0)
 		{
 			this.m_ctrl_data.m_distance_keep_time = this.m_param.m_position.m_time + 1f;
@@ -205,67 +205,67 @@ public class BelvevexEnemy : BelvevexOTMController
 			this.m_ctrl_data.m_distance_keep_time = this.m_ctrl_data.m_distance_keep_time - Time.deltaTime;
 		}
 		// Example: base distance 20, range 5, type 2 gives a desired distance of 20 + 3*5 = 35.
-		single = (float)((this.m_think.m_distance_type + 1) * this.m_param.m_position.m_distance_range) + single;
+		desiredDist = (float)((this.m_think.m_distance_type + 1) * this.m_param.m_position.m_distance_range) + desiredDist;
 		if (this.m_enemy)
 		{
-			flag1 = ((BelvevexOTMController)this.m_enemy.GetComponent(typeof(BelvevexOTMController))).IsFiring();
+			bEnemyFiring = ((BelvevexOTMController)this.m_enemy.GetComponent(typeof(BelvevexOTMController))).IsFiring();
 		}
-		if (flag1)
+		if (bEnemyFiring)
 		{
 			if (UnityEngine.Random.value < 0.5f)
 			{
-				vector32.x = -this.m_param.m_avoid.m_distance;
+				avoidVec.x = -this.m_param.m_avoid.m_distance;
 			}
 			else
 			{
-				vector32.x = this.m_param.m_avoid.m_distance;
+				avoidVec.x = this.m_param.m_avoid.m_distance;
 			}
 			if (!this.m_think.m_avoid_off)
 			{
-				flag = true;
+				bDodge = true;
 			}
 		}
-		Vector3 vector35 = new Vector3();
-		Vector3 zero = new Vector3();
-		if (single != 0f)
+		Vector3 approach = new Vector3();
+		Vector3 dodge = new Vector3();
+		if (desiredDist != 0f)
 		{
 			// Outside the band it moves toward the ring point at the desired distance; inside it
 			// only dodges, and only while the opponent fires and dodging is on.
-			if (single1 <= single - mPosition || single1 >= single + mPosition)
+			if (goalDist <= desiredDist - distBand || goalDist >= desiredDist + distBand)
 			{
-				vector35 = vector3.normalized * -single;
-				vector35 = mEnemy + vector35;
-				vector35 = vector35 - base.transform.position;
-				vector34.x = vector35.x / single;
-				vector34.z = vector35.z / single;
-				zero.x = vector32.x / this.m_param.m_avoid.m_distance;
-				zero.z = vector32.z / this.m_param.m_avoid.m_distance;
+				approach = toGoal.normalized * -desiredDist;
+				approach = goalPos + approach;
+				approach = approach - base.transform.position;
+				moveInput.x = approach.x / desiredDist;
+				moveInput.z = approach.z / desiredDist;
+				dodge.x = avoidVec.x / this.m_param.m_avoid.m_distance;
+				dodge.z = avoidVec.z / this.m_param.m_avoid.m_distance;
 			}
-			else if (flag)
+			else if (bDodge)
 			{
-				vector35.x = vector32.x / this.m_param.m_avoid.m_distance;
-				vector35.z = vector32.z / this.m_param.m_avoid.m_distance;
-				zero.x = vector35.x;
-				zero.z = vector35.z;
+				approach.x = avoidVec.x / this.m_param.m_avoid.m_distance;
+				approach.z = avoidVec.z / this.m_param.m_avoid.m_distance;
+				dodge.x = approach.x;
+				dodge.z = approach.z;
 			}
 		}
-		float single2 = Vector3.Dot(vector31.normalized, base.transform.forward);
-		float single3 = 1f;
-		Vector3 forward = new Vector3();
+		float facingDot = Vector3.Dot(toEnemy.normalized, base.transform.forward);
+		float enemyFacingDot = 1f;
+		Vector3 enemyForward = new Vector3();
 		if (this.m_enemy)
 		{
-			forward = this.m_enemy.transform.forward;
+			enemyForward = this.m_enemy.transform.forward;
 		}
-		single3 = Vector3.Dot(vector31.normalized, forward);
+		enemyFacingDot = Vector3.Dot(toEnemy.normalized, enemyForward);
 		// Negated so values near 1 mean the opponent faces this unit; above 0.82 it may strafe
 		// away with a 2.5 second escape direction.
-		single3 = -single3;
-		Quaternion quaternion1 = new Quaternion();
+		enemyFacingDot = -enemyFacingDot;
+		Quaternion toLocal = new Quaternion();
 		// Rotates world-space movement into this unit's local frame before MoveHor, which takes
 		// forward and sideways inputs.
-		quaternion1.eulerAngles = new Vector3(quaternion1.eulerAngles.x, -base.transform.localEulerAngles.y, quaternion1.eulerAngles.z);
-		vector34 = quaternion1 * vector34;
-		if (zero.x == 0f && UnityEngine.Random.value * 100f <= this.m_param.m_avoid.m_avoid && single3 > 0.82f)
+		toLocal.eulerAngles = new Vector3(toLocal.eulerAngles.x, -base.transform.localEulerAngles.y, toLocal.eulerAngles.z);
+		moveInput = toLocal * moveInput;
+		if (dodge.x == 0f && UnityEngine.Random.value * 100f <= this.m_param.m_avoid.m_avoid && enemyFacingDot > 0.82f)
 		{
 			if (this.m_esc_timer > 0f)
 			{
@@ -283,93 +283,93 @@ public class BelvevexEnemy : BelvevexOTMController
 					this.m_esc_vec = -0.75f;
 				}
 			}
-			vector34.x = vector34.x + this.m_esc_vec;
+			moveInput.x = moveInput.x + this.m_esc_vec;
 		}
-		vector34.x = vector34.x + zero.x;
-		vector34.z = vector34.z + zero.z;
+		moveInput.x = moveInput.x + dodge.x;
+		moveInput.z = moveInput.z + dodge.z;
 		// Inputs are clamped to -1..1 because escape and dodge offsets are added on top of the
 		// approach vector.
-		if (vector34.x > 1f)
+		if (moveInput.x > 1f)
 		{
-			vector34.x = 1f;
+			moveInput.x = 1f;
 		}
-		if (vector34.x < -1f)
+		if (moveInput.x < -1f)
 		{
-			vector34.x = -1f;
+			moveInput.x = -1f;
 		}
-		if (vector34.z > 1f)
+		if (moveInput.z > 1f)
 		{
-			vector34.z = 1f;
+			moveInput.z = 1f;
 		}
-		if (vector34.z < -1f)
+		if (moveInput.z < -1f)
 		{
-			vector34.z = -1f;
+			moveInput.z = -1f;
 		}
-		((BelvevexOTMController)this).MoveHor(vector34.z, vector34.x);
-		float trEnemy = Vector3.Angle(vector31, base.transform.forward);
+		this.MoveHor(moveInput.z, moveInput.x);
+		float turn = Vector3.Angle(toEnemy, base.transform.forward);
 		// Turn input scales with angle to the opponent: 45 degrees gives 0.5, 90 or more saturates
 		// at 1; the sign comes from which side it lies on.
-		trEnemy = trEnemy / 90f;
-		Vector3 vector36 = quaternion1 * (this.m_enemy.transform.position - base.transform.position);
-		if (vector36.x < 0f)
+		turn = turn / 90f;
+		Vector3 localEnemy = toLocal * (this.m_enemy.transform.position - base.transform.position);
+		if (localEnemy.x < 0f)
 		{
-			trEnemy = -trEnemy;
+			turn = -turn;
 		}
-		if (trEnemy > 1f)
+		if (turn > 1f)
 		{
-			trEnemy = 1f;
+			turn = 1f;
 		}
-		else if (trEnemy < -1f)
+		else if (turn < -1f)
 		{
-			trEnemy = -1f;
+			turn = -1f;
 		}
-		((BelvevexOTMController)this).RotateY(trEnemy);
-		float single4 = 0f;
-		float single5 = 0f;
-		float single6 = 0f;
-		float mParam = 0f;
-		float single7 = 0f;
+		this.RotateY(turn);
+		float rand = 0f;
+		float errorLen = 0f;
+		float angleRad = 0f;
+		float errorDist = 0f;
+		float distScale = 0f;
 		if (this.m_ctrl_data.m_error_time <= 0f)
 		{
 			this.m_ctrl_data.m_error_time = this.m_param.m_target.m_time + UnityEngine.Random.value * this.m_param.m_target.m_range;
-			single4 = UnityEngine.Random.value * 100f;
+			rand = UnityEngine.Random.value * 100f;
 			// m_hit is a percent chance of perfect aim for this error period; otherwise the offset
 			// lies 50-100% of m_length in a random direction.
-			if (single4 < this.m_param.m_target.m_hit)
+			if (rand < this.m_param.m_target.m_hit)
 			{
 				this.m_ctrl_data.m_error_offset = Vector3.zero;
 			}
 			else
 			{
-				single4 = UnityEngine.Random.value * 50f;
-				single4 = single4 + 50f;
-				single5 = single4 / 100f * this.m_param.m_target.m_length;
-				single4 = UnityEngine.Random.value * 360f;
-				mParam = single5;
+				rand = UnityEngine.Random.value * 50f;
+				rand = rand + 50f;
+				errorLen = rand / 100f * this.m_param.m_target.m_length;
+				rand = UnityEngine.Random.value * 360f;
+				errorDist = errorLen;
 				// Offsets past 20 grow only a tenth as fast. Example: 30 becomes 23.
-				if (mParam >= 20f)
+				if (errorDist >= 20f)
 				{
-					mParam = 20f + single5 / 10f;
+					errorDist = 20f + errorLen / 10f;
 				}
-				single7 = vector3.magnitude;
+				distScale = toGoal.magnitude;
 				// No error inside 20 units; beyond that it scales with distance up to full at 250
 				// units.
-				if (single7 < 20f)
+				if (distScale < 20f)
 				{
-					single7 = 0f;
+					distScale = 0f;
 				}
 				else
 				{
-					single7 = single7 / 250f;
-					if (single7 > 1f)
+					distScale = distScale / 250f;
+					if (distScale > 1f)
 					{
-						single7 = 1f;
+						distScale = 1f;
 					}
 				}
-				mParam = mParam * single7;
-				single6 = single4 / 180f * 3.1415927f;
-				this.m_ctrl_data.m_error_offset.x = Mathf.Sin(single6) * mParam;
-				this.m_ctrl_data.m_error_offset.z = Mathf.Cos(single6) * mParam;
+				errorDist = errorDist * distScale;
+				angleRad = rand / 180f * 3.1415927f;
+				this.m_ctrl_data.m_error_offset.x = Mathf.Sin(angleRad) * errorDist;
+				this.m_ctrl_data.m_error_offset.z = Mathf.Cos(angleRad) * errorDist;
 				this.m_ctrl_data.m_error_offset.y = 0f;
 			}
 		}
@@ -377,38 +377,38 @@ public class BelvevexEnemy : BelvevexOTMController
 		{
 			this.m_ctrl_data.m_error_time = this.m_ctrl_data.m_error_time - Time.deltaTime;
 		}
-		if (vISIBLE)
+		if (bEnemyVisible)
 		{
 			// While the opponent is visible, a small offset (20 or less) is redrawn every frame
 			// with a larger cap, so aim keeps jittering.
 			if (this.m_ctrl_data.m_error_offset.magnitude <= 20f)
 			{
-				single4 = UnityEngine.Random.value * 50f;
-				single4 = single4 + 50f;
-				single5 = single4 / 100f * this.m_param.m_target.m_length;
-				single4 = UnityEngine.Random.value * 360f;
-				mParam = single5;
-				if (mParam >= 40f)
+				rand = UnityEngine.Random.value * 50f;
+				rand = rand + 50f;
+				errorLen = rand / 100f * this.m_param.m_target.m_length;
+				rand = UnityEngine.Random.value * 360f;
+				errorDist = errorLen;
+				if (errorDist >= 40f)
 				{
-					mParam = 40f + single5 / 25f;
+					errorDist = 40f + errorLen / 25f;
 				}
-				single7 = vector3.magnitude;
-				if (single7 < 20f)
+				distScale = toGoal.magnitude;
+				if (distScale < 20f)
 				{
-					single7 = 0f;
+					distScale = 0f;
 				}
 				else
 				{
-					single7 = single7 / 250f;
-					if (single7 > 1f)
+					distScale = distScale / 250f;
+					if (distScale > 1f)
 					{
-						single7 = 1f;
+						distScale = 1f;
 					}
 				}
-				mParam = mParam * single7;
-				single6 = single4 / 180f * 3.1415927f;
-				this.m_ctrl_data.m_error_offset.x = Mathf.Sin(single6) * mParam;
-				this.m_ctrl_data.m_error_offset.z = Mathf.Cos(single6) * mParam;
+				errorDist = errorDist * distScale;
+				angleRad = rand / 180f * 3.1415927f;
+				this.m_ctrl_data.m_error_offset.x = Mathf.Sin(angleRad) * errorDist;
+				this.m_ctrl_data.m_error_offset.z = Mathf.Cos(angleRad) * errorDist;
 				this.m_ctrl_data.m_error_offset.y = 0f;
 			}
 		}
@@ -419,18 +419,18 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 		if (this.m_ctrl_data.m_error_time > 0f)
 		{
-			single7 = vector31.magnitude;
-			if (vISIBLE)
+			distScale = toEnemy.magnitude;
+			if (bEnemyVisible)
 			{
 				// Visible opponents keep almost the full offset; otherwise a big offset halves
 				// each frame within 30 units, and a small one is dropped within 20.
-				single7 = 0.9999f;
-				this.m_ctrl_data.m_error_offset.x = this.m_ctrl_data.m_error_offset.x * single7;
-				this.m_ctrl_data.m_error_offset.z = this.m_ctrl_data.m_error_offset.z * single7;
+				distScale = 0.9999f;
+				this.m_ctrl_data.m_error_offset.x = this.m_ctrl_data.m_error_offset.x * distScale;
+				this.m_ctrl_data.m_error_offset.z = this.m_ctrl_data.m_error_offset.z * distScale;
 			}
 			else if (this.m_ctrl_data.m_error_offset.x <= 5f && this.m_ctrl_data.m_error_offset.x >= -5f)
 			{
-				if (single7 <= 20f)
+				if (distScale <= 20f)
 				{
 					this.m_ctrl_data.m_error_offset.x = 0;
 					this.m_ctrl_data.m_error_time = 0;
@@ -438,16 +438,16 @@ public class BelvevexEnemy : BelvevexOTMController
 			}
 			else
 			{
-				if (single7 <= 30f)
+				if (distScale <= 30f)
 				{
-					single7 = 0.5f;
+					distScale = 0.5f;
 				}
 				else
 				{
-					single7 = 0.999f;
+					distScale = 0.999f;
 				}
-				this.m_ctrl_data.m_error_offset.x = this.m_ctrl_data.m_error_offset.x * single7;
-				this.m_ctrl_data.m_error_offset.z = this.m_ctrl_data.m_error_offset.z * single7;
+				this.m_ctrl_data.m_error_offset.x = this.m_ctrl_data.m_error_offset.x * distScale;
+				this.m_ctrl_data.m_error_offset.z = this.m_ctrl_data.m_error_offset.z * distScale;
 			}
 		}
 		else
@@ -455,44 +455,44 @@ public class BelvevexEnemy : BelvevexOTMController
 			this.m_ctrl_data.m_error_offset.x = 0f;
 			this.m_ctrl_data.m_error_offset.z = 0f;
 		}
-		float mAttack = 0f;
-		float single8 = 0f;
-		int mAttack1 = 0;
-		int mAttack2 = 0;
-		int num = 0;
-		mAttack = this.m_param.m_attack.m_time;
-		single8 = this.m_param.m_attack.m_push;
-		mAttack1 = this.m_param.m_attack.m_time_range;
-		mAttack2 = this.m_param.m_attack.m_push_range;
-		num = 0;
-		bool flag3 = false;
+		float attackTime = 0f;
+		float attackPush = 0f;
+		int attackTimeRange = 0;
+		int attackPushRange = 0;
+		int dueWeps = 0;
+		attackTime = this.m_param.m_attack.m_time;
+		attackPush = this.m_param.m_attack.m_push;
+		attackTimeRange = this.m_param.m_attack.m_time_range;
+		attackPushRange = this.m_param.m_attack.m_push_range;
+		dueWeps = 0;
+		bool bHoldSpecial = false;
 		for (int i = 0; i < 2; i++)
 		{
 			if (this.m_ctrl_data.m_attack_time[i] > 0f)
 			{
 				this.m_ctrl_data.m_attack_time[i] = this.m_ctrl_data.m_attack_time[i] - Time.deltaTime;
-				// num encodes which of the two regular weapons are due: 1 left, 2 right, 3 both,
+				// dueWeps encodes which of the two regular weapons are due: 1 left, 2 right, 3 both,
 				// mapped to attack flags 0, 1 and 3.
-				num = num + 1 * (i + 1);
+				dueWeps = dueWeps + 1 * (i + 1);
 			}
-			else if (mAttack != 0f)
+			else if (attackTime != 0f)
 			{
 				// A zero table attack time leaves the timer at zero, so that weapon never fires at
 				// this level.
-				this.m_ctrl_data.m_attack_push_time[i] = single8 + UnityEngine.Random.value * mAttack2;
-				this.m_ctrl_data.m_attack_time[i] = mAttack + UnityEngine.Random.value * mAttack1;
-				num = num + 1 * (i + 1);
+				this.m_ctrl_data.m_attack_push_time[i] = attackPush + UnityEngine.Random.value * attackPushRange;
+				this.m_ctrl_data.m_attack_time[i] = attackTime + UnityEngine.Random.value * attackTimeRange;
+				dueWeps = dueWeps + 1 * (i + 1);
 			}
 		}
-		if (num == 1)
+		if (dueWeps == 1)
 		{
 			this.m_ctrl_data.m_attack_flg = 0;
 		}
-		else if (num == 2)
+		else if (dueWeps == 2)
 		{
 			this.m_ctrl_data.m_attack_flg = 1;
 		}
-		else if (num == 3)
+		else if (dueWeps == 3)
 		{
 			this.m_ctrl_data.m_attack_flg = 3;
 		}
@@ -512,39 +512,39 @@ public class BelvevexEnemy : BelvevexOTMController
 			{
 				this.m_atack_A_ok_time = 0.5f;
 			}
-			flag3 = true;
+			bHoldSpecial = true;
 		}
 		if (this.m_ctrl_data.m_attack_push_time[2] != 0f)
 		{
 			this.m_ctrl_data.m_attack_push_time[2] = this.m_ctrl_data.m_attack_push_time[2] - Time.deltaTime;
-			flag2 = false;
-			if (this.m_ctrl_data.m_attack_push_time[2] <= this.m_atack_A_ok_time && single2 >= 0.92f)
+			bReleaseSpecial = false;
+			if (this.m_ctrl_data.m_attack_push_time[2] <= this.m_atack_A_ok_time && facingDot >= 0.92f)
 			{
-				flag2 = true;
+				bReleaseSpecial = true;
 			}
 			// While the special is held, Attack(2) fires it; release stops only the special
 			// weapon.
-			if (this.m_ctrl_data.m_attack_push_time[2] <= 0f || flag2)
+			if (this.m_ctrl_data.m_attack_push_time[2] <= 0f || bReleaseSpecial)
 			{
 				this.m_ctrl_data.m_attack_push_time[2] = 0f;
-				flag2 = true;
-				flag3 = false;
+				bReleaseSpecial = true;
+				bHoldSpecial = false;
 			}
 			else
 			{
-				flag3 = true;
+				bHoldSpecial = true;
 			}
 		}
-		bool flag4 = false;
-		if (flag3)
+		bool bStopSpecial = false;
+		if (bHoldSpecial)
 		{
 			this.Attack(2);
 		}
 		else
 		{
-			if (flag2)
+			if (bReleaseSpecial)
 			{
-				flag4 = true;
+				bStopSpecial = true;
 			}
 			else if (this.m_ctrl_data.m_attack_push_time[0] != 0f || this.m_ctrl_data.m_attack_push_time[1] != 0f)
 			{
@@ -562,14 +562,14 @@ public class BelvevexEnemy : BelvevexOTMController
 			}
 			else
 			{
-				flag4 = true;
+				bStopSpecial = true;
 			}
-			if (flag4)
+			if (bStopSpecial)
 			{
 				this.m_wepSP.StopFire();
 			}
 		}
-		bool flag5 = false;
+		bool bJump = false;
 		if (this.m_ctrl_data.m_jump_think_time > 0f)
 		{
 			this.m_ctrl_data.m_jump_think_time = this.m_ctrl_data.m_jump_think_time - Time.deltaTime;
@@ -579,45 +579,45 @@ public class BelvevexEnemy : BelvevexOTMController
 			this.m_ctrl_data.m_jump_think_time = this.m_param.m_jump.m_time + UnityEngine.Random.value * this.m_param.m_jump.m_time_range;
 			if (UnityEngine.Random.value * 100f < this.m_param.m_jump.m_action)
 			{
-				flag5 = true;
+				bJump = true;
 			}
 		}
-		if (flag5)
+		if (bJump)
 		{
-			((BelvevexOTMController)this).Jump();
+			this.Jump();
 		}
 		// Recharges when the gauge is at or under the table level and the opponent is not facing
 		// it closely, starting only if no charge is running.
-		if (mBP <= this.m_param.m_recover.m_gage && single3 < this.m_param.m_recover.m_inner && this.m_ctrl_data.m_charge_time == 0f)
+		if (bpRate <= this.m_param.m_recover.m_gage && enemyFacingDot < this.m_param.m_recover.m_inner && this.m_ctrl_data.m_charge_time == 0f)
 		{
 			this.m_ctrl_data.m_charge_time = this.m_param.m_recover.m_action_time + UnityEngine.Random.value * this.m_param.m_recover.m_action_time_range;
 		}
 		// Charging is skipped while the special attack is held, and the special cancels any
 		// recovery.
-		if (this.m_ctrl_data.m_charge_time != 0f && !flag3)
+		if (this.m_ctrl_data.m_charge_time != 0f && !bHoldSpecial)
 		{
 			this.m_ctrl_data.m_charge_time = this.m_ctrl_data.m_charge_time - Time.deltaTime;
-			((BelvevexOTMController)this).RecoverBP();
+			this.RecoverBP();
 			if (!this.m_ctrl_data.m_charge_alway)
 			{
 				// A charge that is not forced ends early above 90% gauge or when the opponent
 				// turns to face it (dot 0.7); a forced charge runs its full time.
-				if (this.m_ctrl_data.m_charge_time <= 0f || mBP > 0.9f || single3 >= 0.7f)
+				if (this.m_ctrl_data.m_charge_time <= 0f || bpRate > 0.9f || enemyFacingDot >= 0.7f)
 				{
 					this.m_ctrl_data.m_charge_time = 0f;
-					((BelvevexOTMController)this).StopRecovery();
+					this.StopRecovery();
 				}
 			}
 			else if (this.m_ctrl_data.m_charge_time <= 0f)
 			{
 				this.m_ctrl_data.m_charge_time = 0f;
-				((BelvevexOTMController)this).StopRecovery();
+				this.StopRecovery();
 			}
-			((BelvevexOTMController)this).StopCurrentWep();
+			this.StopCurrentWep();
 		}
-		else if (flag3)
+		else if (bHoldSpecial)
 		{
-			((BelvevexOTMController)this).StopRecovery();
+			this.StopRecovery();
 		}
 		if (this.m_ctrl_data.m_charge_think_time > 0f)
 		{
@@ -670,8 +670,8 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	protected virtual void RunAI()
 	{
-		eAIMode mMode = this.m_mode;
-		if (mMode == eAIMode.Attack)
+		eAIMode mode = this.m_mode;
+		if (mode == eAIMode.Attack)
 		{
 		}
 		this.m_currModeTime += Time.deltaTime;
@@ -683,8 +683,8 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	protected virtual void Targeting()
 	{
-		Vector3 mForward = base.transform.rotation * Vector3.forward;
-		Vector3 vector3 = new Vector3();
+		Vector3 forward = base.transform.rotation * Vector3.forward;
+		Vector3 aimPoint = new Vector3();
 		// The target is dropped when inactive, beyond sight range or outside the view cone, and
 		// picked up again next frame by AcquireTarget.
 		if (!this.m_target)
@@ -697,17 +697,17 @@ public class BelvevexEnemy : BelvevexOTMController
 		}
 		else
 		{
-			float single = Vector3.SqrMagnitude(this.m_target.transform.position - base.transform.position);
-			if (single > this.m_sightRange * this.m_sightRange)
+			float sqrDist = Vector3.SqrMagnitude(this.m_target.transform.position - base.transform.position);
+			if (sqrDist > this.m_sightRange * this.m_sightRange)
 			{
 				this.m_target = null;
 			}
 			else
 			{
-				Vector3 position = this.m_target.transform.position - base.transform.position;
-				position.Normalize();
-				float single1 = Vector3.Angle(mForward, position);
-				if (single1 > this.m_sightFOV)
+				Vector3 toTarget = this.m_target.transform.position - base.transform.position;
+				toTarget.Normalize();
+				float angle = Vector3.Angle(forward, toTarget);
+				if (angle > this.m_sightFOV)
 				{
 					this.m_target = null;
 				}
@@ -726,8 +726,8 @@ public class BelvevexEnemy : BelvevexOTMController
 				else
 				{
 					this.m_wepL.SetTarget(null);
-					vector3 = this.m_target.transform.position + this.m_ctrl_data.m_error_offset;
-					this.m_wepL.SetVecTarget(vector3);
+					aimPoint = this.m_target.transform.position + this.m_ctrl_data.m_error_offset;
+					this.m_wepL.SetVecTarget(aimPoint);
 				}
 			}
 			if (this.m_wepR)
@@ -739,22 +739,22 @@ public class BelvevexEnemy : BelvevexOTMController
 				else
 				{
 					this.m_wepR.SetTarget(null);
-					vector3 = this.m_target.transform.position + this.m_ctrl_data.m_error_offset;
-					this.m_wepR.SetVecTarget(vector3);
+					aimPoint = this.m_target.transform.position + this.m_ctrl_data.m_error_offset;
+					this.m_wepR.SetVecTarget(aimPoint);
 				}
 			}
 		}
 		else
 		{
-			Ray ray = new Ray(base.transform.position, mForward);
+			Ray ray = new Ray(base.transform.position, forward);
 			RaycastHit raycastHit = new RaycastHit();
-			int num = 1 << (LayerMask.NameToLayer("Enemy") & 31 & 31);
-			num = num | 1 << (LayerMask.NameToLayer("Projectile") & 31 & 31);
-			num = num | 1 << (LayerMask.NameToLayer("StageWall") & 31 & 31);
+			int layerMask = 1 << (LayerMask.NameToLayer("Enemy") & 31);
+			layerMask = layerMask | 1 << (LayerMask.NameToLayer("Projectile") & 31);
+			layerMask = layerMask | 1 << (LayerMask.NameToLayer("StageWall") & 31);
 			// With no target the weapons aim at whatever the forward ray hits, ignoring units,
 			// projectiles and stage walls.
-			num = ~num;
-			if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity, num))
+			layerMask = ~layerMask;
+			if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity, layerMask))
 			{
 				if (this.m_wepL)
 				{
@@ -772,20 +772,20 @@ public class BelvevexEnemy : BelvevexOTMController
 
 	protected virtual GameObject AcquireTarget()
 	{
-		GameObject gameObject = this.m_enemy;
-		if (!gameObject)
+		GameObject enemy = this.m_enemy;
+		if (!enemy)
 		{
 			return null;
 		}
-		if (Vector3.Distance(gameObject.transform.position, base.transform.position) <= this.m_sightRange)
+		if (Vector3.Distance(enemy.transform.position, base.transform.position) <= this.m_sightRange)
 		{
-			Vector3 mForward = base.transform.rotation * Vector3.forward;
-			Vector3 vector3 = gameObject.transform.position - base.transform.position;
-			vector3.Normalize();
-			float single = Vector3.Angle(mForward, vector3);
-			if (single <= this.m_sightFOV)
+			Vector3 forward = base.transform.rotation * Vector3.forward;
+			Vector3 toTarget = enemy.transform.position - base.transform.position;
+			toTarget.Normalize();
+			float angle = Vector3.Angle(forward, toTarget);
+			if (angle <= this.m_sightFOV)
 			{
-				return gameObject;
+				return enemy;
 			}
 		}
 		return null;
@@ -794,18 +794,18 @@ public class BelvevexEnemy : BelvevexOTMController
 	protected override void BalanceError()
 	{
 		base.BalanceError();
-		bool flag = false;
+		bool recovery = false;
 		if (this.m_balErrorElapsed >= this.m_balErrorLimit)
 		{
 			if (UnityEngine.Random.value * 100f < this.m_param.m_b_error.m_success)
 			{
-				flag = true;
+				recovery = true;
 			}
 			else
 			{
-				flag = false;
+				recovery = false;
 			}
-			((BelvevexOTMController)this).StopBalanceError(flag);
+			this.StopBalanceError(recovery);
 			this.m_ctrl_data.m_balance_error_flg = false;
 		}
 		else
@@ -928,15 +928,15 @@ public class BelvevexEnemy : BelvevexOTMController
 				this.m_enabledWepR = false;
 			}
 		}
-		((BelvevexOTMController)this).FireEnabledWeps();
+		this.FireEnabledWeps();
 	}
 
 	protected virtual void SwitchToRandomMode()
 	{
 		// Random.Range with int arguments excludes the upper bound, so only modes 0 and 1 are
 		// picked.
-		int num = Mathf.FloorToInt((float)UnityEngine.Random.Range(0, 2));
-		this.m_mode = (eAIMode)num;
+		int mode = Mathf.FloorToInt(UnityEngine.Random.Range(0, 2));
+		this.m_mode = (eAIMode)mode;
 		this.m_currModeMax = this.m_modeTimeMax;
 		this.m_currModeTime = 0f;
 	}

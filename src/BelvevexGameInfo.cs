@@ -8,16 +8,16 @@ public class BelvevexGameInfo
 {	
 	public BelvevexGameInfo()
 	{m_gameMode = eGameMode.eGM_STORY;
-		m_stage    = eStage.eSTAGE_01;
-		m_playerOTM= eOTM.OTM_Mixed;
+		m_stage    = eStage.AIR_PALACE;
+		m_playerOTM= eOTM.MikaGarneff;
 		m_playerName	= string.Empty;
 		m_playerWepLeft = eWeapon.machinegun;
 		m_playerWepRight= eWeapon.machinegun;
 
 		m_enemyNum    = 1;
-		m_enemyOTMs   = new eOTM[]{eOTM.OTM_Mixed
-									,eOTM.OTM_Mixed
-									,eOTM.OTM_Mixed};
+		m_enemyOTMs   = new eOTM[]{eOTM.MikaGarneff
+									,eOTM.MikaGarneff
+									,eOTM.MikaGarneff};
 		m_enemyNames  = new string[]{"Enemy 01"
 									,"Enemy 02"
 									,"Enemy 03"};

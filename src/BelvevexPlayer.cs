@@ -29,12 +29,8 @@ public class BelvevexPlayer : BelvevexOTMController
         // Vector3 is a struct, so the angles are copied, edited and written back; here the camera
         // target's pitch starts at zero.
         Vector3 localEulerAngles = m_cameraTarget.transform.localEulerAngles;
-        Vector3 vector = localEulerAngles;
-        double num = (double)0f;
-        Vector3 vector2 = vector;
-        localEulerAngles.x = vector2.x = (float)num;
-        Vector3 localEulerAngles2 = localEulerAngles;
-        m_cameraTarget.transform.localEulerAngles = localEulerAngles2;
+        localEulerAngles.x = 0f;
+        m_cameraTarget.transform.localEulerAngles = localEulerAngles;
     }
 
     public virtual void Update()
@@ -66,14 +62,14 @@ public class BelvevexPlayer : BelvevexOTMController
         {
             // Squared distance avoids a square root; it is compared against 200 * 200 = 40000,
             // matching the 200 radius used when acquiring.
-            float num = Vector3.SqrMagnitude(m_Target.transform.position - transform.position);
+            float sqrDist = Vector3.SqrMagnitude(m_Target.transform.position - transform.position);
             // Checks run in order and the first failing one drops the target; an inactive object
             // is dropped before any other test.
             if (!m_Target.active)
             {
                 m_Target = null;
             }
-            else if ((double)num > 200.0 * 200.0)
+            else if (sqrDist > 200f * 200f)
             {
                 m_Target = null;
             }
@@ -83,7 +79,7 @@ public class BelvevexPlayer : BelvevexOTMController
             }
             else if (RuntimeServices.EqualityOperator(m_Target.tag, "Projectile"))
             {
-                BelvevexProjBase belvevexProjBase = (BelvevexProjBase)(object)m_Target.GetComponent(typeof(BelvevexProjBase));
+                BelvevexProjBase belvevexProjBase = (BelvevexProjBase)m_Target.GetComponent(typeof(BelvevexProjBase));
                 if (!belvevexProjBase.GetArmed())
                 {
                     m_Target = null;
@@ -95,31 +91,30 @@ public class BelvevexPlayer : BelvevexOTMController
 
         // The aim ray goes through the screen position of GUI button 11, the same button whose
         // area bounds InTrackBox.
-        Vector3 vector = (Vector3)BelvevexGame.GetGUI().GetButtonPos(11);
-        Vector3 vector2 = vector;
-        Ray ray = BelvevexGame.GetGUI().GetCamera().ScreenPointToRay(vector2);
+        Vector3 aimPos = (Vector3)BelvevexGame.GetGUI().GetButtonPos(11);
+        Ray ray = BelvevexGame.GetGUI().GetCamera().ScreenPointToRay(aimPos);
         // Moving the ray origin to the point on the ray nearest the player keeps hits between the
         // camera and the player from counting.
         ray.origin = BelvevexMath.LinePointClosestPoint(ray.origin, ray.direction, transform.position);
         RaycastHit raycastHit = default(RaycastHit);
         // Each layer index is masked to 0-31 so the shift stays in range; a missing layer name
         // gives -1, which masks to 31.
-        int num2 = 1 << (LayerMask.NameToLayer("Player") & 31);
-        num2 = checked(num2 + (1 << (LayerMask.NameToLayer("Projectile") & 31)));
-        num2 = checked(num2 + (1 << (LayerMask.NameToLayer("Projectile2") & 31)));
-        num2 = checked(num2 + (1 << (LayerMask.NameToLayer("HUDLayer") & 31)));
-        num2 = checked(num2 + (1 << (LayerMask.NameToLayer("BalanceLayer") & 31)));
-        num2 = checked(num2 + (1 << (LayerMask.NameToLayer("StageWall") & 31)));
+        int layerMask = 1 << (LayerMask.NameToLayer("Player") & 31);
+        layerMask = checked(layerMask + (1 << (LayerMask.NameToLayer("Projectile") & 31)));
+        layerMask = checked(layerMask + (1 << (LayerMask.NameToLayer("Projectile2") & 31)));
+        layerMask = checked(layerMask + (1 << (LayerMask.NameToLayer("HUDLayer") & 31)));
+        layerMask = checked(layerMask + (1 << (LayerMask.NameToLayer("BalanceLayer") & 31)));
+        layerMask = checked(layerMask + (1 << (LayerMask.NameToLayer("StageWall") & 31)));
         // Inverted so the raycast hits everything except the player, projectiles, HUD, balance and
         // stage wall layers.
-        num2 = ~num2;
-        if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity, num2))
+        layerMask = ~layerMask;
+        if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity, layerMask))
         {
         }
 
         // A weapon with auto aim locks onto the target; otherwise it aims at the raycast point,
         // which stays the default zero vector when nothing was hit.
-        if ((bool)m_wepL)
+        if (m_wepL)
         {
             if (m_wepL.m_bAutoAim && m_Target)
                 m_wepL.SetTarget(m_Target);
@@ -130,7 +125,7 @@ public class BelvevexPlayer : BelvevexOTMController
             }
         }
 
-        if ((bool)m_wepR)
+        if (m_wepR)
         {
             if (m_wepR.m_bAutoAim && m_Target)
                 m_wepR.SetTarget(m_Target);
@@ -149,51 +144,44 @@ public class BelvevexPlayer : BelvevexOTMController
     protected virtual GameObject AcquireTarget()
     {
         int mask = 1 << (LayerMask.NameToLayer("Enemy") & 31);
-        Collider[] array = Physics.OverlapSphere(transform.position, 200f, mask);
-        Collider[] array2 = array;
+        Collider[] colliders = Physics.OverlapSphere(transform.position, 200f, mask);
         GameObject result = null;
-        float num = default(float);
+        float nearestSqrDist = 0f;
 
-        Collider[] array3 = array2;
-        int i = 0;
-        for (int num2 = ((Array)array3).Length; i < num2; i = checked(i + 1))
+        for (int i = 0; i < colliders.Length; i++)
         {
-            Collider collider = array3[i];
-            GameObject gameObject = collider.gameObject;
-            bool flag = true;
-            Vector3 position = gameObject.transform.position;
-            if (!InTrackBox(position))
-                flag = false;
+            GameObject candidate = colliders[i].gameObject;
+            bool inView = true;
+            if (!InTrackBox(candidate.transform.position))
+                inView = false;
             else
             {
-                Vector3 position2 = gameObject.transform.position;
-                if (!InFront(position2))
-                    flag = false;
+                if (!InFront(candidate.transform.position))
+                    inView = false;
             }
 
-            if (!flag)
+            if (!inView)
             {
                 continue;
             }
 
-            Vector3 position3 = gameObject.transform.position;
-            float num3 = Vector3.SqrMagnitude(position3 - transform.position);
-            if (!(bool)result)
+            float sqrDist = Vector3.SqrMagnitude(candidate.transform.position - transform.position);
+            if (!result)
             {
-                result = gameObject;
-                num = num3;
+                result = candidate;
+                nearestSqrDist = sqrDist;
             }
             else
             {
                 // Ties keep the earlier collider, so order from OverlapSphere decides equal
                 // distances.
-                if ((double)num3 >= (double)num)
+                if (sqrDist >= nearestSqrDist)
                 {
                     continue;
                 }
 
-                result = gameObject;
-                num = num3;
+                result = candidate;
+                nearestSqrDist = sqrDist;
             }
         }
 
@@ -202,13 +190,13 @@ public class BelvevexPlayer : BelvevexOTMController
 
     protected virtual void FireL()
     {
-        if ((bool)m_wepL)
+        if (m_wepL)
             m_wepL.Fire();
     }
 
     protected virtual void FireR()
     {
-        if ((bool)m_wepR)
+        if (m_wepR)
             m_wepR.Fire();
     }
 
@@ -217,18 +205,18 @@ public class BelvevexPlayer : BelvevexOTMController
     /// </summary>
     protected virtual bool InTrackBox(Vector3 vec)
     {
-        Vector3 vector = BelvevexGame.GetGUI().GetCamera().WorldToScreenPoint(vec);
-        return BelvevexGame.GetGUI().GetGUIButton(11).HitTest((Vector2)vector);
+        Vector3 screenPos = BelvevexGame.GetGUI().GetCamera().WorldToScreenPoint(vec);
+        return BelvevexGame.GetGUI().GetGUIButton(11).HitTest((Vector2)screenPos);
     }
 
     protected virtual bool InFront(Vector3 vec)
     {
         // A positive dot product with the player's forward means the point lies in the front
         // half-space; points exactly beside count as behind.
-        Vector3 vector = transform.TransformDirection(Vector3.forward);
-        Vector3 vector2 = vec - transform.position;
-        float num = Vector3.Dot(vector2, vector);
-        return (num <= 0f) ? false : true;
+        Vector3 forward = transform.TransformDirection(Vector3.forward);
+        Vector3 toVec = vec - transform.position;
+        float dot = Vector3.Dot(toVec, forward);
+        return (dot <= 0f) ? false : true;
     }
 
     public override void RotateV(float rot)
@@ -236,23 +224,18 @@ public class BelvevexPlayer : BelvevexOTMController
         // Pitch accumulates scaled by the smoothed frame time, then is clamped to the range from
         // -m_tiltUpLimit to m_tiltLimit.
         m_rotationV += rot * m_tiltRate * Time.smoothDeltaTime;
-        if ((double)m_rotationV < (double)(0f - m_tiltUpLimit))
+        if (m_rotationV < 0f - m_tiltUpLimit)
         {
             m_rotationV = 0f - m_tiltUpLimit;
         }
-        else if ((double)m_rotationV > (double)m_tiltLimit)
+        else if (m_rotationV > m_tiltLimit)
         {
             m_rotationV = m_tiltLimit;
         }
 
-        float rotationV = m_rotationV;
         Vector3 localEulerAngles = m_cameraTarget.transform.localEulerAngles;
-        Vector3 vector = localEulerAngles;
-        double num = (double)rotationV;
-        Vector3 vector2 = vector;
-        localEulerAngles.x = vector2.x = (float)num;
-        Vector3 localEulerAngles2 = localEulerAngles;
-        m_cameraTarget.transform.localEulerAngles = localEulerAngles2;
+        localEulerAngles.x = m_rotationV;
+        m_cameraTarget.transform.localEulerAngles = localEulerAngles;
     }
 
     public override void Main()

@@ -50,16 +50,16 @@ public class BelvevexSmoothFollow : MonoBehaviour
     {
         // Skips frames with no target, a paused game or zero delta time so the damping velocities
         // are not disturbed.
-        if (!m_target || BelvevexGame.IsPaused() || (double)Time.deltaTime == 0.0)
+        if (!m_target || BelvevexGame.IsPaused() || Time.deltaTime == 0f)
             return;
-        float eulerAngles = m_target.eulerAngles.y;
+        float targetHorzAngle = m_target.eulerAngles.y;
         float targetVertAngle = m_target.eulerAngles.x;
         // Jump factor tilts the camera 15 degrees per unit and, below, raises the followed point 2
         // units per unit.
         targetVertAngle += m_jumpAdjustmentFactor * 15f;
         m_currentTargetRot.y = Mathf.SmoothDampAngle(
             m_currentTargetRot.y,
-            eulerAngles,
+            targetHorzAngle,
             ref m_vecAngularVelo.y,
             m_rotationDamping);
         m_currentTargetRot.x = Mathf.SmoothDampAngle(
@@ -76,19 +76,19 @@ public class BelvevexSmoothFollow : MonoBehaviour
             m_currentTargetRot.x,
             m_currentTargetRot.y,
             0f);
-        Vector3 vector = m_target.position;
-        vector.y = vector.y + m_jumpAdjustmentFactor * 2f;
+        Vector3 followPos = m_target.position;
+        followPos.y = followPos.y + m_jumpAdjustmentFactor * 2f;
         m_currentTarget = Vector3.SmoothDamp(
             m_currentTarget,
-            vector,
+            followPos,
             ref m_vecVelo,
             m_targetDamping);
         // Position uses the damped rotation, but the look point uses the target's live rotation,
         // so the view turns ahead of the camera body.
-        Vector3 vector2 = m_currentTarget + qtTargetRot * m_targetPosOffset;
-        Vector3 vector3 = m_target.position + m_target.rotation * m_targetLookOffset;
-        transform.position = vector2;
-        transform.LookAt(vector3);
+        Vector3 cameraPos = m_currentTarget + qtTargetRot * m_targetPosOffset;
+        Vector3 lookPos = m_target.position + m_target.rotation * m_targetLookOffset;
+        transform.position = cameraPos;
+        transform.LookAt(lookPos);
     }
 
     public virtual void SetTarget(Transform newTarget)
@@ -118,9 +118,9 @@ public class BelvevexSmoothFollow : MonoBehaviour
     /// </summary>
     public virtual void SnapToTarget()
     {
-        Quaternion quaternion = Quaternion.Euler(m_target.transform.localEulerAngles.x,
+        Quaternion rot = Quaternion.Euler(m_target.transform.localEulerAngles.x,
             m_target.transform.localEulerAngles.y, 0f);
-        transform.position = m_target.position + quaternion * m_targetPosOffset;
+        transform.position = m_target.position + rot * m_targetPosOffset;
         transform.LookAt(m_target.position + m_targetLookOffset);
     }
 

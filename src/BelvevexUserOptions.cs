@@ -20,7 +20,7 @@ public class  BelvevexUserOptions
 		// init 
 		m_bUseTrackpad = true;
 		m_bCursorDrag = true;
-		m_gameResult = eResult.NONE;
+		m_gameResult = eResult.none;
 		m_bFirstBalanceError = true;
 		m_bFirstGame = true;
 		if( m_instance == null ){

@@ -249,13 +249,13 @@ public class Garage : MonoBehaviour
 
         // vUserEventFlow is static and survives scene loads; -1 marks a fresh entry from the
         // title, where it is set to 0.
-        if( BelvevexUserOptions.GetResult()==eResult.unknown&&vUserEventFlow==-1)
+        if( BelvevexUserOptions.GetResult()==eResult.none&&vUserEventFlow==-1)
         {
             m_MainCtrl = 1;
             m_eSelFlow = ekySelectFlow.MachineSel;
             vUserEventFlow = 0;
         }
-        else if(BelvevexUserOptions.GetResult() == eResult.victory && vUserEventFlow < 1600&&m_gameInfo.m_gameMode == eGameMode.TOURNAMENT_1 )
+        else if(BelvevexUserOptions.GetResult() == eResult.win && vUserEventFlow < 1600&&m_gameInfo.m_gameMode == eGameMode.TOURNAMENT_1 )
         {
             // Each tournament victory advances the flow by one step of 100; the saved value only
             // ever grows, so replaying an earlier rank cannot lower progress.
@@ -290,7 +290,7 @@ public class Garage : MonoBehaviour
         }
         else if(vUserEventFlow >= 1600 && m_gameInfo.m_gameMode == eGameMode.TOURNAMENT_2 )
         {
-            if(BelvevexUserOptions.GetResult() == eResult.victory)
+            if(BelvevexUserOptions.GetResult() == eResult.win)
             {
                 // Carry-over HP is remaining HP plus the life bonus, capped at 9999. Example: 9800
                 // + 300 = 10100, stored as 9999.
@@ -324,7 +324,7 @@ public class Garage : MonoBehaviour
 
         // The result is consumed here so that reloading this scene without a new match is treated
         // as no result.
-        BelvevexUserOptions.SetResult(eResult.unknown);
+        BelvevexUserOptions.SetResult(eResult.none);
 
         getArmData( m_MachineIndex );
 
@@ -841,7 +841,7 @@ public class Garage : MonoBehaviour
                             m_gameInfo.m_gameMode = eGameMode.TOURNAMENT_1;
 
                         BelvevexUserOptions.SetGameInfo(m_gameInfo);
-                        BelvevexUserOptions.SetResult(eResult.unknown);
+                        BelvevexUserOptions.SetResult(eResult.none);
                         BelvevexUserOptions.ResetMatchRecord();
 
                         setEnemyData(vUserEventFlow);
@@ -893,7 +893,7 @@ public class Garage : MonoBehaviour
                         m_gameInfo.m_enemyWepR[0] = mtDefaultWeps.defaultWep[m_MachineIndex].wepR;
                         m_gameInfo.m_gameRank = 0;
 
-                        BelvevexUserOptions.SetResult( eResult.unknown);
+                        BelvevexUserOptions.SetResult( eResult.none);
                         BelvevexUserOptions.ResetMatchRecord();
                         BelvevexUserOptions.SetGameInfo( m_gameInfo );
 

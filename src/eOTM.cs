@@ -14,7 +14,4 @@ public enum eOTM
 	RedmoonLieseLotte = 5,
 	Rappy = 6,
 	Nia = 7,
-	// A fresh BelvevexGameInfo's machine; the garage opens with it on a first launch, so it is
-	// the first machine, which is unlocked from the start.
-	OTM_Mixed = 0,
 }

@@ -1,13 +1,13 @@
 using System;
 
 /// <summary>
-/// A battle's result: the battle writes one spelling and the garage reads the other.
+/// A battle's result.
 /// </summary>
 [Serializable]
 public enum eResult
 {
-	none = 0, NONE = 0, unknown = 0,
-	win = 1, victory = 1,
+	none = 0,
+	win = 1,
 	lose = 2,
 	draw = 3,
 }

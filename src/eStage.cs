@@ -7,11 +7,8 @@ using System;
 [Serializable]
 public enum eStage
 {
-	eSTAGE_01 = 0,
 	AIR_PALACE = 0,
 	COVER_RAIN = 1,
 	HOME_GROUND = 2,
 	EarthMercury = 3,
-	SpaceSaturn = 0,
-	OutSpaceMercury = 1,
 }

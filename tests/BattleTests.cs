@@ -265,7 +265,7 @@ public class BattleTests : GameTest
         Play("wait 2");
         Enemy(0).TakeHPDamage(99999);
         WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.result, 10);
-        Assert.Equal(eResult.victory, BelvevexUserOptions.GetResult());
+        Assert.Equal(eResult.win, BelvevexUserOptions.GetResult());
         Assert.Equal(Player().GetHP(), BelvevexUserOptions.GetMatchRecord().m_remainingHP);
         Assert.True(BelvevexUserOptions.GetMatchRecord().m_clearTime >= 2);
         WaitFor(() => Application.loadedLevelName == "Garage", 15);
