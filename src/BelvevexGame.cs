@@ -158,10 +158,10 @@ public class BelvevexGame : MonoBehaviour
 		simpleStageName = BelvevexPrefabLoader.GetStage( m_gameInfo.m_stage ).name;
 		
 		m_spawnPos = new Transform[4];
-		m_spawnPos[0] = stage.transform.Find( RuntimeServices.op_Addition( simpleStageName, "_pos/CHR_01" ) );
-		m_spawnPos[1] = stage.transform.Find( RuntimeServices.op_Addition( simpleStageName, "_pos/CHR_02" ) );
-		m_spawnPos[2] = stage.transform.Find( RuntimeServices.op_Addition( simpleStageName, "_pos/CHR_03" ) );
-		m_spawnPos[3] = stage.transform.Find( RuntimeServices.op_Addition( simpleStageName, "_pos/CHR_04" ) );
+		m_spawnPos[0] = stage.transform.Find( simpleStageName + "_pos/CHR_01" );
+		m_spawnPos[1] = stage.transform.Find( simpleStageName + "_pos/CHR_02" );
+		m_spawnPos[2] = stage.transform.Find( simpleStageName + "_pos/CHR_03" );
+		m_spawnPos[3] = stage.transform.Find( simpleStageName + "_pos/CHR_04" );
 		int i;
 		// A missing spawn point falls back to this object's transform. Every spawn, including a
 		// fallback, is raised by 3 units. A fallback shares this object's transform, so each
@@ -177,7 +177,7 @@ public class BelvevexGame : MonoBehaviour
 		}
 		
 		// Get the stage camera if exist
-		m_dtStageCamera = stage.transform.Find( RuntimeServices.op_Addition( simpleStageName, "_camera" ) ).GetComponent( typeof( dtStageStartCameraManager ) ) as dtStageStartCameraManager;
+		m_dtStageCamera = stage.transform.Find( simpleStageName + "_camera" ).GetComponent( typeof( dtStageStartCameraManager ) ) as dtStageStartCameraManager;
 		// The stage intro camera runs only on a first attempt outside battle and tutorial. State
 		// none waits for it to finish before entering ready, so when it is disabled, ready starts
 		// on the first frame.
@@ -327,7 +327,7 @@ public class BelvevexGame : MonoBehaviour
 			hp_handicap = BelvevexUserOptions.GetMatchRecord().m_retry;
 			if( hp_handicap > 2 ) hp_handicap = 2;
 			hp_handicap = 1.0f - (hp_handicap * 0.25f);
-			Debug.Log( RuntimeServices.op_Addition( "Handicap : ", hp_handicap ) );
+			Debug.Log( "Handicap : " + hp_handicap );
 			m_scrEnemy[i].SetHPHandicap( hp_handicap );		// Hack
 			
 			m_hpManager.Reset( i );
@@ -562,7 +562,7 @@ public class BelvevexGame : MonoBehaviour
 				if( m_bRetry )
 				{
 					(BelvevexUserOptions.GetMatchRecord().m_retry)++;		// Landed it
-					Debug.Log( RuntimeServices.op_Addition( "Retries : ", BelvevexUserOptions.GetMatchRecord().m_retry ) );
+					Debug.Log( "Retries : " + BelvevexUserOptions.GetMatchRecord().m_retry );
 					
 					// Advance retry count... FOR HUD
 					m_gameState = eGameState.loading;
@@ -707,7 +707,7 @@ public class BelvevexGame : MonoBehaviour
 			 		 (m_kyHUD.getEndPause() == kyHudPauseStatus.Push04  && 
 					 m_kyHUD.getPauseQuitBattle() != kyHudPauseQuitBattle.NowOpen)))	// HACK
 			{
-				Debug.Log( RuntimeServices.op_Addition( "Pause Menu END: " , m_kyHUD.getEndPause() ) );
+				Debug.Log( "Pause Menu END: " + m_kyHUD.getEndPause() );
 				
 				ReadOptions();
 				UnPauseGame();

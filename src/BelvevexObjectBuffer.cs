@@ -25,16 +25,16 @@ public class BelvevexObjectBuffer : MonoBehaviour
 
     public virtual void Init()
     {
-        m_inactiveList = new GameObject[checked((int)m_listSize)];
+        m_inactiveList = new GameObject[(int)m_listSize];
         // The template is disabled first so the clones start inactive as well.
         m_object.SetActiveRecursively(false);
-        for (int i = 0; (double)i < m_listSize; i = checked(i + 1))
+        for (int i = 0; i < m_listSize; i++)
         {
-            GameObject gameObject = (GameObject)Instantiate(m_object);
-            gameObject.name = m_object.name;
-            gameObject.transform.parent = base.gameObject.transform;
-            gameObject.SetActiveRecursively(false);
-            m_inactiveList[i] = gameObject;
+            GameObject clone = (GameObject)Instantiate(m_object);
+            clone.name = m_object.name;
+            clone.transform.parent = base.gameObject.transform;
+            clone.SetActiveRecursively(false);
+            m_inactiveList[i] = clone;
         }
     }
 
@@ -44,9 +44,9 @@ public class BelvevexObjectBuffer : MonoBehaviour
     /// </summary>
     public virtual GameObject GetInactiveObject()
     {
-        return Extensions.get_length(m_inactiveList) > m_headIdx &&
+        return m_inactiveList.Length > m_headIdx &&
                (bool)m_inactiveList[m_headIdx]
-            ? m_inactiveList[m_headIdx++] as GameObject
+            ? m_inactiveList[m_headIdx++]
             : null;
     }
 

@@ -77,7 +77,7 @@ public class BelvevexPlayer : BelvevexOTMController
             {
                 m_Target = null;
             }
-            else if (RuntimeServices.EqualityOperator(m_Target.tag, "Projectile"))
+            else if (m_Target.tag == "Projectile")
             {
                 BelvevexProjBase belvevexProjBase = (BelvevexProjBase)m_Target.GetComponent(typeof(BelvevexProjBase));
                 if (!belvevexProjBase.GetArmed())

@@ -98,9 +98,7 @@ public class GameCon
 
 	public static int GetStatus(int no)
 	{
-		int result = default(int);
-		result = pointStatus[no];
-		return result;
+		return pointStatus[no];
 	}
 
 	public static Vector3 GetStartPos(int no)

@@ -21,7 +21,7 @@ public class TortezaAnimaManager : MonoBehaviour
 				// clip 1, entry 2 becomes "anima1_2", so no two entries share a name.
 				if (anima_data[i].anima_add_data[j].name == string.Empty)
 				{
-					anima_data[i].anima_add_data[j].name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anima", i), "_"), j);
+					anima_data[i].anima_add_data[j].name = "anima" + i + "_" + j;
 				}
 				base.animation.AddClip(anima_data[i].anima_clip, anima_data[i].anima_add_data[j].name, anima_data[i].anima_add_data[j].start_frame, anima_data[i].anima_add_data[j].end_frame, anima_data[i].anima_add_data[j].loop_mode);
 			}
@@ -84,9 +84,7 @@ public class TortezaAnimaManager : MonoBehaviour
 
 	public virtual double LengthAnima(int clip_no, int add_no)
 	{
-		double result = default(double);
-		result = base.animation[anima_data[clip_no].anima_add_data[add_no].name].length;
-		return result;
+		return base.animation[anima_data[clip_no].anima_add_data[add_no].name].length;
 	}
 
 	public virtual void BackAnima(int clip_no, int add_no)

@@ -55,13 +55,9 @@ public class dtStageStartCameraManager : MonoBehaviour
         // Places the fade plane in front of the camera tour and turns it to face it; it stays
         // hidden until a fade starts.
         f_plane.transform.position = new Vector3(0, 0, -2950);
-        f_plane.transform.eulerAngles = ((Func<Vector3>)(() =>
-        {
-            var temp_pos = f_plane.transform.eulerAngles;
-            temp_pos.x = -90;
-            f_plane.transform.eulerAngles = temp_pos;
-            return temp_pos;
-        }))();
+        var temp_pos = f_plane.transform.eulerAngles;
+        temp_pos.x = -90;
+        f_plane.transform.eulerAngles = temp_pos;
         f_plane.renderer.enabled = false;
         anime_no = 0;
         fade_timer = 0;
@@ -211,11 +207,8 @@ public class dtStageStartCameraManager : MonoBehaviour
             }
 
             var color = f_plane.renderer.material.color;
-            f_plane.renderer.material.color = ((Func<Color>)(() =>
-            {
-                color.a = fade_pos;
-                return color;
-            }))();
+            color.a = fade_pos;
+            f_plane.renderer.material.color = color;
             if (!(fade_timer < 1f))
             {
                 fade_flg = 1;
@@ -232,12 +225,9 @@ public class dtStageStartCameraManager : MonoBehaviour
                 fade_pos = 0;
             }
 
-            var color3 = f_plane.renderer.material.color;
-            f_plane.renderer.material.color = ((Func<Color>)(() =>
-            {
-                color3.a = fade_pos;
-                return color3;
-            }))();
+            var color = f_plane.renderer.material.color;
+            color.a = fade_pos;
+            f_plane.renderer.material.color = color;
             if (!(fade_timer > 0))
             {
                 fade_flg = -1;
@@ -256,12 +246,9 @@ public class dtStageStartCameraManager : MonoBehaviour
                 fade_pos = 0;
             }
 
-            var color5 = f_plane.renderer.material.color;
-            f_plane.renderer.material.color = ((Func<Color>)(() =>
-            {
-                color5.a = fade_pos;
-                return color5;
-            }))();
+            var color = f_plane.renderer.material.color;
+            color.a = fade_pos;
+            f_plane.renderer.material.color = color;
             if (!(fade_timer < 1f))
             {
                 fade_flg = 11;
@@ -288,12 +275,9 @@ public class dtStageStartCameraManager : MonoBehaviour
                 fade_pos = 0;
             }
 
-            var color7 = f_plane.renderer.material.color;
-            f_plane.renderer.material.color = ((Func<Color>)(() =>
-            {
-                color7.a = fade_pos;
-                return color7;
-            }))();
+            var color = f_plane.renderer.material.color;
+            color.a = fade_pos;
+            f_plane.renderer.material.color = color;
             if (!(fade_timer > 0))
             {
                 fade_flg = -1;
@@ -378,31 +362,28 @@ public class dtStageStartCameraManager : MonoBehaviour
     public virtual int CharaIntoNo()
     {
         var cha_no = -1;
-        return ((Func<int>)(() =>
+        if (!active_flg)
         {
-            if (!active_flg)
-            {
-                return -1;
-            }
+            return -1;
+        }
 
-            if (!char_ani.IsPlay())
+        if (!char_ani.IsPlay())
+        {
+            if (anime_no == 3)
             {
-                if (anime_no == 3)
-                {
-                    cha_no = 0;
-                } else if (anime_no == 4)
-                {
-                    cha_no = 1;
-                } else if (anime_no == 5)
-                {
-                    cha_no = 2;
-                } else if (anime_no == 6)
-                {
-                    cha_no = 3;
-                }
+                cha_no = 0;
+            } else if (anime_no == 4)
+            {
+                cha_no = 1;
+            } else if (anime_no == 5)
+            {
+                cha_no = 2;
+            } else if (anime_no == 6)
+            {
+                cha_no = 3;
             }
+        }
 
-            return cha_no;
-        }))();
+        return cha_no;
     }
 }
