@@ -76,8 +76,8 @@ public class kyHudControl : MonoBehaviour
 		default:
 			// Any language other than Japanese swaps in the alternate controls for slots 11 and 45
 			// (slot 45 is the result panel), so the swap has to happen before anything plays them.
-			m_Control[11] = m_Control_en[0];
-			m_Control[45] = m_Control_en[1];
+			m_Control[(int)kyHudList.Break] = m_Control_en[0];
+			m_Control[(int)kyHudList.ResultDlg] = m_Control_en[1];
 			break;
 		}
 		for (int i = 0; i < m_TutorialPic.Length; i++)
@@ -88,11 +88,9 @@ public class kyHudControl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool result = true;
-		kyHudControl kyHudControl2 = this;
-		int num = 0;
+		int picNo = 0;
 		// Clicking HUD sprite 0 toggles m_Off; nothing in this class reads the flag.
-		if (m_SprObj[0].isHit(Input.mousePosition) == result)
+		if (m_SprObj[0].isHit(Input.mousePosition))
 		{
 			if (Input.GetButtonDown("Fire1"))
 			{
@@ -109,64 +107,64 @@ public class kyHudControl : MonoBehaviour
 		switch (m_Flow)
 		{
 		case kyHudFlow.PauseOpen:
-			m_Control[29].play(0);
+			m_Control[(int)kyHudList.PauseMenu].play(0);
 			m_Fade.setZPosition(45);
 			m_Fade.setTargetAlpha(0.7f);
 			m_Fade.setFadeTime(0.5f);
-			m_Control[23].play(3);
+			m_Control[(int)kyHudList.Fade].play(3);
 			m_Text[0].Text = m_SystemText[57];
 			m_Text[1].Text = m_SystemText[58];
 			m_Text[3].Text = m_SystemText[59];
 			m_Text[5].Text = m_SystemText[62];
 			m_Text[6].Text = m_SystemText[63];
-			kyHudControl2.setControlText();
+			setControlText();
 			m_Flow = kyHudFlow.PauseOpen_Wait;
 			break;
 		case kyHudFlow.PauseOpen_Wait:
-			if (!m_Control[29].isPlay())
+			if (!m_Control[(int)kyHudList.PauseMenu].isPlay())
 			{
-				m_Control[30].setHit(true);
-				m_Control[31].setHit(true);
-				m_Control[32].setHit(true);
-				m_Control[33].setHit(true);
+				m_Control[(int)kyHudList.PauseButton01].setHit(true);
+				m_Control[(int)kyHudList.PauseButton02].setHit(true);
+				m_Control[(int)kyHudList.PauseButton03].setHit(true);
+				m_Control[(int)kyHudList.PauseButton04].setHit(true);
 				m_Flow = kyHudFlow.Pause_Input;
 			}
 			break;
 		case kyHudFlow.Pause_Input:
-			if (m_Control[30].getPushUp() == result)
+			if (m_Control[(int)kyHudList.PauseButton01].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eStatusSub = kyHudPauseStatus.Push01;
 				m_Flow = kyHudFlow.PauseEnd;
 			}
-			else if (m_Control[31].getPushUp() == result)
+			else if (m_Control[(int)kyHudList.PauseButton02].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eStatusSub = kyHudPauseStatus.Push02;
 				m_Flow = kyHudFlow.PauseEnd;
 				m_SprDlgButton[0].setZPosition(200);
 			}
-			else if (m_Control[32].getPushUp() == result)
+			else if (m_Control[(int)kyHudList.PauseButton03].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eStatusSub = kyHudPauseStatus.Push03;
 				m_Flow = kyHudFlow.PauseEnd;
 			}
-			else if (m_Control[33].getPushUp() == result)
+			else if (m_Control[(int)kyHudList.PauseButton04].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eStatusSub = kyHudPauseStatus.Push04;
 				m_Flow = kyHudFlow.PauseEnd;
 			}
 			break;
 		case kyHudFlow.PauseEnd:
-			m_Control[30].setHit(false);
-			m_Control[31].setHit(false);
-			m_Control[32].setHit(false);
-			m_Control[33].setHit(false);
+			m_Control[(int)kyHudList.PauseButton01].setHit(false);
+			m_Control[(int)kyHudList.PauseButton02].setHit(false);
+			m_Control[(int)kyHudList.PauseButton03].setHit(false);
+			m_Control[(int)kyHudList.PauseButton04].setHit(false);
 			// Each pause choice waits until every pause button has finished its press animation
 			// before the next panel opens or the menu closes.
-			if (!m_Control[30].isPlay() && !m_Control[31].isPlay() && !m_Control[32].isPlay() && !m_Control[33].isPlay())
+			if (!m_Control[(int)kyHudList.PauseButton01].isPlay() && !m_Control[(int)kyHudList.PauseButton02].isPlay() && !m_Control[(int)kyHudList.PauseButton03].isPlay() && !m_Control[(int)kyHudList.PauseButton04].isPlay())
 			{
 				// Pause choices 02 to 04 open the nested confirmation dialog over the menu without
 				// closing it; only choice 01 closes the menu.
@@ -175,7 +173,7 @@ public class kyHudControl : MonoBehaviour
 					m_Flow = kyHudFlow.DialogOpen;
 					// The confirmation text depends on the current drag setting, so m_ControlType
 					// must already be set by setControlText.
-					if (m_ControlType == result)
+					if (m_ControlType)
 					{
 						m_Text[4].Text = m_SystemText[149];
 					}
@@ -196,89 +194,89 @@ public class kyHudControl : MonoBehaviour
 				}
 				else
 				{
-					m_Control[29].reverse(0);
-					m_Control[23].play(2);
+					m_Control[(int)kyHudList.PauseMenu].reverse(0);
+					m_Control[(int)kyHudList.Fade].play(2);
 					m_Flow = kyHudFlow.PauseEnd_Wait;
 				}
 			}
 			break;
 		case kyHudFlow.PauseEnd_Wait:
-			if (!m_Control[29].isPlay())
+			if (!m_Control[(int)kyHudList.PauseMenu].isPlay())
 			{
 				// The pause result is published only after the close animation finishes; until
 				// then getEndPause keeps returning NowOpen.
 				m_eStatus = m_eStatusSub;
-				m_Control[29].setEnable(false);
-				m_Control[30].setEnable(false);
-				m_Control[31].setEnable(false);
-				m_Control[32].setEnable(false);
-				m_Control[33].setEnable(false);
+				m_Control[(int)kyHudList.PauseMenu].setEnable(false);
+				m_Control[(int)kyHudList.PauseButton01].setEnable(false);
+				m_Control[(int)kyHudList.PauseButton02].setEnable(false);
+				m_Control[(int)kyHudList.PauseButton03].setEnable(false);
+				m_Control[(int)kyHudList.PauseButton04].setEnable(false);
 				m_Flow = kyHudFlow.Normal;
 			}
 			break;
 		case kyHudFlow.DialogOpen:
-			m_Control[34].play(100);
+			m_Control[(int)kyHudList.CommonDlg].play(100);
 			m_Text[5].Text = m_SystemText[62];
 			m_Text[6].Text = m_SystemText[63];
 			m_Flow = kyHudFlow.DialogOpen_Wait;
 			break;
 		case kyHudFlow.DialogOpen_Wait:
-			if (!m_Control[34].isPlay())
+			if (!m_Control[(int)kyHudList.CommonDlg].isPlay())
 			{
 				// After pause choice 02 the dialog is OK-only: the Yes button stays unhittable and
 				// the No slot is relabelled with the OK text.
 				if (m_eStatusSub != kyHudPauseStatus.Push02)
 				{
-					m_Control[35].setHit(true);
+					m_Control[(int)kyHudList.CommonButton01].setHit(true);
 				}
 				else
 				{
 					m_Text[6].Text = m_SystemText[60];
 				}
-				m_Control[36].setHit(true);
+				m_Control[(int)kyHudList.CommonButton02].setHit(true);
 				m_Flow = kyHudFlow.Dialog_Input;
 			}
 			break;
 		case kyHudFlow.Dialog_Input:
-			if (m_Control[35].getPushUp() == result)
+			if (m_Control[(int)kyHudList.CommonButton01].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eDlgSubStatus = kyHudDialogStatus.Push01;
 				m_Flow = kyHudFlow.DialogEnd;
 				if (m_eStatusSub == kyHudPauseStatus.Push04)
 				{
 					m_ePauseQuitBattle = kyHudPauseQuitBattle.Yes;
 				}
-				m_Control[35].setHit(false);
-				m_Control[36].setHit(false);
+				m_Control[(int)kyHudList.CommonButton01].setHit(false);
+				m_Control[(int)kyHudList.CommonButton02].setHit(false);
 			}
-			else if (m_Control[36].getPushUp() == result)
+			else if (m_Control[(int)kyHudList.CommonButton02].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eDlgSubStatus = kyHudDialogStatus.Push02;
 				if (m_eStatusSub == kyHudPauseStatus.Push04)
 				{
 					m_ePauseQuitBattle = kyHudPauseQuitBattle.No;
 				}
 				m_Flow = kyHudFlow.DialogEnd;
-				m_Control[35].setHit(false);
-				m_Control[36].setHit(false);
+				m_Control[(int)kyHudList.CommonButton01].setHit(false);
+				m_Control[(int)kyHudList.CommonButton02].setHit(false);
 			}
 			break;
 		case kyHudFlow.DialogEnd:
-			if (!m_Control[35].isPlay() && !m_Control[36].isPlay())
+			if (!m_Control[(int)kyHudList.CommonButton01].isPlay() && !m_Control[(int)kyHudList.CommonButton02].isPlay())
 			{
-				m_Control[34].play(101);
+				m_Control[(int)kyHudList.CommonDlg].play(101);
 				m_Flow = kyHudFlow.DialogEnd_Wait;
 			}
 			break;
 		case kyHudFlow.DialogEnd_Wait:
-			if (!m_Control[34].isPlay())
+			if (!m_Control[(int)kyHudList.CommonDlg].isPlay())
 			{
 				m_eDlgStatus = m_eDlgSubStatus;
-				m_Control[34].setEnable(false);
-				m_Control[35].setEnable(false);
-				m_Control[36].setEnable(false);
+				m_Control[(int)kyHudList.CommonDlg].setEnable(false);
+				m_Control[(int)kyHudList.CommonButton01].setEnable(false);
+				m_Control[(int)kyHudList.CommonButton02].setEnable(false);
 				// Ending the dialog decides where to return: choices 03 and 02 go back to the
 				// pause menu's wait step, which enables its buttons again, choice 04 closes the
 				// pause menu, and a dialog opened on its own returns to Normal.
@@ -290,7 +288,7 @@ public class kyHudControl : MonoBehaviour
 						// it so the menu label matches.
 						BelvevexUserOptions.SetCursorDragEnabled(!m_ControlType);
 					}
-					kyHudControl2.setControlText();
+					setControlText();
 					m_Flow = kyHudFlow.PauseOpen_Wait;
 				}
 				else if (m_eStatusSub == kyHudPauseStatus.Push02)
@@ -304,8 +302,8 @@ public class kyHudControl : MonoBehaviour
 				}
 				else if (m_eStatusSub == kyHudPauseStatus.Push04)
 				{
-					m_Control[29].reverse(0);
-					m_Control[23].play(2);
+					m_Control[(int)kyHudList.PauseMenu].reverse(0);
+					m_Control[(int)kyHudList.Fade].play(2);
 					m_Flow = kyHudFlow.PauseEnd_Wait;
 				}
 				else
@@ -315,52 +313,52 @@ public class kyHudControl : MonoBehaviour
 			}
 			break;
 		case kyHudFlow.TutorialOpen:
-			m_Control[43].play(100);
+			m_Control[(int)kyHudList.TutorialDlg].play(100);
 			m_Flow = kyHudFlow.TutorialOpen_Wait;
 			break;
 		case kyHudFlow.TutorialOpen_Wait:
-			if (!m_Control[43].isPlay())
+			if (!m_Control[(int)kyHudList.TutorialDlg].isPlay())
 			{
-				m_Control[44].setHit(true);
+				m_Control[(int)kyHudList.TutorialButton].setHit(true);
 				m_Flow = kyHudFlow.Tutorial_Input;
 			}
 			break;
 		case kyHudFlow.Tutorial_Input:
-			if (m_Control[44].getPushUp() == result)
+			if (m_Control[(int)kyHudList.TutorialButton].getPushUp())
 			{
-				kyHudControl2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_eDlgSubStatus = kyHudDialogStatus.Push01;
 				m_Flow = kyHudFlow.TutorialEnd;
 			}
 			break;
 		case kyHudFlow.TutorialEnd:
-			if (!m_Control[44].isPlay())
+			if (!m_Control[(int)kyHudList.TutorialButton].isPlay())
 			{
-				m_Control[44].setHit(false);
-				m_Control[43].play(101);
+				m_Control[(int)kyHudList.TutorialButton].setHit(false);
+				m_Control[(int)kyHudList.TutorialDlg].play(101);
 				m_Flow = kyHudFlow.TutorialEnd_Wait;
 			}
 			break;
 		case kyHudFlow.TutorialEnd_Wait:
-			if (!m_Control[43].isPlay())
+			if (!m_Control[(int)kyHudList.TutorialDlg].isPlay())
 			{
 				m_eDlgStatus = m_eDlgSubStatus;
-				m_Control[43].setEnable(false);
-				m_Control[44].setEnable(false);
-				num = 0;
-				for (; num < m_TutorialPic.Length; num++)
+				m_Control[(int)kyHudList.TutorialDlg].setEnable(false);
+				m_Control[(int)kyHudList.TutorialButton].setEnable(false);
+				picNo = 0;
+				for (; picNo < m_TutorialPic.Length; picNo++)
 				{
-					m_TutorialPic[num].setEnable(false);
+					m_TutorialPic[picNo].setEnable(false);
 				}
 				m_Flow = kyHudFlow.Normal;
 			}
 			break;
 		case kyHudFlow.ResultOpen:
-			m_Control[45].play(100);
+			m_Control[(int)kyHudList.ResultDlg].play(100);
 			m_Flow = kyHudFlow.ResultOpen_Wait;
 			break;
 		case kyHudFlow.ResultOpen_Wait:
-			if (!m_Control[45].isPlay())
+			if (!m_Control[(int)kyHudList.ResultDlg].isPlay())
 			{
 				m_Flow = kyHudFlow.Result_Input;
 			}
@@ -370,15 +368,15 @@ public class kyHudControl : MonoBehaviour
 			if (Input.anyKeyDown)
 			{
 				m_eDlgSubStatus = kyHudDialogStatus.Push01;
-				m_Control[45].play(101);
+				m_Control[(int)kyHudList.ResultDlg].play(101);
 				m_Flow = kyHudFlow.ResultEnd;
 			}
 			break;
 		case kyHudFlow.ResultEnd:
-			if (!m_Control[45].isPlay())
+			if (!m_Control[(int)kyHudList.ResultDlg].isPlay())
 			{
 				m_eDlgStatus = m_eDlgSubStatus;
-				m_Control[45].setEnable(false);
+				m_Control[(int)kyHudList.ResultDlg].setEnable(false);
 				m_Flow = kyHudFlow.Normal;
 			}
 			break;
@@ -390,24 +388,24 @@ public class kyHudControl : MonoBehaviour
 			m_Control[(int)m_Mode].setEnable(false);
 			m_Mode = (kyHudList)(-1);
 		}
-		kyHudControl2.updateFlashHP();
+		updateFlashHP();
 		m_Gauge.SetAlpha(1f - m_Fade.m_Alpha);
 	}
 
 	public virtual void play(kyHudList mode)
 	{
-		int num = 0;
-		int num2 = (int)mode;
+		int index = 0;
+		int control = (int)mode;
 		switch (mode)
 		{
 		case kyHudList.StageInfo:
-			num = (int)m_gameInfo.m_stage;
+			index = (int)m_gameInfo.m_stage;
 			// Message indexes are an offset plus the value, e.g. stage 2 reads m_SystemText[14];
 			// weapons start at 32 and OTM values at 24.
-			m_Text[7].Text = m_SystemText[12 + num];
+			m_Text[7].Text = m_SystemText[12 + index];
 			string text = string.Empty;
-			num = Garage.getTnmtClass(Garage.vUserEventFlow);
-			text = m_SystemText[num];
+			index = Garage.getTnmtClass(Garage.vUserEventFlow);
+			text = m_SystemText[index];
 			// Event 1600 picks a different label (65 instead of 64) and is also the case
 			// getTnmtRankName treats differently.
 			if (Garage.vUserEventFlow == 1600)
@@ -423,32 +421,32 @@ public class kyHudControl : MonoBehaviour
 			break;
 		case kyHudList.CharaInfo:
 			m_Text[9].Text = m_gameInfo.m_playerName;
-			num = (int)m_gameInfo.m_playerWepLeft;
-			m_Text[11].Text = m_SystemText[32 + num];
-			num = (int)m_gameInfo.m_playerWepRight;
-			m_Text[10].Text = m_SystemText[32 + num];
-			num = (int)m_gameInfo.m_playerOTM;
-			m_Text[12].Text = m_SystemText[24 + num];
+			index = (int)m_gameInfo.m_playerWepLeft;
+			m_Text[11].Text = m_SystemText[32 + index];
+			index = (int)m_gameInfo.m_playerWepRight;
+			m_Text[10].Text = m_SystemText[32 + index];
+			index = (int)m_gameInfo.m_playerOTM;
+			m_Text[12].Text = m_SystemText[24 + index];
 			break;
 		case kyHudList.EnemyInfo:
 		case kyHudList.EnemyInfo2:
 		case kyHudList.EnemyInfo3:
 		{
-			// Enemy modes are taken to be consecutive enum values starting at 37, giving enemy
+			// Enemy modes are taken to be consecutive enum values starting at EnemyInfo, giving enemy
 			// slot 0, 1 or 2.
-			int num3 = (int)mode - 37;
-			m_Text[9].Text = m_gameInfo.m_enemyNames[num3];
-			num = (int)m_gameInfo.m_enemyWepL[num3];
-			m_Text[11].Text = m_SystemText[32 + num];
-			num = (int)m_gameInfo.m_enemyWepR[num3];
-			m_Text[10].Text = m_SystemText[32 + num];
-			num = (int)m_gameInfo.m_enemyOTMs[num3];
-			m_Text[12].Text = m_SystemText[24 + num];
+			int enemyNo = (int)mode - (int)kyHudList.EnemyInfo;
+			m_Text[9].Text = m_gameInfo.m_enemyNames[enemyNo];
+			index = (int)m_gameInfo.m_enemyWepL[enemyNo];
+			m_Text[11].Text = m_SystemText[32 + index];
+			index = (int)m_gameInfo.m_enemyWepR[enemyNo];
+			m_Text[10].Text = m_SystemText[32 + index];
+			index = (int)m_gameInfo.m_enemyOTMs[enemyNo];
+			m_Text[12].Text = m_SystemText[24 + index];
 			break;
 		}
 		}
-		m_Control[num2].play(0);
-		m_Mode = (kyHudList)num2;
+		m_Control[control].play(0);
+		m_Mode = (kyHudList)control;
 	}
 
 	public virtual void play(kyHudList mode, float deltaTime)
@@ -499,8 +497,8 @@ public class kyHudControl : MonoBehaviour
 		m_eStatus = kyHudPauseStatus.NoSelect;
 		m_eStatusSub = kyHudPauseStatus.NoSelect;
 		m_eDlgStatus = kyHudDialogStatus.NowOpen;
-		int num = (int)index;
-		m_Text[13].Text = m_SystemText[152 + num];
+		int tutorialNo = (int)index;
+		m_Text[13].Text = m_SystemText[152 + tutorialNo];
 		switch (index)
 		{
 		case kyHudTutorial.Msg02:
@@ -548,12 +546,11 @@ public class kyHudControl : MonoBehaviour
 
 	public virtual void openResultDlg()
 	{
-		kyHudControl kyHudControl2 = this;
 		m_Flow = kyHudFlow.ResultOpen;
 		m_eStatus = kyHudPauseStatus.NoSelect;
 		m_eStatusSub = kyHudPauseStatus.NoSelect;
 		m_eDlgStatus = kyHudDialogStatus.NowOpen;
-		kyHudControl2.updateResultMessage();
+		updateResultMessage();
 	}
 
 	public virtual kyHudPauseStatus getEndPause()
@@ -693,18 +690,18 @@ public class kyHudControl : MonoBehaviour
 
 	public virtual void setHUDEnable(bool flag)
 	{
-		int num = 0;
-		for (num = 0; num < m_SprObj.Length; num++)
+		int i = 0;
+		for (i = 0; i < m_SprObj.Length; i++)
 		{
-			m_SprObj[num].setEnable(flag);
+			m_SprObj[i].setEnable(flag);
 		}
-		for (num = 0; num < m_NumberObj.Length; num++)
+		for (i = 0; i < m_NumberObj.Length; i++)
 		{
-			m_NumberObj[num].setEnable(flag);
+			m_NumberObj[i].setEnable(flag);
 		}
-		for (num = 0; num < m_SprObjOther.Length; num++)
+		for (i = 0; i < m_SprObjOther.Length; i++)
 		{
-			m_SprObjOther[num].setEnable(flag);
+			m_SprObjOther[i].setEnable(flag);
 		}
 		m_Gauge.SetView(flag);
 	}
@@ -714,7 +711,7 @@ public class kyHudControl : MonoBehaviour
 		m_Fade.setZPosition(40);
 		m_Fade.setTargetAlpha(1f);
 		m_Fade.setFadeTime(3f);
-		m_Control[23].play((int)type);
+		m_Control[(int)kyHudList.Fade].play((int)type);
 		m_Mode = kyHudList.Fade;
 	}
 
@@ -781,22 +778,21 @@ public class kyHudControl : MonoBehaviour
 
 	private void updateFlashHP()
 	{
-		bool result = true;
-		if (m_FlashHP == result)
+		if (m_FlashHP)
 		{
 			Color white = Color.white;
-			float num = 0.25f;
+			float halfCycle = 0.25f;
 			// Green and blue fall from 1 to 0 in the first 0.25 s and rise back over the next 0.25
 			// s, so the digits pulse white to red every 0.5 s; e.g. at 0.1 s both are 0.6.
-			if (!(m_FlashCount <= num))
+			if (!(m_FlashCount <= halfCycle))
 			{
-				white.g = (m_FlashCount - num) / num;
-				white.b = (m_FlashCount - num) / num;
+				white.g = (m_FlashCount - halfCycle) / halfCycle;
+				white.b = (m_FlashCount - halfCycle) / halfCycle;
 			}
 			else
 			{
-				white.g = (num - m_FlashCount) / num;
-				white.b = (num - m_FlashCount) / num;
+				white.g = (halfCycle - m_FlashCount) / halfCycle;
+				white.b = (halfCycle - m_FlashCount) / halfCycle;
 			}
 			for (int i = 0; i < 4; i++)
 			{
@@ -804,7 +800,7 @@ public class kyHudControl : MonoBehaviour
 			}
 			// The count is reset after 0.5 s and then gets this frame's delta, so the cycle never
 			// drifts past the ramp.
-			if (!(m_FlashCount < num * 2f))
+			if (!(m_FlashCount < halfCycle * 2f))
 			{
 				m_FlashCount = 0f;
 			}
@@ -815,33 +811,33 @@ public class kyHudControl : MonoBehaviour
 	private void updateResultMessage()
 	{
 		string text = null;
-		string text2 = null;
+		string valueText = null;
 		int kills = m_gameInfo.m_kills;
-		int num = (int)m_gameInfo.m_timeRemaining;
-		int num2 = (int)m_gameInfo.m_survivalScore;
+		int secondsLeft = (int)m_gameInfo.m_timeRemaining;
+		int carriedScore = (int)m_gameInfo.m_survivalScore;
 		// Score is kills times 200 plus whole seconds left, added to the survival score; e.g. 3
 		// kills and 45 s give 645, and with 1000 carried the total is 1645.
-		int num3 = kills * 200 + num;
-		int num4 = num2 + num3;
+		int roundScore = kills * 200 + secondsLeft;
+		int totalScore = carriedScore + roundScore;
 		text = "\n\n\n";
 		text = text + m_SystemText[172] + "     " + kills + m_SystemText[175] + " x200 =" + "\n" + m_SystemText[173] + " ";
 		// Pads the seconds to three characters so the multiplier column lines up.
-		if (num < 10)
+		if (secondsLeft < 10)
 		{
 			text += "  ";
 		}
-		else if (num < 100)
+		else if (secondsLeft < 100)
 		{
 			text += " ";
 		}
-		text = text + num + m_SystemText[176] + " x1   =" + "\n\n\n" + m_SystemText[174];
-		text2 = "\n\n\n";
-		text2 = text2 + kills * 200 + "\n" + num + "\n\n" + "+ " + num3 + "\n" + num4;
+		text = text + secondsLeft + m_SystemText[176] + " x1   =" + "\n\n\n" + m_SystemText[174];
+		valueText = "\n\n\n";
+		valueText = valueText + kills * 200 + "\n" + secondsLeft + "\n\n" + "+ " + roundScore + "\n" + totalScore;
 		m_Text[14].Text = text;
-		m_Text[15].Text = text2;
+		m_Text[15].Text = valueText;
 		// The total is written back to the game info, so calling this twice would add the round
 		// score twice.
-		m_gameInfo.m_survivalScore = num4;
+		m_gameInfo.m_survivalScore = totalScore;
 	}
 
 	private int playSE(kySoundList index)
