@@ -231,9 +231,9 @@ public class Garage : MonoBehaviour
         {
             // Non-Japanese systems swap three sprite slots for their English variants; this must
             // run before Start and Update touch those slots.
-            m_SpriteControl[27] = m_SpriteControl_en[0];
-            m_SpriteControl[42] = m_SpriteControl_en[1];
-            m_SpriteControl[43] = m_SpriteControl_en[2];
+            m_SpriteControl[(int)ekyGarageSprControl.OpenFeintButton01] = m_SpriteControl_en[0];
+            m_SpriteControl[(int)ekyGarageSprControl.ResultTnmt] = m_SpriteControl_en[1];
+            m_SpriteControl[(int)ekyGarageSprControl.ResultSurvival] = m_SpriteControl_en[2];
         }
     }
 
@@ -406,8 +406,8 @@ public class Garage : MonoBehaviour
                     m_SoundID = m_SoundManager.play( (int)kySoundList.BGM_Garage, true );
 
                     m_Frame = 0;
-                    m_SpriteControl[33].play( 100 );
-                    m_SpriteControl[0].play( 2 );
+                    m_SpriteControl[(int)ekyGarageSprControl.BackButtonMain].play( 100 );
+                    m_SpriteControl[(int)ekyGarageSprControl.Fade].play( 2 );
                     m_eFlow = ekyGarageFlow.Start_In;
 
                     m_ModelViewer.SetOTM( (eOTM)m_MachineIndex );
@@ -427,13 +427,13 @@ public class Garage : MonoBehaviour
 
                     if( m_CharaMain==1)
                     {
-                        m_SpriteControl[34].play(100);
+                        m_SpriteControl[(int)ekyGarageSprControl.CharacterMain].play(100);
                         m_CharaMain = 0;
                     }
 
                     if( m_eSelFlow == ekySelectFlow.EventSel)
                     {
-                        m_SpriteControl[33].play( 101 );
+                        m_SpriteControl[(int)ekyGarageSprControl.BackButtonMain].play( 101 );
                     }
 
                     if( m_eSelFlow == ekySelectFlow.MachineSel || 
@@ -453,30 +453,30 @@ public class Garage : MonoBehaviour
                         getArmSpec(m_ArmRIndex);
                     else
                     {
-                        m_SpriteText[3].Text = string.Empty;
-                        m_SpriteText[12].Text = string.Empty;
+                        m_SpriteText[(int)ekySprText.MachineSpec].Text = string.Empty;
+                        m_SpriteText[(int)ekySprText.MachineSpec2].Text = string.Empty;
                     }
 
                     if( m_eSelFlow == ekySelectFlow.ArmLSel)
-                        m_SpriteText[2].Text = m_SystemText[32+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text = m_SystemText[32+m_ArmLIndex];
                     else if( m_eSelFlow == ekySelectFlow.ArmRSel)
-                        m_SpriteText[2].Text = m_SystemText[32+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text = m_SystemText[32+m_ArmRIndex];
                     else if( m_eSelFlow == ekySelectFlow.EventSel)
-                        m_SpriteText[2].Text = m_SystemText[0];
+                        m_SpriteText[(int)ekySprText.MachineName].Text = m_SystemText[0];
                     else if( m_eSelFlow == ekySelectFlow.WeaponSel) 
-                        m_SpriteText[2].Text = m_SystemText[24+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text = m_SystemText[24+m_MachineIndex];
                     else if( m_eSelFlow == ekySelectFlow.CustomSel ) 
                     {
 
                         getOtmName(m_MachineIndex);
-                        m_SpriteText[0].Text = m_OtmName;
-                        m_SpriteText[1].Text = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmName].Text = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmNameTmp].Text = m_OtmName;
 
                     }
                     else if( m_eSelFlow == ekySelectFlow.GarageSel )
-                        m_SpriteText[2].Text = string.Empty;
+                        m_SpriteText[(int)ekySprText.MachineName].Text = string.Empty;
                     else
-                        m_SpriteText[2].Text = m_SystemText[16+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text = m_SystemText[16+m_MachineIndex];
 
                     if( m_eSelFlow == ekySelectFlow.NameSel || 
                         m_eSelFlow == ekySelectFlow.ResultTnmtSel ||
@@ -488,37 +488,37 @@ public class Garage : MonoBehaviour
                         m_FadeControl.play(3);
 
                         getOtmName(m_MachineIndex);
-                        m_SpriteText[0].Text = m_OtmName;
-                        m_SpriteText[1].Text = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmName].Text = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmNameTmp].Text = m_OtmName;
                     }
 
                     if( m_eSelFlow == ekySelectFlow.MachineSel || 
                         m_eSelFlow == ekySelectFlow.SpecSel )
-                        m_SpriteText[11].Text = m_SystemText[86+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[86+m_MachineIndex];
                     else if( m_eSelFlow == ekySelectFlow.NameSel )
                     {
                     }
                     else if( m_eSelFlow == ekySelectFlow.ArmLSel)
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmLIndex];
                     else if( m_eSelFlow == ekySelectFlow.ArmRSel)
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmRIndex];
                     else if( m_eSelFlow == ekySelectFlow.WeaponSel)
-                        m_SpriteText[11].Text = m_SystemText[94 + m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[94 + m_MachineIndex];
                     else if( m_eSelFlow == ekySelectFlow.CustomSel)
-                        m_SpriteText[11].Text = m_SystemText[103];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[103];
                     else if( m_eSelFlow == ekySelectFlow.GarageSel)
-                        m_SpriteText[11].Text = m_SystemText[102];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[102];
                     else if( m_eSelFlow == ekySelectFlow.TourSel)
-                        m_SpriteText[11].Text = m_SystemText[104];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[104];
                     else if( m_eSelFlow == ekySelectFlow.ResultTnmtSel || m_eSelFlow == ekySelectFlow.ResultSurvivalSel)
                     {
                         if( m_SurvivalEnd == m_true )
-                            m_SpriteText[11].Text = m_SystemText[102];
+                            m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[102];
                         else
-                            m_SpriteText[11].Text = m_SystemText[104];
+                            m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[104];
                     }
                     else
-                        m_SpriteText[11].Text = string.Empty;
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = string.Empty;
 
                     if( m_eSelFlow == ekySelectFlow.ArmLSel) 
                         m_ModelControl.startTargetRotation( 220.0f);
@@ -533,7 +533,7 @@ public class Garage : MonoBehaviour
                         {
                             m_ListButton[i].setZPosition( 200 );
                             m_KingButton[i].setZPosition( 200 );
-                            m_SpriteText[6+i].Text = string.Empty;
+                            m_SpriteText[(int)ekySprText.List01+i].Text = string.Empty;
                         }
                         updateTournamentList();
 
@@ -573,51 +573,51 @@ public class Garage : MonoBehaviour
                         {
                             case ekySelectFlow.MachineSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
-                                    m_SpriteControl[6].setHit(true);
-                                    m_SpriteControl[7].setHit(true);
-                                    m_SpriteControl[8].setHit(true);
-                                    m_SpriteControl[9].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.DeleteButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.ArrowRButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.ArrowLButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.ArmLSel :
                             case ekySelectFlow.ArmRSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
-                                    m_SpriteControl[7].setHit(true);
-                                    m_SpriteControl[8].setHit(true);
-                                    m_SpriteControl[9].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.ArrowRButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.ArrowLButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.SpecSel :
                             case ekySelectFlow.WeaponSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.GarageSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
-                                    m_SpriteControl[15].setHit(true);
-                                    m_SpriteControl[16].setHit(true);
-                                    m_SpriteControl[17].setHit(true);
-                                    m_SpriteControl[18].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.CustomButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.TestButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.TourButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.TutorialButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.CustomSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
-                                    m_SpriteControl[10].setHit(true);
-                                    m_SpriteControl[11].setHit(true);
-                                    m_SpriteControl[12].setHit(true);
-                                    m_SpriteControl[13].setHit(true);
-                                    m_SpriteControl[14].setHit(true);
-                                    m_SpriteControl[29].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.RightArmButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.LeftArmButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.WeaponButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.SpecBuuton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKBigButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.NameButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.TourSel :
                                 {
-                                    m_SpriteControl[5].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackButton].setHit(true);
 
                                     // Only rows that have an entry get enabled, at most four.
                                     for( i=0; i<4; i++)
@@ -625,27 +625,27 @@ public class Garage : MonoBehaviour
                                         if( i>=m_TourEventNum)
                                             break;
 
-                                        m_SpriteControl[19+i].setHit(true);
-                                        m_SpriteControl[23+i].setHit(true);
+                                        m_SpriteControl[(int)ekyGarageSprControl.ListButton01+i].setHit(true);
+                                        m_SpriteControl[(int)ekyGarageSprControl.KingButton01+i].setHit(true);
                                     }
                                 }
                                 break;
                             case ekySelectFlow.NameSel :
                                 {
-                                    m_SpriteControl[32].setHit(true);
-                                    m_SpriteControl[31].setHit(true);
-                                    m_SpriteControl[30].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.BackNameButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.NameEnterButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.ResultTnmtSel :
                                 {
-                                    m_SpriteControl[31].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].setHit(true);
                                 }
                                 break;
                             case ekySelectFlow.ResultSurvivalSel :
                                 {
-                                    m_SpriteControl[31].setHit(true);
-                                    m_SpriteControl[27].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].setHit(true);
+                                    m_SpriteControl[(int)ekyGarageSprControl.OpenFeintButton01].setHit(true);
                                 }
                                 break;
                             default :
@@ -677,12 +677,12 @@ public class Garage : MonoBehaviour
 
                         if( m_CharaMain==(-1) )
                         {
-                            m_SpriteControl[34].play(101);
+                            m_SpriteControl[(int)ekyGarageSprControl.CharacterMain].play(101);
                             m_CharaMain = 0;
                         }
 
                         if( m_MainCtrl == 41 )
-                            m_SpriteControl[33].play( 100 );
+                            m_SpriteControl[(int)ekyGarageSprControl.BackButtonMain].play( 100 );
 
                         m_eFlow = ekyGarageFlow.Next_InWait;
                     }                    
@@ -722,7 +722,7 @@ public class Garage : MonoBehaviour
 
                     if( m_SpriteControl[m_SelButton].isPlay() == false )
                     {
-                        m_SpriteControl[39].play( 101 );
+                        m_SpriteControl[(int)ekyGarageSprControl.NameEntry].play( 101 );
                         m_Fade.setZPosition(-5);
                         m_Fade.setTargetAlpha(0.7f);
                         m_Fade.setFadeTime(0.5f);
@@ -736,7 +736,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekyGarageFlow.Name_EndWait:
                 {
-                    if( m_SpriteControl[39].isPlay() == false )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.NameEntry].isPlay() == false )
                     {
                         if( m_SaveData.getSaveGame(m_MachineIndex).EventFlow == 0 )
                         {
@@ -767,7 +767,7 @@ public class Garage : MonoBehaviour
                         {
                             m_MainCtrl = 43;
                             m_eSelFlow = ekySelectFlow.ResultSurvivalSel;
-                            m_SpriteText[10].Text = string.Empty;
+                            m_SpriteText[(int)ekySprText.Result].Text = string.Empty;
                             
                             if( m_SurvivalEnd == m_true )
                                 getSurvivalData( m_MachineIndex, (int)m_gameInfo.m_survivalScore);
@@ -778,7 +778,7 @@ public class Garage : MonoBehaviour
                         {
                             m_MainCtrl = 42;
                             m_eSelFlow = ekySelectFlow.ResultTnmtSel;
-                            m_SpriteText[10].Text = getRecord( m_MachineIndex, m_Rank );
+                            m_SpriteText[(int)ekySprText.Result].Text = getRecord( m_MachineIndex, m_Rank );
                         }
                         m_eFlow = ekyGarageFlow.Start_In;
                     }
@@ -790,9 +790,9 @@ public class Garage : MonoBehaviour
                     if( m_SpriteControl[m_SelButton].isPlay() == false )
                     {
                         if( m_Rank == 6 )
-                            m_SpriteControl[43].play(101);
+                            m_SpriteControl[(int)ekyGarageSprControl.ResultSurvival].play(101);
                         else
-                            m_SpriteControl[42].play(101);
+                            m_SpriteControl[(int)ekyGarageSprControl.ResultTnmt].play(101);
 
                         m_Fade.setZPosition(-5);
                         m_Fade.setTargetAlpha(0.7f);
@@ -805,7 +805,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekyGarageFlow.Result_EndWait:
                 {
-                    if( m_SpriteControl[42].isPlay() == false && m_SpriteControl[43].isPlay( )== false )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.ResultTnmt].isPlay() == false && m_SpriteControl[(int)ekyGarageSprControl.ResultSurvival].isPlay( )== false )
                         m_eFlow = ekyGarageFlow.Input_In;
                 }
                 break;
@@ -813,7 +813,7 @@ public class Garage : MonoBehaviour
                 {
                     if( m_SpriteControl[m_SelButton].isPlay() == false )
                     {
-                        m_SpriteControl[0].play( 3 );
+                        m_SpriteControl[(int)ekyGarageSprControl.Fade].play( 3 );
 
                         m_SoundManager.stop( m_SoundID, 1.0f );
 
@@ -909,7 +909,7 @@ public class Garage : MonoBehaviour
                 {
                     if( m_SpriteControl[m_SelButton].isPlay() == false )
                     {
-                        m_SpriteControl[0].play( 3 );
+                        m_SpriteControl[(int)ekyGarageSprControl.Fade].play( 3 );
 
                         m_SoundManager.stop( m_SoundID, 1.0f );
 
@@ -919,15 +919,15 @@ public class Garage : MonoBehaviour
                 break;
             case ekyGarageFlow.Tournament_Start:
                 {
-                    if( m_SpriteControl[0].isPlay() == false )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.Fade].isPlay() == false )
                     {
                         m_SpriteControl[m_MainCtrl].setEnable(false);
-                        m_SpriteControl[33].setEnable(false);
-                        m_SpriteControl[34].setEnable(false);
+                        m_SpriteControl[(int)ekyGarageSprControl.BackButtonMain].setEnable(false);
+                        m_SpriteControl[(int)ekyGarageSprControl.CharacterMain].setEnable(false);
 
                         m_MainCtrl = 40;
                         m_SpriteControl[m_MainCtrl].play( 0 );
-                        m_SpriteControl[0].play( 2 );
+                        m_SpriteControl[(int)ekyGarageSprControl.Fade].play( 2 );
 
                         m_VoiceID = playSE( kySoundList.TITLE_TNMT_b );
 
@@ -935,14 +935,14 @@ public class Garage : MonoBehaviour
 
                         m_eFlow = ekyGarageFlow.Tournament_Wait;
                         m_Frame = 0;
-                        m_SpriteText[4].Text = m_SystemText[getTnmtClass(vUserEventFlow)];
+                        m_SpriteText[(int)ekySprText.TnmtClass].Text = m_SystemText[getTnmtClass(vUserEventFlow)];
 
                         if(vUserEventFlow==1600)
-                            m_SpriteText[4].Text += m_SystemText[65];
+                            m_SpriteText[(int)ekySprText.TnmtClass].Text += m_SystemText[65];
                         else
-                            m_SpriteText[4].Text += m_SystemText[64];
+                            m_SpriteText[(int)ekySprText.TnmtClass].Text += m_SystemText[64];
 
-                        m_SpriteText[5].Text = getTnmtRankName(vUserEventFlow);
+                        m_SpriteText[(int)ekySprText.TnmtRank].Text = getTnmtRankName(vUserEventFlow);
 
                         for( i=5; i<=32; i++)
                             m_SpriteControl[i].setHit(false);
@@ -1057,21 +1057,21 @@ public class Garage : MonoBehaviour
         {
             case ekySelectFlow.MachineSel :
                 {  
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a);
 
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Title_In;
                     }
-                    else if( m_SpriteControl[6].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.DeleteButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e);
 
                         m_SelButton = 6;
                         m_eFlow = ekyGarageFlow.Dialog_In;
                     }
-                    else if( m_SpriteControl[7].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e);
 
@@ -1085,7 +1085,7 @@ public class Garage : MonoBehaviour
                             m_SaveData.resetSaveGame(m_MachineIndex);
 
                             m_OtmName = m_SystemText[16+m_MachineIndex];
-                            m_SpriteText[1].Text  = m_OtmName;
+                            m_SpriteText[(int)ekySprText.OtmNameTmp].Text  = m_OtmName;
 
                             setOtmName(m_MachineIndex);
                         }
@@ -1098,19 +1098,19 @@ public class Garage : MonoBehaviour
                             m_eFlow = ekyGarageFlow.Next_In;
                         }
                     }
-                    else if( m_SpriteControl[8].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowRButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
                         m_MachineIndex = getOtmIndex( m_MachineIndex, 1 );
-                        m_SpriteText[2].Text  = m_SystemText[16+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[16+m_MachineIndex];
 
                         m_SelButton = 8;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
                         m_ModelViewer.SetOTM( (eOTM)m_MachineIndex );
                         getOtmSpec(m_MachineIndex);
-                        m_SpriteText[11].Text = m_SystemText[86+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[86+m_MachineIndex];
 
                         getArmData( m_MachineIndex );
                         updateArmList( m_MachineIndex );
@@ -1118,19 +1118,19 @@ public class Garage : MonoBehaviour
                         m_ModelViewer.SetWeaponL( (eWeapon)m_ArmLIndex );
                         m_ModelViewer.SetWeaponR( (eWeapon)m_ArmRIndex );
                     }
-                    else if( m_SpriteControl[9].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowLButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
                         m_MachineIndex = getOtmIndex( m_MachineIndex, -1 );
-                        m_SpriteText[2].Text  = m_SystemText[16+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[16+m_MachineIndex];
 
                         m_SelButton = 9;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
                         m_ModelViewer.SetOTM( (eOTM)m_MachineIndex );
                         getOtmSpec(m_MachineIndex);
-                        m_SpriteText[11].Text = m_SystemText[86+m_MachineIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[86+m_MachineIndex];
 
                         getArmData( m_MachineIndex );
                         updateArmList( m_MachineIndex );
@@ -1142,7 +1142,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.ArmLSel :
                 {
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         // Cancel restores both arms from the save, discarding unconfirmed picks.
@@ -1158,7 +1158,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[7].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
 
@@ -1171,7 +1171,7 @@ public class Garage : MonoBehaviour
 
                         m_ModelControl.startTargetRotation( 180.0f );
                     }
-                    else if( m_SpriteControl[8].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowRButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
@@ -1186,18 +1186,18 @@ public class Garage : MonoBehaviour
                         else
                             getArmRData( m_MachineIndex );
 
-                        m_SpriteText[2].Text  = m_SystemText[32+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[32+m_ArmLIndex];
 
                         m_SelButton = 8;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmLIndex];
                         getArmSpec(m_ArmLIndex);
 
                         m_ModelViewer.SetWeaponL( (eWeapon)m_ArmLIndex );
                         m_ModelViewer.SetWeaponR( (eWeapon)m_ArmRIndex );
                     }
-                    else if( m_SpriteControl[9].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowLButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
@@ -1209,12 +1209,12 @@ public class Garage : MonoBehaviour
                         else
                             getArmRData( m_MachineIndex );
 
-                        m_SpriteText[2].Text  = m_SystemText[32+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[32+m_ArmLIndex];
 
                         m_SelButton = 9;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmLIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmLIndex];
                         getArmSpec(m_ArmLIndex);
 
                         m_ModelViewer.SetWeaponL( (eWeapon)m_ArmLIndex );
@@ -1224,7 +1224,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.ArmRSel :
                 {
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         getArmData( m_MachineIndex );
@@ -1239,7 +1239,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[7].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
 
@@ -1251,7 +1251,7 @@ public class Garage : MonoBehaviour
 
                         m_ModelControl.startTargetRotation( 180.0f );
                     }
-                    else if( m_SpriteControl[8].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowRButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
@@ -1263,18 +1263,18 @@ public class Garage : MonoBehaviour
                             m_ArmLIndex = prvWep;
                         else
                             getArmLData( m_MachineIndex );
-                        m_SpriteText[2].Text  = m_SystemText[32+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[32+m_ArmRIndex];
 
                         m_SelButton = 8;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmRIndex];
                         getArmSpec(m_ArmRIndex);
 
                         m_ModelViewer.SetWeaponL( (eWeapon)m_ArmLIndex );
                         m_ModelViewer.SetWeaponR( (eWeapon)m_ArmRIndex );
                     }
-                    else if( m_SpriteControl[9].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.ArrowLButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_SEL_a );
 
@@ -1285,12 +1285,12 @@ public class Garage : MonoBehaviour
                             m_ArmLIndex = prvWep;
                         else
                             getArmLData( m_MachineIndex );
-                        m_SpriteText[2].Text  = m_SystemText[32+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.MachineName].Text  = m_SystemText[32+m_ArmRIndex];
 
                         m_SelButton = 9;
                         m_eFlow = ekyGarageFlow.Select_Wait;
 
-                        m_SpriteText[11].Text = m_SystemText[67+m_ArmRIndex];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_SystemText[67+m_ArmRIndex];
                         getArmSpec(m_ArmRIndex);
 
                         m_ModelViewer.SetWeaponL( (eWeapon)m_ArmLIndex );
@@ -1301,7 +1301,7 @@ public class Garage : MonoBehaviour
             case ekySelectFlow.SpecSel :
             case ekySelectFlow.WeaponSel :
                 {
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         m_NextCtrl = 3;
@@ -1309,7 +1309,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[7].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 3;
@@ -1321,7 +1321,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.GarageSel:
                 {
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         m_NextCtrl = 1;
@@ -1330,7 +1330,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[15].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.CustomButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 3;
@@ -1339,14 +1339,14 @@ public class Garage : MonoBehaviour
                         m_SelButton = 15;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[16].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.TestButton].getPushUp() == m_true )
                     {
                         playSE(kySoundList.CMN_OK_e);
                         m_SelButton = 16;
                         m_gameInfo.m_gameMode = eGameMode.FREE;
                         m_eFlow = ekyGarageFlow.Dialog_In;
                     }
-                    else if( m_SpriteControl[17].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.TourButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 4;
@@ -1354,7 +1354,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 17;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[18].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.TutorialButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_SelButton = 18;
@@ -1372,7 +1372,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.CustomSel:
                 {
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         m_NextCtrl = 2;
@@ -1381,7 +1381,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 5;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[13].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.SpecBuuton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 38;
@@ -1389,7 +1389,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 13;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[12].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.WeaponButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 37;
@@ -1397,7 +1397,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 12;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[10].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.RightArmButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 36;
@@ -1405,7 +1405,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 10;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[11].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.LeftArmButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 35;
@@ -1413,7 +1413,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 11;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }                
-                    else if( m_SpriteControl[14].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKBigButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_NextCtrl = 2;
@@ -1422,7 +1422,7 @@ public class Garage : MonoBehaviour
                         m_SelButton = 14;
                         m_eFlow = ekyGarageFlow.Next_In;
                     }
-                    else if( m_SpriteControl[29].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.NameButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_eSelFlow = ekySelectFlow.NameSel;
@@ -1434,7 +1434,7 @@ public class Garage : MonoBehaviour
             case ekySelectFlow.TourSel:
                 {
                     int i;
-                    if( m_SpriteControl[5].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackButton].getPushUp() == m_true )
                     {          
                         playSE( kySoundList.CMN_CANCEL_a );
                         m_NextCtrl = 2;
@@ -1464,19 +1464,19 @@ public class Garage : MonoBehaviour
                     // Row i shows entry i - offs, so the name list must hold at least 4 - offs
                     // entries.
                     for( i=0; i<4; i++)
-                        m_SpriteText[6+i].Text = m_EventNameList[ i-offs];
+                        m_SpriteText[(int)ekySprText.List01+i].Text = m_EventNameList[ i-offs];
 
                     for( i=0; i<4; i++)
                     {
                         if( i-offs==m_TourEventNum-1)
-                            m_SpriteText[6+i].Text += m_SystemText[65];
+                            m_SpriteText[(int)ekySprText.List01+i].Text += m_SystemText[65];
                         else
-                            m_SpriteText[6+i].Text += m_SystemText[64];
+                            m_SpriteText[(int)ekySprText.List01+i].Text += m_SystemText[64];
                     }
 
                     for( i=0; i<4; i++)
                     {
-                        if( m_SpriteControl[19+i].getPushUp() == m_true )
+                        if( m_SpriteControl[(int)ekyGarageSprControl.ListButton01+i].getPushUp() == m_true )
                         {
                             ekyEvent[] eventList = {ekyEvent.Rookie_1,
                                                     ekyEvent.Hope_1,
@@ -1508,7 +1508,7 @@ public class Garage : MonoBehaviour
                             }
                         }
 
-                        if( m_SpriteControl[23+i].getPushUp() == m_true )
+                        if( m_SpriteControl[(int)ekyGarageSprControl.KingButton01+i].getPushUp() == m_true )
                         {
                             playSE( kySoundList.CMN_OK_e );
                             m_SelButton = 23+i;
@@ -1527,7 +1527,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.ResultTnmtSel:
                 {
-                    if( m_SpriteControl[7].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.OKButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_eSelFlow = ekySelectFlow.TourSel;
@@ -1535,7 +1535,7 @@ public class Garage : MonoBehaviour
                         m_MainCtrl = 4;
                         m_eFlow = ekyGarageFlow.Result_End;
                     }
-                    else if( m_SpriteControl[31].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_eSelFlow = ekySelectFlow.TourSel;
@@ -1547,7 +1547,7 @@ public class Garage : MonoBehaviour
                 break;
             case ekySelectFlow.ResultSurvivalSel:
                 {
-                    if( m_SpriteControl[27].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.OpenFeintButton01].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_SelButton = 27;
@@ -1557,7 +1557,7 @@ public class Garage : MonoBehaviour
                         reportOpenFeintScore( );
 
                     }
-                    else if( m_SpriteControl[31].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_SelButton = 31;
@@ -1574,8 +1574,8 @@ public class Garage : MonoBehaviour
                             m_MainCtrl = 2;
                         }
 
-                        m_SpriteControl[31].setHit(false);
-                        m_SpriteControl[27].setHit(false);
+                        m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].setHit(false);
+                        m_SpriteControl[(int)ekyGarageSprControl.OpenFeintButton01].setHit(false);
                     }
                 }
                 break;
@@ -1585,9 +1585,9 @@ public class Garage : MonoBehaviour
                     // the last valid text shown.
                     if( m_Keyboard != null )
                         if( m_Keyboard.text.Length <= 10 )
-                            m_SpriteText[1].Text  = m_Keyboard.text;
+                            m_SpriteText[(int)ekySprText.OtmNameTmp].Text  = m_Keyboard.text;
 
-                    if( m_SpriteControl[32].getPushUp() == m_true )
+                    if( m_SpriteControl[(int)ekyGarageSprControl.BackNameButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_CANCEL_a );
                         m_SelButton = 32;
@@ -1604,13 +1604,13 @@ public class Garage : MonoBehaviour
                         }
                         m_eFlow = ekyGarageFlow.Name_End;
                     }
-                    else if( m_SpriteControl[31].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.OKNameButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_eSelFlow = ekySelectFlow.CustomSel;
                         m_SelButton = 31;
                         m_MainCtrl = 3;
-                        m_OtmName = m_SpriteText[1].Text;
+                        m_OtmName = m_SpriteText[(int)ekySprText.OtmNameTmp].Text;
 
                         // The confirmed name is cut to ten characters.
                         if( m_OtmName.Length > 10)
@@ -1620,17 +1620,17 @@ public class Garage : MonoBehaviour
                         }
 
 
-                        m_SpriteText[0].Text = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmName].Text = m_OtmName;
 
                         m_eFlow = ekyGarageFlow.Name_End;
                     }
-                    else if( m_SpriteControl[30].getPushUp() == m_true )
+                    else if( m_SpriteControl[(int)ekyGarageSprControl.NameEnterButton].getPushUp() == m_true )
                     {
                         playSE( kySoundList.CMN_OK_e );
                         m_SelButton = 30;
 
-                        m_SpriteText[0].Text  = m_OtmName;
-                        m_SpriteText[1].Text  = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmName].Text  = m_OtmName;
+                        m_SpriteText[(int)ekySprText.OtmNameTmp].Text  = m_OtmName;
 
                         m_eFlow = ekyGarageFlow.Name_Keyboard_In;
                     }
@@ -1641,7 +1641,7 @@ public class Garage : MonoBehaviour
                     // Page 0 is shown once on entry without waiting for a tap.
                     if( m_EventPage==0)
                     {
-                        m_SpriteText[11].Text = m_EventText[m_EventPage];
+                        m_SpriteText[(int)ekySprText.EventMessage].Text = m_EventText[m_EventPage];
                         m_EventPage++;
                     }
 
@@ -1652,7 +1652,7 @@ public class Garage : MonoBehaviour
                         {
                             m_NextCtrl = 2;
 
-                            m_SpriteText[11].Text = string.Empty;
+                            m_SpriteText[(int)ekySprText.EventMessage].Text = string.Empty;
                             m_CharaMain = 1;
 
 
@@ -1680,7 +1680,7 @@ public class Garage : MonoBehaviour
                         }
                         else
                         {
-                            m_SpriteText[11].Text = m_EventText[m_EventPage];
+                            m_SpriteText[(int)ekySprText.EventMessage].Text = m_EventText[m_EventPage];
                             m_EventPage++;
                         }
                     }
@@ -1774,8 +1774,8 @@ public class Garage : MonoBehaviour
                              +otmStat.searchBP +"\n"
                              +jump ;
 
-        m_SpriteText[3].Text = sWeapon;
-        m_SpriteText[12].Text  = sSpec;
+        m_SpriteText[(int)ekySprText.MachineSpec].Text = sWeapon;
+        m_SpriteText[(int)ekySprText.MachineSpec2].Text  = sSpec;
 
         return sWeapon;
     }
@@ -1802,8 +1802,8 @@ public class Garage : MonoBehaviour
                             +"\n" +sHoming 
                             + "\n" +wepStat.reloadTime;
 
-        m_SpriteText[3].Text = sWeapon;
-        m_SpriteText[12].Text  = sSpec;
+        m_SpriteText[(int)ekySprText.MachineSpec].Text = sWeapon;
+        m_SpriteText[(int)ekySprText.MachineSpec2].Text  = sSpec;
 
         return sWeapon;
     }
@@ -1848,8 +1848,8 @@ public class Garage : MonoBehaviour
                             +"\n" +sKnockback[(int)wepStat.knockback] 
                             +"\n" +wepStat.reloadTime;
 
-        m_SpriteText[3].Text = sWeapon;
-        m_SpriteText[12].Text  = sSpec;
+        m_SpriteText[(int)ekySprText.MachineSpec].Text = sWeapon;
+        m_SpriteText[(int)ekySprText.MachineSpec2].Text  = sSpec;
 
         return sWeapon;
     }
@@ -1973,14 +1973,14 @@ public class Garage : MonoBehaviour
         
         for( int i=0; i<5; i++ )
         {
-            m_SpriteText[13+i].Text = string.Empty+rankData[i];
+            m_SpriteText[(int)ekySprText.Survival01+i].Text = string.Empty+rankData[i];
         }
 
         // A negative result shows a dash instead of a score, used when no survival run just ended.
         if( result >=0 )
-            m_SpriteText[18].Text = string.Empty+result;
+            m_SpriteText[(int)ekySprText.Survival06].Text = string.Empty+result;
         else
-            m_SpriteText[18].Text = "-";
+            m_SpriteText[(int)ekySprText.Survival06].Text = "-";
     }
 
     void    getArmData( int index )
@@ -2537,14 +2537,14 @@ public class Garage : MonoBehaviour
         m_ScrollTarget.setPosition( y );
 
         for( i=0; i<4; i++)
-            m_SpriteText[6+i].Text = m_EventNameList[ i-offs];
+            m_SpriteText[(int)ekySprText.List01+i].Text = m_EventNameList[ i-offs];
 
         for( i=0; i<4; i++)
         {
             if( i-offs==m_TourEventNum-1)
-                m_SpriteText[6+i].Text += m_SystemText[65];
+                m_SpriteText[(int)ekySprText.List01+i].Text += m_SystemText[65];
             else
-                m_SpriteText[6+i].Text += m_SystemText[64];
+                m_SpriteText[(int)ekySprText.List01+i].Text += m_SystemText[64];
         }
     }
 

@@ -77,13 +77,13 @@ public class Title : MonoBehaviour
 
                 // Stopped every frame while waiting, so sprite 8 stays still until the title intro
                 // starts.
-                m_SpriteControl[ 8 ].stop();
+                m_SpriteControl[ (int)ekyTitleSprControl.FadeBG ].stop();
 
                 // m_Frame is never below zero here, so this passes on the first frame that reaches
                 // this state.
                 if ( !( m_Frame < 0.0f ) ) {
                     m_SoundManager.play( 176, false );
-                    m_SpriteControl[ 3 ].play( 0 );
+                    m_SpriteControl[ (int)ekyTitleSprControl.Title ].play( 0 );
                     m_eFlow = ekyTitleFlow.Input_In;
                     m_Frame = 0;
                 }
@@ -97,18 +97,18 @@ public class Title : MonoBehaviour
                     // Sprite 8 starts its second animation 1.6 seconds into this step, and only
                     // once, guarded by m_bFadeIn.
                     if ( !( m_Frame < 1.6f ) ) {
-                        m_SpriteControl[ 8 ].play( 1 );
+                        m_SpriteControl[ (int)ekyTitleSprControl.FadeBG ].play( 1 );
                         m_bFadeIn = true;
                     }
                 }
 
                 // Buttons become pressable only after sprite 3's intro animation has ended, so
                 // input during the intro is ignored.
-                if ( m_SpriteControl[ 3 ].isPlay() == false ) {
-                    m_SpriteControl[ 0 ].setHit( true );
-                    m_SpriteControl[ 1 ].setHit( true );
-                    m_SpriteControl[9 ].play(100);
-                    m_SpriteControl[9].setHit(true);
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Title ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].setHit( true );
+                    m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].setHit( true );
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint ].play(100);
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].setHit(true);
                     BelvevexOpenFeintManager.SwitchGameFeed(true);
                     // The looping clip 0 keeps its channel in m_SoundID so it can be faded and
                     // re-volumed later; it is -1 if every channel was busy.
@@ -124,21 +124,21 @@ public class Title : MonoBehaviour
 
                 // Pressing one button turns off the other's hit, so only one choice is taken;
                 // start wins if both report a press in the same frame.
-                if ( m_SpriteControl[ 0 ].getPush() == bHit ) {
-                    m_SpriteControl[ 1 ].setHit( false );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].getPush() == bHit ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].setHit( false );
                     m_SoundManager.play( 18, false );
-                    m_SpriteControl[9].play(101);
-                    m_SpriteControl[9].setHit(false);
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].play(101);
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].setHit(false);
                     m_eFlow = ekyTitleFlow.Game_In;
 
-                } else if ( m_SpriteControl[ 1 ].getPush() == bHit ) {
-                    m_SpriteControl[ 0 ].setHit( false );
+                } else if ( m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].getPush() == bHit ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].setHit( false );
                     m_SoundManager.play( 18, false );
-                    m_SpriteControl[9].play(101);
-                    m_SpriteControl[9].setHit(false);
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].play(101);
+                    m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].setHit(false);
                     m_eFlow = ekyTitleFlow.Option_In;
                 }
-                else if (m_SpriteControl[9].getPush() == bHit)
+                else if (m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].getPush() == bHit)
                 {
                     // The dashboard is not opened here but only once this effect and sprite 9's
                     // animation have both finished.
@@ -156,10 +156,10 @@ public class Title : MonoBehaviour
             // ゲーム開始
             case    ekyTitleFlow.Game_In:
                 // Waits for the start button's press animation so the fade begins after it.
-                if ( m_SpriteControl[ 0 ].isPlay() == false ) {
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].isPlay() == false ) {
                     m_FadeBG.setTargetAlpha( 1.0f );
                     m_FadeBG.setZPosition( -50 );
-                    m_SpriteControl[8].play( 0 );
+                    m_SpriteControl[(int)ekyTitleSprControl.FadeBG].play( 0 );
                     // The title music fades over one second while sprite 8 plays, before the next
                     // scene loads.
                     m_SoundManager.stop( m_SoundID, 1.0f );
@@ -170,12 +170,12 @@ public class Title : MonoBehaviour
             //---------------------------------------------------
             // オプション開始
             case    ekyTitleFlow.Option_In:
-                if ( m_SpriteControl[ 1 ].isPlay() == false ) {
-                    m_SpriteControl[ 4 ].play( 100 );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_In ].play( 100 );
                     m_FadeBG.setTargetAlpha( 0.7f );
                     m_FadeBG.setZPosition( 100 );
                     m_FadeBG.setFadeTime( 1.0f );
-                    m_SpriteControl[8].play( 4 );
+                    m_SpriteControl[(int)ekyTitleSprControl.FadeBG].play( 4 );
 
                     // スライダー設定
                     m_SliderControl[0].m_Pos.x = m_SoundManager.getVolumeBgm() * 240.0f - 120.0f;
@@ -188,7 +188,7 @@ public class Title : MonoBehaviour
             case ekyTitleFlow.OpenFeint_In:
                 // Both must have finished; after the dashboard opens the flow returns to input
                 // without re-enabling anything, since button hits were never turned off here.
-                if (m_SpriteControl[9].isPlay() == false && m_SoundManager.isPlay(m_FeintSE) == false)
+                if (m_SpriteControl[(int)ekyTitleSprControl.OpenFeint].isPlay() == false && m_SoundManager.isPlay(m_FeintSE) == false)
                 {
                     BelvevexOpenFeintManager.ViewDashboard();
                     m_eFlow = ekyTitleFlow.Input_Wait;
@@ -198,7 +198,7 @@ public class Title : MonoBehaviour
             //---------------------------------------------------
             // ゲーム開始
             case    ekyTitleFlow.Game_Start:
-                if ( m_SpriteControl[ 8 ].isPlay() == false ) {
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.FadeBG ].isPlay() == false ) {
                     // The load is only requested here; LoadGame starts it from its own OnGUI.
                     m_LoadGame.startLoad( GameLevel.Garage );
                     BelvevexOpenFeintManager.SwitchGameFeed(false);
@@ -209,14 +209,14 @@ public class Title : MonoBehaviour
             //---------------------------------------------------
             // オプション開始
             case    ekyTitleFlow.Option_Start:
-                if ( m_SpriteControl[ 4 ].isPlay() == false ) {
-                    m_SpriteControl[ 6 ].setHit( true );
-                    m_SpriteControl[ 5 ].setHit( true );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_In ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Default ].setHit( true );
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Back ].setHit( true );
 
                     // Title buttons are disabled while options are open so taps pass only to the
                     // option buttons.
-                    m_SpriteControl[ 0 ].setHit( false );
-                    m_SpriteControl[ 1 ].setHit( false );
+                    m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].setHit( false );
+                    m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].setHit( false );
                     m_eFlow = ekyTitleFlow.Option_Input;
                 }
                 break;
@@ -227,12 +227,12 @@ public class Title : MonoBehaviour
 
                 // Option buttons fire on release (getPushUp), unlike the title buttons, which fire
                 // on press.
-                if ( m_SpriteControl[ 5 ].getPushUp() == bHit ) {
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Back ].getPushUp() == bHit ) {
                     m_SoundManager.play( 18, false );
-                    m_SpriteControl[ 6 ].setHit( false );
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Default ].setHit( false );
                     m_eFlow = ekyTitleFlow.Option_Back_In;
 
-                } else if ( m_SpriteControl[ 6 ].getPushUp() == bHit ) {
+                } else if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Default ].getPushUp() == bHit ) {
                     m_SoundManager.play( 18, false );
                     m_eFlow = ekyTitleFlow.Option_Defaut_In;
 
@@ -263,15 +263,15 @@ public class Title : MonoBehaviour
             //---------------------------------------------------
             // オプション終了
             case    ekyTitleFlow.Option_Back_In:
-                if ( m_SpriteControl[ 5 ].isPlay() == false ) {
-                    m_SpriteControl[ 6 ].setHit( false );
-                    m_SpriteControl[ 5 ].setHit( false );
-                    m_SpriteControl[ 4 ].play( 101 );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Back ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Default ].setHit( false );
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Back ].setHit( false );
+                    m_SpriteControl[ (int)ekyTitleSprControl.Option_In ].play( 101 );
 
                     m_FadeBG.setTargetAlpha( 1.0f );
                     m_FadeBG.setZPosition( 100 );
                     m_FadeBG.setFadeTime( 1.0f );
-                    m_SpriteControl[8].play( 5 );
+                    m_SpriteControl[(int)ekyTitleSprControl.FadeBG].play( 5 );
 
                     BelvevexOpenFeintManager.SwitchGameFeed(true);
 
@@ -282,8 +282,8 @@ public class Title : MonoBehaviour
             //---------------------------------------------------
             // オプション終了待ち
             case    ekyTitleFlow.Option_Back_Wait:
-                if ( m_SpriteControl[ 4 ].isPlay() == false ) {
-                    m_SpriteControl[ 7 ].play( 0 );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_In ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.Title2 ].play( 0 );
 
                     // 保存
                     kySaveSystem    SaveSystem = m_SaveData.getSaveSystem();
@@ -293,23 +293,23 @@ public class Title : MonoBehaviour
 
                     m_SaveData.saveSystem();
 
-                    m_SpriteControl[ 9 ].play( 100 );
-                    m_SpriteControl[ 9 ].setHit( true );
+                    m_SpriteControl[ (int)ekyTitleSprControl.OpenFeint ].play( 100 );
+                    m_SpriteControl[ (int)ekyTitleSprControl.OpenFeint ].setHit( true );
                     m_eFlow = ekyTitleFlow.Restart_Wait;
                 }
                 break;
 
             // Returns to option input once the default button's animation ends.
             case    ekyTitleFlow.Option_Defaut_In:
-                if ( m_SpriteControl[ 6 ].isPlay() == false ) {
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Option_Sel_Default ].isPlay() == false ) {
                     m_eFlow = ekyTitleFlow.Option_Input;
                 }
                 break;
 
             case    ekyTitleFlow.Restart_Wait:
-                if ( m_SpriteControl[ 7 ].isPlay() == false ) {
-                    m_SpriteControl[ 0 ].setHit( true );
-                    m_SpriteControl[ 1 ].setHit( true );
+                if ( m_SpriteControl[ (int)ekyTitleSprControl.Title2 ].isPlay() == false ) {
+                    m_SpriteControl[ (int)ekyTitleSprControl.StartButton ].setHit( true );
+                    m_SpriteControl[ (int)ekyTitleSprControl.OptionButton ].setHit( true );
                     m_eFlow = ekyTitleFlow.Input_Wait;
                 }
                 break;

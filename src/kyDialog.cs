@@ -33,16 +33,15 @@ public class kyDialog : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool result = true;
 		kyDialog kyDialog2 = this;
 		switch (m_Flow)
 		{
 		case ekyDialogFlow.Start:
-			m_Control[0].play(100);
+			m_Control[(int)ekyDialogSprControl.Open].play(100);
 			m_Fade.setZPosition(0);
 			m_Fade.setTargetAlpha(0.7f);
 			m_Fade.setFadeTime(0.5f);
-			m_Control[3].play(3);
+			m_Control[(int)ekyDialogSprControl.Fade].play(3);
 			if (m_Type == ekyDialogType.YesNo)
 			{
 				// Both buttons are brought forward for Yes/No, while an OK dialog pushes button 0
@@ -60,30 +59,30 @@ public class kyDialog : MonoBehaviour
 			m_Flow = ekyDialogFlow.Start_In;
 			break;
 		case ekyDialogFlow.Start_In:
-			if (!m_Control[0].isPlay())
+			if (!m_Control[(int)ekyDialogSprControl.Open].isPlay())
 			{
-				m_Control[1].setHit(true);
-				m_Control[2].setHit(true);
+				m_Control[(int)ekyDialogSprControl.Button01].setHit(true);
+				m_Control[(int)ekyDialogSprControl.Button02].setHit(true);
 				if (m_Type == ekyDialogType.OK)
 				{
 					// An OK dialog has a single live button, so control 1 is disabled again right
 					// after the shared enable; only control 2 can answer and the result is always
 					// PushButton02.
-					m_Control[1].setHit(false);
+					m_Control[(int)ekyDialogSprControl.Button01].setHit(false);
 				}
 				m_Flow = ekyDialogFlow.Input_Wait;
 			}
 			break;
 		case ekyDialogFlow.Input_Wait:
-			if (m_Control[1].getPushUp() == result)
+			if (m_Control[(int)ekyDialogSprControl.Button01].getPushUp())
 			{
 				m_eStatusTmp = ekyDialogStatus.PushButton01;
 				m_Flow = ekyDialogFlow.End_In;
 				kyDialog2.playSE(kySoundList.CMN_OK_e);
-				m_Control[1].setHit(false);
-				m_Control[2].setHit(false);
+				m_Control[(int)ekyDialogSprControl.Button01].setHit(false);
+				m_Control[(int)ekyDialogSprControl.Button02].setHit(false);
 			}
-			else if (m_Control[2].getPushUp() == result)
+			else if (m_Control[(int)ekyDialogSprControl.Button02].getPushUp())
 			{
 				m_eStatusTmp = ekyDialogStatus.PushButton02;
 				m_Flow = ekyDialogFlow.End_In;
@@ -95,26 +94,26 @@ public class kyDialog : MonoBehaviour
 				{
 					kyDialog2.playSE(kySoundList.CMN_OK_e);
 				}
-				m_Control[1].setHit(false);
-				m_Control[2].setHit(false);
+				m_Control[(int)ekyDialogSprControl.Button01].setHit(false);
+				m_Control[(int)ekyDialogSprControl.Button02].setHit(false);
 			}
 			break;
 		case ekyDialogFlow.End_In:
 			// Closing waits for both buttons' press animations to finish, otherwise the close
 			// animation on control 0 would start over a button still animating.
-			if (!m_Control[1].isPlay() && !m_Control[2].isPlay())
+			if (!m_Control[(int)ekyDialogSprControl.Button01].isPlay() && !m_Control[(int)ekyDialogSprControl.Button02].isPlay())
 			{
-				m_Control[0].play(101);
-				m_Control[3].play(2);
+				m_Control[(int)ekyDialogSprControl.Open].play(101);
+				m_Control[(int)ekyDialogSprControl.Fade].play(2);
 				m_Flow = ekyDialogFlow.End_Wait;
 			}
 			break;
 		case ekyDialogFlow.End_Wait:
-			if (!m_Control[0].isPlay())
+			if (!m_Control[(int)ekyDialogSprControl.Open].isPlay())
 			{
-				m_Control[0].setEnable(false);
-				m_Control[1].setEnable(false);
-				m_Control[2].setEnable(false);
+				m_Control[(int)ekyDialogSprControl.Open].setEnable(false);
+				m_Control[(int)ekyDialogSprControl.Button01].setEnable(false);
+				m_Control[(int)ekyDialogSprControl.Button02].setEnable(false);
 				// The chosen button is held in m_eStatusTmp and published only here, after the
 				// close animation ends, so a caller polling the status never sees a result while
 				// the box is still on screen.
