@@ -134,7 +134,7 @@ public class BelvevexGUIButton : BelvevexGraphic2D
     				
     				// A touch ending counts as a click only if it lifts inside the area, unless
     				// m_clickInArea is off.
-    				if( touch.phase == eTouchPhase.ENDED )
+    				if( touch.phase == eTouchPhase.UP )
     				{
     					bNoTouch = true;
     					
@@ -223,7 +223,7 @@ public class BelvevexGUIButton : BelvevexGraphic2D
     			if( touch.phase == eTouchPhase.NONE ) continue;
     			// Without a pre-down, only a fresh BEGAN touch can start a press when
     			// m_downOnAreaOnly is set.
-    			if( touch.phase != eTouchPhase.BEGAN && m_downOnAreaOnly && !m_bPreDown ) continue;
+    			if( touch.phase != eTouchPhase.DOWN && m_downOnAreaOnly && !m_bPreDown ) continue;
     			
 				vec = touch.position;
 				

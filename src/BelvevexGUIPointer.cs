@@ -83,7 +83,7 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 				if (t.fingerId == m_fingerId) {
 					bFound = true;
 					
-					if (t.phase == eTouchPhase.Ended) {
+					if (t.phase == eTouchPhase.UP) {
 						bStopped = true;
 						
 						// With m_clickInArea unset, any release counts as a click; otherwise the
@@ -170,8 +170,8 @@ public class BelvevexGUIPointer : BelvevexGUIButton
 			foreach (BelvevexInput.BelvevexTouch t in BelvevexInput.GetTouches()) {
 				// With m_downOnAreaOnly set, only touches that begin this frame can grab;
 				// otherwise any active touch can.
-				if (t.phase != eTouchPhase.None) {
-					if (t.phase == eTouchPhase.Began || !m_downOnAreaOnly) {
+				if (t.phase != eTouchPhase.NONE) {
+					if (t.phase == eTouchPhase.DOWN || !m_downOnAreaOnly) {
 						vecScreenPos = t.position;
 					
 						Vector2 minvector = vecScreenPos - m_vecPosition;
