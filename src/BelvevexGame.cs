@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class BelvevexGame : MonoBehaviour
@@ -181,7 +180,7 @@ public class BelvevexGame : MonoBehaviour
 		// The stage intro camera runs only on a first attempt outside battle and tutorial. State
 		// none waits for it to finish before entering ready, so when it is disabled, ready starts
 		// on the first frame.
-		if( m_gameInfo.m_gameMode == eGameMode.battle || m_gameInfo.m_gameMode == eGameMode.tutorial || BelvevexUserOptions.GetMatchRecord().m_retry > 0 )
+		if( m_gameInfo.m_gameMode == eGameMode.FREE || m_gameInfo.m_gameMode == eGameMode.TUTORIAL || BelvevexUserOptions.GetMatchRecord().m_retry > 0 )
 			m_dtStageCamera.active_flg = false;
 		else
 			m_dtStageCamera.active_flg = true;
@@ -242,7 +241,7 @@ public class BelvevexGame : MonoBehaviour
 			// points, m_enemyNum can be at most 3.
 			RespawnController( m_scrEnemy[j], j+1 );
 		}
-		if( m_gameInfo.m_gameMode == eGameMode.tutorial )
+		if( m_gameInfo.m_gameMode == eGameMode.TUTORIAL )
 			m_bAIEnabled = false;
 		
 		
@@ -253,7 +252,7 @@ public class BelvevexGame : MonoBehaviour
 		
 		// Battle and tutorial have no time limit. The countdown in CheckEndConditions is skipped
 		// for them, so the timer simply shows 0.
-		if( m_gameInfo.m_gameMode == eGameMode.battle || m_gameInfo.m_gameMode == eGameMode.tutorial )
+		if( m_gameInfo.m_gameMode == eGameMode.FREE || m_gameInfo.m_gameMode == eGameMode.TUTORIAL )
 			m_timeRemaining = 0;
 		else
 		{
@@ -336,7 +335,7 @@ public class BelvevexGame : MonoBehaviour
 		
 		//**************************************************************************************
 		
-		if( m_gameInfo.m_gameMode == eGameMode.battle || m_gameInfo.m_gameMode == eGameMode.tutorial )
+		if( m_gameInfo.m_gameMode == eGameMode.FREE || m_gameInfo.m_gameMode == eGameMode.TUTORIAL )
 			m_timeRemaining = 0;
 		else
 		{
@@ -439,7 +438,7 @@ public class BelvevexGame : MonoBehaviour
 		}
 		else if( m_gameState == eGameState.play )
 		{
-			if( m_gameInfo.m_gameMode == eGameMode.tutorial )
+			if( m_gameInfo.m_gameMode == eGameMode.TUTORIAL )
 				Tutorial();
 			
 			// Entering balance error switches to the first-person camera. The balance mini-game
@@ -462,7 +461,7 @@ public class BelvevexGame : MonoBehaviour
 		}
 		else if( m_gameState == eGameState.balance )
 		{
-			if( m_gameInfo.m_gameMode == eGameMode.tutorial )
+			if( m_gameInfo.m_gameMode == eGameMode.TUTORIAL )
 				Tutorial();
 			
 			// The mini-game ending and the balance loss ending on its own are handled separately.
@@ -512,11 +511,11 @@ public class BelvevexGame : MonoBehaviour
 			// fades straight to the end state.
 			if( m_endTimer >= m_endDuration ) {
 				// GOTO END STATE
-				if( (BelvevexUserOptions.GetResult() == eResult.win && m_gameInfo.m_gameMode == eGameMode.survival) ||
-				    m_gameInfo.m_gameMode == eGameMode.battle || m_gameInfo.m_gameMode == eGameMode.tutorial ) {
+				if( (BelvevexUserOptions.GetResult() == eResult.win && m_gameInfo.m_gameMode == eGameMode.TOURNAMENT) ||
+				    m_gameInfo.m_gameMode == eGameMode.FREE || m_gameInfo.m_gameMode == eGameMode.TUTORIAL ) {
 					EndFade();
 				}
-				else if( m_gameInfo.m_gameMode == eGameMode.karma_battle) {
+				else if( m_gameInfo.m_gameMode == eGameMode.SURVIVAL) {
 					// Result Dialog Stuffs... Please Hack
 					if( m_gameSubState == 0 )
 					{
@@ -531,7 +530,7 @@ public class BelvevexGame : MonoBehaviour
 						}
 					}
 				}
-				else if( m_gameInfo.m_gameMode == eGameMode.survival && (BelvevexUserOptions.GetResult() != eResult.win) )
+				else if( m_gameInfo.m_gameMode == eGameMode.TOURNAMENT && (BelvevexUserOptions.GetResult() != eResult.win) )
 				{
 					// How bout a retry dialog?
 					RetryDialog();
@@ -1053,7 +1052,7 @@ public class BelvevexGame : MonoBehaviour
 		// Lose condition
 		if( !m_scrPlayer.IsAlive() )
 		{
-            if (m_gameInfo.m_gameMode == eGameMode.battle)
+            if (m_gameInfo.m_gameMode == eGameMode.FREE)
 			{
                 if (m_scrPlayer.IsDeathOver())
                     RespawnPlayer();
@@ -1076,7 +1075,7 @@ public class BelvevexGame : MonoBehaviour
 			{
 				// Battle mode respawns a dead enemy and resets its HP gauge, so battle never
 				// produces a win.
-				if( m_gameInfo.m_gameMode == eGameMode.battle )
+				if( m_gameInfo.m_gameMode == eGameMode.FREE )
 				{
 					if( m_scrEnemy[i].IsDeathOver() )
 					{
@@ -1111,7 +1110,7 @@ public class BelvevexGame : MonoBehaviour
 			m_gameInfo.m_kills = m_deadCount;
 			if( m_deadCount == m_gameInfo.m_enemyNum )
 			{
-				if( m_gameInfo.m_gameMode != eGameMode.battle )
+				if( m_gameInfo.m_gameMode != eGameMode.FREE )
 				{
 					GameWin();
 					
@@ -1124,7 +1123,7 @@ public class BelvevexGame : MonoBehaviour
 		}
 		
 		// Timer
-		if( m_gameInfo.m_gameMode != eGameMode.battle && m_gameInfo.m_gameMode != eGameMode.tutorial )
+		if( m_gameInfo.m_gameMode != eGameMode.FREE && m_gameInfo.m_gameMode != eGameMode.TUTORIAL )
 		{
 			// m_timeRemaining drives the display and the timeout. m_timeElapsed is recorded as the
 			// clear time on a win.
@@ -1884,7 +1883,7 @@ public class BelvevexGame : MonoBehaviour
 		m_scrPlayer.LockToGround();
 		
 		// Survival Max HP set
-        if (m_gameInfo.m_gameMode == eGameMode.karma_battle && (m_gameInfo.m_survivalHP) > 0)
+        if (m_gameInfo.m_gameMode == eGameMode.SURVIVAL && (m_gameInfo.m_survivalHP) > 0)
 			m_scrPlayer.m_HP = m_gameInfo.m_survivalHP;
 
 		m_scrPlayer.SetMaxHP( m_scrPlayer.m_HP );

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -61,7 +60,6 @@ public class BelvevexGameLoader : MonoBehaviour
     /// </summary>
     public virtual void Init()
     {
-        int num = default(int);
         m_stageList = new GUIContent[4];
         m_stageBox = new ComboBox();
         m_playerOTMList = new GUIContent[8];
@@ -76,43 +74,43 @@ public class BelvevexGameLoader : MonoBehaviour
         m_enemyRightBox = new ComboBox();
         m_enemyLeftList = new GUIContent[19];
         m_enemyLeftBox = new ComboBox();
-        for (num = 0; num < ((Array)m_stageList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_stageList.Length; i++)
         {
             // Labels are built from the index, so list sizes alone decide the stage and robot
             // names, e.g. "Stage 0" to "Stage 3".
-            m_stageList[num] = new GUIContent(RuntimeServices.op_Addition("Stage ", num));
+            m_stageList[i] = new GUIContent("Stage " + i);
         }
 
         m_stageSel = (int)m_gameInfo.m_stage;
         m_stageBox.SetSelectedItemIndex(m_stageSel);
-        for (num = 0; num < ((Array)m_playerOTMList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_playerOTMList.Length; i++)
         {
-            m_playerOTMList[num] = new GUIContent(RuntimeServices.op_Addition("OTM ", num));
+            m_playerOTMList[i] = new GUIContent("OTM " + i);
         }
 
-        for (num = 0; num < ((Array)m_playerRightList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_playerRightList.Length; i++)
         {
-            m_playerRightList[num] = new GUIContent(m_wepName[num]);
+            m_playerRightList[i] = new GUIContent(m_wepName[i]);
         }
 
-        for (num = 0; num < ((Array)m_playerLeftList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_playerLeftList.Length; i++)
         {
-            m_playerLeftList[num] = new GUIContent(m_wepName[num]);
+            m_playerLeftList[i] = new GUIContent(m_wepName[i]);
         }
 
-        for (num = 0; num < ((Array)m_enemyOTMList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_enemyOTMList.Length; i++)
         {
-            m_enemyOTMList[num] = new GUIContent(RuntimeServices.op_Addition("OTM ", num));
+            m_enemyOTMList[i] = new GUIContent("OTM " + i);
         }
 
-        for (num = 0; num < ((Array)m_enemyRightList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_enemyRightList.Length; i++)
         {
-            m_enemyRightList[num] = new GUIContent(m_wepName[num]);
+            m_enemyRightList[i] = new GUIContent(m_wepName[i]);
         }
 
-        for (num = 0; num < ((Array)m_enemyLeftList).Length; num = checked(num + 1))
+        for (int i = 0; i < m_enemyLeftList.Length; i++)
         {
-            m_enemyLeftList[num] = new GUIContent(m_wepName[num]);
+            m_enemyLeftList[i] = new GUIContent(m_wepName[i]);
         }
 
         m_playerOTMSel = (int)m_gameInfo.m_playerOTM;
@@ -150,18 +148,18 @@ public class BelvevexGameLoader : MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        int num = Screen.width;
-        int num2 = Screen.height;
+        int screenWidth = Screen.width;
+        int screenHeight = Screen.height;
         // Panels are placed from the horizontal centre; the 270-wide Start and stage panels start
         // 125 left of it.
-        int num3 = num / 2;
-        int num5 = 50;
-        int num6 = 55;
-        int num7 = 10;
-        int num8 = 5;
-        int num9 = 245;
+        int centerX = screenWidth / 2;
+        int rowHeight = 50;
+        int arrowWidth = 55;
+        int top = 10;
+        int leftX = 5;
+        int rightX = 245;
         // The Start button sits 60 pixels above the bottom edge.
-        GUILayout.BeginArea(checked(new Rect((float)(num3 - 125), (float)(num2 - 60), 270f, 100f)));
+        GUILayout.BeginArea(new Rect(centerX - 125, screenHeight - 60, 270f, 100f));
         // The stage is written before the Start check so LoadLevel stores the current selection.
         m_gameInfo.m_stage = (eStage)m_stageSel;
         if (GUILayout.Button("Start Game", new GUILayoutOption[]
@@ -174,243 +172,243 @@ public class BelvevexGameLoader : MonoBehaviour
         }
 
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)checked(num3 - 125), (float)num7, 270f, 100f));
+        GUILayout.BeginArea(new Rect(centerX - 125, top, 270f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
+                GUILayout.Height(rowHeight),
                 GUILayout.Width(75f)
             }))
         {
             // Adding Length - 1 before the modulo steps back one without going negative, e.g. 0
             // with 4 stages gives (0 + 3) % 4 = 3.
-            m_stageSel = checked(m_stageSel + ((Array)m_stageList).Length - 1) % ((Array)m_stageList).Length;
+            m_stageSel = (m_stageSel + m_stageList.Length - 1) % m_stageList.Length;
         }
 
         // The text field only displays the label; its returned text is discarded, so typing has no
         // effect.
         GUILayout.TextField(m_stageList[m_stageSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
+                GUILayout.Height(rowHeight),
                 GUILayout.Width(75f)
             }))
         {
-            m_stageSel = checked(m_stageSel + 1) % ((Array)m_stageList).Length;
+            m_stageSel = (m_stageSel + 1) % m_stageList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
         // The left column at x = 5 holds the player's robot and weapons; each row is 60 lower plus
         // 10 spacing, e.g. rows at y = 75, 135, 195.
-        GUILayout.BeginArea(new Rect((float)num8,
-            (float)checked(num7 + 5 + num5 + 10),
+        GUILayout.BeginArea(new Rect(leftX,
+            top + 5 + rowHeight + 10,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerOTMSel = checked(m_playerOTMSel + ((Array)m_playerOTMList).Length - 1) % ((Array)m_playerOTMList).Length;
+            m_playerOTMSel = (m_playerOTMSel + m_playerOTMList.Length - 1) % m_playerOTMList.Length;
         }
 
         GUILayout.TextField(m_playerOTMList[m_playerOTMSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerOTMSel = checked(m_playerOTMSel + 1) % ((Array)m_playerOTMList).Length;
+            m_playerOTMSel = (m_playerOTMSel + 1) % m_playerOTMList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)num8,
-            (float)checked(num7 + 5 + (num5 * 2) +
-                           20),
+        GUILayout.BeginArea(new Rect(leftX,
+            top + 5 + (rowHeight * 2) +
+                           20,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerRightSel = checked(m_playerRightSel + ((Array)m_playerRightList).Length - 1) % ((Array)m_playerRightList).Length;
+            m_playerRightSel = (m_playerRightSel + m_playerRightList.Length - 1) % m_playerRightList.Length;
         }
 
         GUILayout.TextField(m_playerRightList[m_playerRightSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerRightSel = checked(m_playerRightSel + 1) % ((Array)m_playerRightList).Length;
+            m_playerRightSel = (m_playerRightSel + 1) % m_playerRightList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)num8,
-            (float)checked(num7 + 5 + (num5 * 3) + 30),
+        GUILayout.BeginArea(new Rect(leftX,
+            top + 5 + (rowHeight * 3) + 30,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerLeftSel = checked(m_playerLeftSel + ((Array)m_playerLeftList).Length - 1) % ((Array)m_playerLeftList).Length;
+            m_playerLeftSel = (m_playerLeftSel + m_playerLeftList.Length - 1) % m_playerLeftList.Length;
         }
 
         GUILayout.TextField(m_playerLeftList[m_playerLeftSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_playerLeftSel = checked(m_playerLeftSel + 1) % ((Array)m_playerLeftList).Length;
+            m_playerLeftSel = (m_playerLeftSel + 1) % m_playerLeftList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
         // The right column at x = 245 holds the enemy choices in the same rows.
-        GUILayout.BeginArea(new Rect((float)num9,
-            (float)checked(num7 + 5 + num5 + 10),
+        GUILayout.BeginArea(new Rect(rightX,
+            top + 5 + rowHeight + 10,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyOTMSel = checked(m_enemyOTMSel + ((Array)m_enemyOTMList).Length - 1) % ((Array)m_enemyOTMList).Length;
+            m_enemyOTMSel = (m_enemyOTMSel + m_enemyOTMList.Length - 1) % m_enemyOTMList.Length;
         }
 
         GUILayout.TextField(m_enemyOTMList[m_enemyOTMSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyOTMSel = checked(m_enemyOTMSel + 1) % ((Array)m_enemyOTMList).Length;
+            m_enemyOTMSel = (m_enemyOTMSel + 1) % m_enemyOTMList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)num9,
-            (float)checked(num7 + 5 + (num5 * 2) +
-                           20),
+        GUILayout.BeginArea(new Rect(rightX,
+            top + 5 + (rowHeight * 2) +
+                           20,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyRightSel = checked(m_enemyRightSel + ((Array)m_enemyRightList).Length - 1) % ((Array)m_enemyRightList).Length;
+            m_enemyRightSel = (m_enemyRightSel + m_enemyRightList.Length - 1) % m_enemyRightList.Length;
         }
 
         GUILayout.TextField(m_enemyRightList[m_enemyRightSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyRightSel = checked(m_enemyRightSel + 1) % ((Array)m_enemyRightList).Length;
+            m_enemyRightSel = (m_enemyRightSel + 1) % m_enemyRightList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)num9,
-            (float)checked(num7 + 5 + (num5 * 3) + 30),
+        GUILayout.BeginArea(new Rect(rightX,
+            top + 5 + (rowHeight * 3) + 30,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyLeftSel = checked(m_enemyLeftSel + ((Array)m_enemyLeftList).Length - 1) % ((Array)m_enemyLeftList).Length;
+            m_enemyLeftSel = (m_enemyLeftSel + m_enemyLeftList.Length - 1) % m_enemyLeftList.Length;
         }
 
         GUILayout.TextField(m_enemyLeftList[m_enemyLeftSel].text, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyLeftSel = checked(m_enemyLeftSel + 1) % ((Array)m_enemyLeftList).Length;
+            m_enemyLeftSel = (m_enemyLeftSel + 1) % m_enemyLeftList.Length;
         }
 
         GUILayout.EndHorizontal();
         GUILayout.EndArea();
-        GUILayout.BeginArea(new Rect((float)num9,
-            (float)checked(num7 + 5 + (num5 * 4) +
-                           40),
+        GUILayout.BeginArea(new Rect(rightX,
+            top + 5 + (rowHeight * 4) +
+                           40,
             230f, 100f));
         GUILayout.BeginHorizontal("box", new GUILayoutOption[0]);
         if (GUILayout.Button("←", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
             // Enemy count cycles 0 to 3; adding 3 mod 4 steps back one, e.g. 0 becomes 3.
-            m_enemyNumSel = checked(m_enemyNumSel + 3) % 4;
+            m_enemyNumSel = (m_enemyNumSel + 3) % 4;
         }
 
-        GUILayout.TextField(RuntimeServices.op_Addition("Enemies: ", m_enemyNumSel), 30, new GUILayoutOption[]
+        GUILayout.TextField("Enemies: " + m_enemyNumSel, 30, new GUILayoutOption[]
         {
-            GUILayout.Height(num5),
+            GUILayout.Height(rowHeight),
             GUILayout.Width(100f)
         });
         if (GUILayout.Button("→", new GUILayoutOption[]
             {
-                GUILayout.Height(num5),
-                GUILayout.Width(num6)
+                GUILayout.Height(rowHeight),
+                GUILayout.Width(arrowWidth)
             }))
         {
-            m_enemyNumSel = checked(m_enemyNumSel + 1) % 4;
+            m_enemyNumSel = (m_enemyNumSel + 1) % 4;
         }
 
         GUILayout.EndHorizontal();
@@ -420,7 +418,7 @@ public class BelvevexGameLoader : MonoBehaviour
         m_gameInfo.m_playerWepLeft = (eWeapon)m_playerLeftSel;
         // Three enemy slots always receive the same robot and weapons; m_enemyNum chooses how many
         // are used.
-        for (int i = 0; i < 3; i = checked(i + 1))
+        for (int i = 0; i < 3; i++)
         {
             m_gameInfo.m_enemyOTMs[i] = (eOTM)m_enemyOTMSel;
             m_gameInfo.m_enemyWepL[i] = (eWeapon)m_enemyLeftSel;

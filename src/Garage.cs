@@ -255,7 +255,7 @@ public class Garage : MonoBehaviour
             m_eSelFlow = ekySelectFlow.MachineSel;
             vUserEventFlow = 0;
         }
-        else if(BelvevexUserOptions.GetResult() == eResult.win && vUserEventFlow < 1600&&m_gameInfo.m_gameMode == eGameMode.TOURNAMENT_1 )
+        else if(BelvevexUserOptions.GetResult() == eResult.win && vUserEventFlow < 1600&&m_gameInfo.m_gameMode == eGameMode.TOURNAMENT )
         {
             // Each tournament victory advances the flow by one step of 100; the saved value only
             // ever grows, so replaying an earlier rank cannot lower progress.
@@ -288,7 +288,7 @@ public class Garage : MonoBehaviour
 
             Debug.Log("tournament again.");
         }
-        else if(vUserEventFlow >= 1600 && m_gameInfo.m_gameMode == eGameMode.TOURNAMENT_2 )
+        else if(vUserEventFlow >= 1600 && m_gameInfo.m_gameMode == eGameMode.SURVIVAL )
         {
             if(BelvevexUserOptions.GetResult() == eResult.win)
             {
@@ -836,9 +836,9 @@ public class Garage : MonoBehaviour
                         // Flow 1600 is the survival tournament; all lower values run as normal
                         // tournaments.
                         if( vUserEventFlow == 1600 )
-                            m_gameInfo.m_gameMode = eGameMode.TOURNAMENT_2; 
+                            m_gameInfo.m_gameMode = eGameMode.SURVIVAL; 
                         else
-                            m_gameInfo.m_gameMode = eGameMode.TOURNAMENT_1;
+                            m_gameInfo.m_gameMode = eGameMode.TOURNAMENT;
 
                         BelvevexUserOptions.SetGameInfo(m_gameInfo);
                         BelvevexUserOptions.SetResult(eResult.none);
@@ -1358,7 +1358,7 @@ public class Garage : MonoBehaviour
                     {          
                         playSE( kySoundList.CMN_OK_e );
                         m_SelButton = 18;
-                        m_gameInfo.m_gameMode = eGameMode.SURVIVAL;
+                        m_gameInfo.m_gameMode = eGameMode.TUTORIAL;
                         m_eFlow = ekyGarageFlow.Dialog_In;
                     }
 
@@ -1663,7 +1663,7 @@ public class Garage : MonoBehaviour
                             if( m_SaveData.getSaveGame(m_MachineIndex).EventFlow == 100 )
                             {
                                 m_eSelFlow = ekySelectFlow.GarageSel;
-                                m_gameInfo.m_gameMode = eGameMode.SURVIVAL;
+                                m_gameInfo.m_gameMode = eGameMode.TUTORIAL;
                                 m_eFlow = ekyGarageFlow.Test_In;
                                 m_Frame = 0;
                             }

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 
 [System.SerializableAttribute()]
 public class dtGaugeMask:UnityEngine.MonoBehaviour

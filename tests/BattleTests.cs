@@ -26,7 +26,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_battle_starts_with_its_machines_at_their_spawn_points_and_the_intro_skips_on_a_touch()
     {
-        Battle(eGameMode.survival, 2);
+        Battle(eGameMode.TOURNAMENT, 2);
         BelvevexPlayer player = Player();
         Assert.Equal(eOTM.MikaGarneff, player.m_OTM.m_otmType);
         Assert.Equal(mtParams.otmStats[0].maxHP, player.GetMaxHP());
@@ -52,7 +52,7 @@ public class BattleTests : GameTest
     [Fact]
     public void The_stick_moves_the_player_the_aim_at_an_edge_turns_it_each_jump_costs_bp_or_is_refused_and_search_faces_the_enemy()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexPlayer player = Player();
         Play("wait 1\ndrag stick 230 128\nwait 0.5");
         Assert.True(player.transform.position.x > 2);
@@ -85,7 +85,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Holding_the_trackball_fires_the_automatic_arm_and_releasing_it_the_one_shot_arm()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexPlayer player = Player();
         BelvevexWepBase laser = Weapon(player.m_LeftWeapon), bazooka = Weapon(player.m_RightWeapon);
         Play("wait 1\nhold pad\nwait 0.8");
@@ -102,7 +102,7 @@ public class BattleTests : GameTest
     [Fact]
     public void The_sp_weapon_charges_while_held_drains_bp_at_full_charge_and_fires_on_release()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexPlayer player = Player();
         Play("wait 1\ntap body\nhold pad\nwait 0.5");
         Assert.True(player.IsCharging());
@@ -118,7 +118,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Shots_that_meet_an_enemy_take_its_hp_and_bp_and_show_the_hit_mark()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexEnemy enemy = Enemy(0);
         Play("wait 1");
         enemy.transform.position = Player().transform.position + new Vector3(0, 0, 30);
@@ -150,7 +150,7 @@ public class BattleTests : GameTest
     {
         for (int w = 0; w < (int)eWeapon.SP; w++)
         {
-            Battle(eGameMode.battle, 1, info => info.m_playerWepLeft = info.m_playerWepRight = (eWeapon)w);
+            Battle(eGameMode.FREE, 1, info => info.m_playerWepLeft = info.m_playerWepRight = (eWeapon)w);
             Play("wait 1\nhold pad");
             // Where each of the player's shots was last seen: a shot still armed a frame later has moved on.
             var seen = new System.Collections.Generic.Dictionary<BelvevexProjBase, Vector3>();
@@ -173,7 +173,7 @@ public class BattleTests : GameTest
         for (int k = 0; k < 8; k++)
         {
             if (k == (int)eOTM.Kazahana) continue;
-            Battle(eGameMode.battle, 1, info => info.m_playerOTM = (eOTM)k);
+            Battle(eGameMode.FREE, 1, info => info.m_playerOTM = (eOTM)k);
             Play("wait 1\ntap body\nhold pad\nwait " + (mtParams.otmStats[k].spChargeTime + 0.5f) + "\nrelease");
             WaitFor(PlayerShot, 2);
             Assert.True(PlayerShot(), ((eOTM)k).ToString());
@@ -183,7 +183,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_grenade_s_blast_deals_its_damage()
     {
-        Battle(eGameMode.battle, 1, info => info.m_playerWepLeft = eWeapon.grenade);
+        Battle(eGameMode.FREE, 1, info => info.m_playerWepLeft = eWeapon.grenade);
         BelvevexEnemy enemy = Enemy(0);
         Play("wait 1");
         enemy.transform.position = Player().transform.position + new Vector3(0, 0, 20);
@@ -196,7 +196,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Bp_at_zero_starts_the_touch_game_whose_success_refills_bp_and_holding_recover_refills_it_too()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexPlayer player = Player();
         Play("wait 1");
         player.TakeBPDamage(9999);
@@ -218,7 +218,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_failed_touch_game_stuns_the_player()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         BelvevexPlayer player = Player();
         Play("wait 1");
         player.TakeBPDamage(9999);
@@ -236,7 +236,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Enemies_move_and_attack_by_their_match_s_ai_level()
     {
-        Battle(eGameMode.battle, 1, info => info.m_matchTypes[0] = eMatchType.match05);
+        Battle(eGameMode.FREE, 1, info => info.m_matchTypes[0] = eMatchType.match05);
         BelvevexEnemy enemy = Enemy(0);
         Vector3 spawn = enemy.transform.position;
         BelvevexWepBase left = Weapon(enemy.m_LeftWeapon), right = Weapon(enemy.m_RightWeapon);
@@ -261,7 +261,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Downing_every_enemy_wins_records_the_match_and_goes_back_to_the_garage()
     {
-        Retried(eGameMode.survival);
+        Retried(eGameMode.TOURNAMENT);
         Play("wait 2");
         Enemy(0).TakeHPDamage(99999);
         WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.result, 10);
@@ -275,7 +275,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_tournament_lost_on_time_offers_a_retry_against_weaker_enemies()
     {
-        Retried(eGameMode.survival, info => info.m_gameTime = 3);
+        Retried(eGameMode.TOURNAMENT, info => info.m_gameTime = 3);
         WaitFor(() => BelvevexGame.GetState() == BelvevexGame.eGameState.retry, 10);
         Assert.Equal(eResult.lose, BelvevexUserOptions.GetResult());
         Assert.Contains("Text4: " + kySystemMessage.vSystemMessage[151].Trim(), Shows("wait 1\ntexts"));
@@ -289,7 +289,7 @@ public class BattleTests : GameTest
     [Fact]
     public void A_survival_fight_won_shows_its_score_and_quits_to_the_garage()
     {
-        Retried(eGameMode.karma_battle, info => info.m_survivalScore = 1000);
+        Retried(eGameMode.SURVIVAL, info => info.m_survivalScore = 1000);
         Play("wait 2");
         Enemy(0).TakeHPDamage(99999);
         WaitFor(() => BelvevexGame.GetHUD().m_Flow == kyHudFlow.Result_Input, 15);
@@ -303,7 +303,7 @@ public class BattleTests : GameTest
     [Fact]
     public void The_tutorial_runs_its_steps_in_order_each_waiting_for_its_action_with_the_ai_off()
     {
-        Battle(eGameMode.tutorial);
+        Battle(eGameMode.TUTORIAL);
         for (int i = 0; i < 20 && !m_log.ToString().Contains("Attack the enemy"); i++) Play("tap TutorialButton\nwait 1");
         // A dialog opened as the one before it closes shows too.
         Assert.Contains("Text13: <Attack Enemy OTM>", Shows("texts"));
@@ -326,7 +326,7 @@ public class BattleTests : GameTest
     [Fact]
     public void Pause_stops_game_time_and_its_menu_resumes_changes_the_cursor_option_and_quits()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         Play("wait 1\ntap pause\nwait 1");
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(kyHudFlow.Pause_Input, BelvevexGame.GetHUD().m_Flow);
@@ -352,7 +352,7 @@ public class BattleTests : GameTest
     [Fact]
     public void The_hud_counts_hp_toward_its_value_flashes_it_when_low_and_keeps_each_gauge_s_value()
     {
-        Battle(eGameMode.battle);
+        Battle(eGameMode.FREE);
         Play("wait 1");
         Assert.Equal(720, ShownHP());
         Player().TakeHPDamage(620);

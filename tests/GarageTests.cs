@@ -53,7 +53,7 @@ public class GarageTests : GameTest
         for (int i = 0; i < 30 && Application.loadedLevelName == "Garage"; i++) Play("tap 100 100\nwait 0.5");
         Assert.Equal("mtGameScene", Application.loadedLevelName);
         Assert.Equal(101, PlayerPrefs.GetInt("EventFlow0"));
-        Assert.Equal(eGameMode.tutorial, BelvevexUserOptions.GetGameInfo().m_gameMode);
+        Assert.Equal(eGameMode.TUTORIAL, BelvevexUserOptions.GetGameInfo().m_gameMode);
     }
 
     [Fact]
@@ -129,7 +129,7 @@ public class GarageTests : GameTest
         WaitFor(() => Application.loadedLevelName != "Garage", 20);
         Assert.Equal("mtGameScene", Application.loadedLevelName);
         BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
-        Assert.Equal(eGameMode.survival, info.m_gameMode);
+        Assert.Equal(eGameMode.TOURNAMENT, info.m_gameMode);
         Assert.Equal("Rex", info.m_playerName);
         Assert.Equal(Garage.m_BattleStage[2], info.m_stage);
         sMatch match = mtMatch.match[(int)Garage.m_EnemyList[8 * 2]];
@@ -146,7 +146,7 @@ public class GarageTests : GameTest
         WaitFor(() => Application.loadedLevelName != "Garage", 20);
         BelvevexGameInfo info = BelvevexUserOptions.GetGameInfo();
         Assert.Equal("mtGameScene", Application.loadedLevelName);
-        Assert.Equal(eGameMode.battle, info.m_gameMode);
+        Assert.Equal(eGameMode.FREE, info.m_gameMode);
         Assert.Equal(eOTM.Serena, info.m_enemyOTMs[0]);
         Assert.Equal("OTM TEST", info.m_enemyNames[0]);
     }
@@ -168,13 +168,13 @@ public class GarageTests : GameTest
         Garage.m_Rank = 0;
         Garage.m_RecordCount = 0;
         Garage.m_RecordData = new kySaveRecord();
-        Won(eGameMode.survival, 100, 720);
+        Won(eGameMode.TOURNAMENT, 100, 720);
         Open();
         Assert.Equal(200, PlayerPrefs.GetInt("EventFlow0"));
         WaitFor(() => Application.loadedLevelName != "Garage", 20);
         Assert.Equal("mtGameScene", Application.loadedLevelName);
 
-        Won(eGameMode.survival, 200, 360);
+        Won(eGameMode.TOURNAMENT, 200, 360);
         Garage garage = Open();
         Assert.Equal(120, PlayerPrefs.GetInt("ClearTime0_0"));
         Assert.Equal(75, PlayerPrefs.GetInt("AvgHP0_0"));
@@ -191,7 +191,7 @@ public class GarageTests : GameTest
     {
         PlayerPrefs.SetInt("EventFlow0", 1601);
         Garage.m_SurvivalCount = 0;
-        Won(eGameMode.karma_battle, 1600, 9800);
+        Won(eGameMode.SURVIVAL, 1600, 9800);
         Open();
         Assert.Equal(9999, BelvevexUserOptions.GetGameInfo().m_survivalHP);
         Assert.Equal(1, Garage.m_SurvivalCount);

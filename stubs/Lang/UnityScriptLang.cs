@@ -13,11 +13,6 @@ namespace UnityScript.Lang
         public void push(object value) { Add(value); }
     }
 
-    public static class Extensions
-    {
-        public static int get_length(System.Array a) { return a.Length; }
-    }
-
     public static class UnityRuntimeServices
     {
         public static IEnumerator GetEnumerator(object obj)
