@@ -53,11 +53,9 @@ public class kyModelControl : MonoBehaviour
 		}
 		if (this.m_bHit == bIt)
 		{
-			float single = this.m_yRotation;
-			Vector2 vector21 = this.m_MouseStartPos;
 			// Dragging left (mouse x decreasing) increases the angle; the start x is reset each
 			// frame so only the per-frame delta is applied.
-			this.m_yRotation = single + (vector21.x - Input.mousePosition.x);
+			this.m_yRotation = this.m_yRotation + (this.m_MouseStartPos.x - Input.mousePosition.x);
 			this.m_MouseStartPos.x = Input.mousePosition.x;
 		}
 		if (this.m_bFlick == bIt)
@@ -101,9 +99,7 @@ public class kyModelControl : MonoBehaviour
 		{
 			this.m_yRotation -= 360f;
 		}
-		Transform transforms = this.m_ModelControl;
-		Vector3 vector3 = new Vector3(0f, this.m_yRotation, 0f);
-		transforms.eulerAngles = vector3;
+		this.m_ModelControl.eulerAngles = new Vector3(0f, this.m_yRotation, 0f);
 	}
 
 	/// <summary>
@@ -112,13 +108,12 @@ public class kyModelControl : MonoBehaviour
 	/// </summary>
 	public virtual float getDamp(float src, float time, float update)
 	{
-		float single;
-		single = (src * (time - update) / time);
+		float damp = src * (time - update) / time;
 		if (update > time)
 		{
-			single = 0f;
+			damp = 0f;
 		}
-		return single;
+		return damp;
 	}
 
 	public virtual void startTargetRotation(float rot)
