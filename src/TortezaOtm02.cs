@@ -48,24 +48,24 @@ public class TortezaOtm02 : BelvevexOtmBase
 		if (m_base2)
 		{
 			float fZ = m_base2.transform.localEulerAngles.z + m_base2CurrSpeed * Time.deltaTime;
-			Vector3 vector3 = m_base2.transform.localEulerAngles;
-			vector3.z = fZ;
-			m_base2.transform.localEulerAngles = vector3;
+			Vector3 angles = m_base2.transform.localEulerAngles;
+			angles.z = fZ;
+			m_base2.transform.localEulerAngles = angles;
 		}
 		if (m_headDrillL)
 		{
 			// Drills spin in opposite directions at the unscaled base speed, ignoring the factor.
 			float fZ = m_headDrillL.transform.localEulerAngles.y - m_base2RotSpeed * Time.deltaTime;
-			Vector3 vector3 = m_headDrillL.transform.localEulerAngles;
-			vector3.y = fZ;
-			m_headDrillL.transform.localEulerAngles = vector3;
+			Vector3 angles = m_headDrillL.transform.localEulerAngles;
+			angles.y = fZ;
+			m_headDrillL.transform.localEulerAngles = angles;
 		}
 		if (m_headDrillR)
 		{
 			float fZ = m_headDrillR.transform.localEulerAngles.y + m_base2RotSpeed * Time.deltaTime;
-			Vector3 vector3 = m_headDrillR.transform.localEulerAngles;
-			vector3.y = fZ;
-			m_headDrillR.transform.localEulerAngles = vector3;
+			Vector3 angles = m_headDrillR.transform.localEulerAngles;
+			angles.y = fZ;
+			m_headDrillR.transform.localEulerAngles = angles;
 		}
 	}
 

@@ -44,10 +44,8 @@ public class dtStageStartCameraManager : MonoBehaviour
         // Shot count is 5 for one enemy plus one per extra enemy; e.g. 3 enemies gives 7 shots,
         // and cam_tbl must hold that many cameras.
         m_cam_play_num = 5 + (m_gameInfo.m_enemyNum - 1);
-        var cameraEnumerator = cam_tbl.GetEnumerator();
-        while (cameraEnumerator.MoveNext())
+        foreach (GameObject camera in cam_tbl)
         {
-            var camera = (GameObject)cameraEnumerator.Current;
             camera.camera.enabled = false;
         }
 
