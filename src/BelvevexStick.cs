@@ -92,15 +92,13 @@ public class BelvevexStick : MonoBehaviour {
 				m_stickDown = false;
 				m_stickVec = new Vector3();
 				
-				var f1 = m_inactiveAlpha;
-				var f2 = Inner_Stick.guiTexture.color;
-				f2.a = f1.a;
-				Inner_Stick.guiTexture.color = f2;
+				var innerColor = Inner_Stick.guiTexture.color;
+				innerColor.a = m_inactiveAlpha.a;
+				Inner_Stick.guiTexture.color = innerColor;
 				
-				var f3 = m_inactiveAlpha;
-				var f4 = Outer_Stick.guiTexture.color;
-				f4.a = f3.a;
-				Outer_Stick.guiTexture.color = f4;
+				var outerColor = Outer_Stick.guiTexture.color;
+				outerColor.a = m_inactiveAlpha.a;
+				Outer_Stick.guiTexture.color = outerColor;
 			}
 			else{
 				vecDelta = Input.mousePosition - m_vecDown;
@@ -117,14 +115,10 @@ public class BelvevexStick : MonoBehaviour {
 				
 				// pixelInset is a struct; it is copied, changed and assigned back or the change is
 				// lost.
-				var f5 = vecCenter.x - vecSizeInner.x / 2 + _dstDelta.x;
-				var f6 = Inner_Stick.guiTexture.pixelInset;
-				f6.x = f5;
-				Inner_Stick.guiTexture.pixelInset = f6;
-				var f7 = vecCenter.y - vecSizeInner.y / 2 + _dstDelta.y;
-				var f8 = Inner_Stick.guiTexture.pixelInset;
-				f8.y = f7;
-				Inner_Stick.guiTexture.pixelInset = f8;
+				var innerInset = Inner_Stick.guiTexture.pixelInset;
+				innerInset.x = vecCenter.x - vecSizeInner.x / 2 + _dstDelta.x;
+				innerInset.y = vecCenter.y - vecSizeInner.y / 2 + _dstDelta.y;
+				Inner_Stick.guiTexture.pixelInset = innerInset;
 			}
 		}
 		else if(Input.GetMouseButtonDown(0) == true)
@@ -152,31 +146,21 @@ public class BelvevexStick : MonoBehaviour {
 					m_vecDown = _v;
 				}
 					
-				var f9 = vecCenter.x - vecSizeInner.x/2;
-				var f10 = Inner_Stick.guiTexture.pixelInset;
-				f10.x = f9;
-				Inner_Stick.guiTexture.pixelInset = f10;
-				var f11 = vecCenter.y - vecSizeInner.y/2;
-				var f12 = Inner_Stick.guiTexture.pixelInset;
-				f12.y = f11;
-				Inner_Stick.guiTexture.pixelInset = f12;
-				var f13 = vecCenter.x - vecSizeOuter.x/2;
-				var f14 = Outer_Stick.guiTexture.pixelInset;
-				f14.x = f13;
-				Outer_Stick.guiTexture.pixelInset = f14;
-				var f15 = vecCenter.y - vecSizeOuter.y/2;
-				var f16 = Outer_Stick.guiTexture.pixelInset;
-				f16.y = f15;
-				Outer_Stick.guiTexture.pixelInset = f16;
-				var f17 = m_activeAlpha;
-				var f18 = Inner_Stick.guiTexture.color;
-				f18.a = f17.a;
-				Inner_Stick.guiTexture.color = f18;
+				var innerInset = Inner_Stick.guiTexture.pixelInset;
+				innerInset.x = vecCenter.x - vecSizeInner.x/2;
+				innerInset.y = vecCenter.y - vecSizeInner.y/2;
+				Inner_Stick.guiTexture.pixelInset = innerInset;
+				var outerInset = Outer_Stick.guiTexture.pixelInset;
+				outerInset.x = vecCenter.x - vecSizeOuter.x/2;
+				outerInset.y = vecCenter.y - vecSizeOuter.y/2;
+				Outer_Stick.guiTexture.pixelInset = outerInset;
+				var innerColor = Inner_Stick.guiTexture.color;
+				innerColor.a = m_activeAlpha.a;
+				Inner_Stick.guiTexture.color = innerColor;
 				
-				var f19 = m_activeAlpha;
-				var f20 = Outer_Stick.guiTexture.color;
-				f20.a = f19.a;
-				Outer_Stick.guiTexture.color = f20;
+				var outerColor = Outer_Stick.guiTexture.color;
+				outerColor.a = m_activeAlpha.a;
+				Outer_Stick.guiTexture.color = outerColor;
 			}
 		}
 		
@@ -203,15 +187,13 @@ public class BelvevexStick : MonoBehaviour {
 			{
 				m_touchDown = false;
 				m_stickVec = new Vector3();
-				var f21 = m_inactiveAlpha;
-				var f22 = Inner_Stick.guiTexture.color;
-				f22.a = f21.a;
-				Inner_Stick.guiTexture.color = f22;
+				var innerColor = Inner_Stick.guiTexture.color;
+				innerColor.a = m_inactiveAlpha.a;
+				Inner_Stick.guiTexture.color = innerColor;
 				
-				var f23 = m_inactiveAlpha;
-				var f24 = Outer_Stick.guiTexture.color;
-				f24.a = f23.a;
-				Outer_Stick.guiTexture.color = f24;
+				var outerColor = Outer_Stick.guiTexture.color;
+				outerColor.a = m_inactiveAlpha.a;
+				Outer_Stick.guiTexture.color = outerColor;
 			}
 			else{
 				_vecDelta = _findTouch.position - m_vecTouchDown;
@@ -225,14 +207,10 @@ public class BelvevexStick : MonoBehaviour {
 				
 				_dstDelta = m_stickVec * maxGraphicDelta;
 				
-				var f25 = vecCenter.x - vecSizeInner.x / 2 + _dstDelta.x;
-				var f26 = Inner_Stick.guiTexture.pixelInset;
-				f26.x = f25;
-				Inner_Stick.guiTexture.pixelInset = f26;
-				var f27 = vecCenter.y - vecSizeInner.y / 2 + _dstDelta.y;
-				var f28 = Inner_Stick.guiTexture.pixelInset;
-				f28.y = f27;
-				Inner_Stick.guiTexture.pixelInset = f28;
+				var innerInset = Inner_Stick.guiTexture.pixelInset;
+				innerInset.x = vecCenter.x - vecSizeInner.x / 2 + _dstDelta.x;
+				innerInset.y = vecCenter.y - vecSizeInner.y / 2 + _dstDelta.y;
+				Inner_Stick.guiTexture.pixelInset = innerInset;
 			}
 		}
 		else{
@@ -264,31 +242,21 @@ public class BelvevexStick : MonoBehaviour {
 						}
 							
 						
-						var f29 = vecCenter.x - vecSizeInner.x/2;
-						var f30 = Inner_Stick.guiTexture.pixelInset;
-						f30.x = f29;
-						Inner_Stick.guiTexture.pixelInset = f30;
-						var f31 = vecCenter.y - vecSizeInner.y/2;
-						var f32 = Inner_Stick.guiTexture.pixelInset;
-						f32.y = f31;
-						Inner_Stick.guiTexture.pixelInset = f32;
-						var f33 = vecCenter.x - vecSizeOuter.x/2;
-						var f34 = Outer_Stick.guiTexture.pixelInset;
-						f34.x = f33;
-						Outer_Stick.guiTexture.pixelInset = f34;
-						var f35 = vecCenter.y - vecSizeOuter.y/2;
-						var f36 = Outer_Stick.guiTexture.pixelInset;
-						f36.y = f35;
-						Outer_Stick.guiTexture.pixelInset = f36;
-						var f37 = m_activeAlpha;
-						var f38 = Inner_Stick.guiTexture.color;
-						f38.a = f37.a;
-						Inner_Stick.guiTexture.color = f38;
+						var innerInset = Inner_Stick.guiTexture.pixelInset;
+						innerInset.x = vecCenter.x - vecSizeInner.x/2;
+						innerInset.y = vecCenter.y - vecSizeInner.y/2;
+						Inner_Stick.guiTexture.pixelInset = innerInset;
+						var outerInset = Outer_Stick.guiTexture.pixelInset;
+						outerInset.x = vecCenter.x - vecSizeOuter.x/2;
+						outerInset.y = vecCenter.y - vecSizeOuter.y/2;
+						Outer_Stick.guiTexture.pixelInset = outerInset;
+						var innerColor = Inner_Stick.guiTexture.color;
+						innerColor.a = m_activeAlpha.a;
+						Inner_Stick.guiTexture.color = innerColor;
 						
-						var f39 = m_activeAlpha;
-						var f40 = Outer_Stick.guiTexture.color;
-						f40.a = f39.a;
-						Outer_Stick.guiTexture.color = f40;
+						var outerColor = Outer_Stick.guiTexture.color;
+						outerColor.a = m_activeAlpha.a;
+						Outer_Stick.guiTexture.color = outerColor;
 						m_fingerID = touch.fingerId;
 						break;
 					}

@@ -57,7 +57,7 @@ public class dtSpriteAnimation : MonoBehaviour
         var y_no = default(int);
         // Cells are numbered row by row; with 4 columns, cell 6 is column 2, row 1.
         x_no = no % m_x_num;
-        y_no = (int) (no / m_x_num);
+        y_no = no / m_x_num;
         switch (m_anima_move)
         {
             case edtAnimaMove.left_down:
