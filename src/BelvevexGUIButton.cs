@@ -221,7 +221,7 @@ public class BelvevexGUIButton : BelvevexGraphic2D
     			touch = (BelvevexInput.BelvevexTouch)objTouch;
     			
     			if( touch.phase == eTouchPhase.NONE ) continue;
-    			// Without a pre-down, only a fresh BEGAN touch can start a press when
+    			// Without a pre-down, only a fresh DOWN touch can start a press when
     			// m_downOnAreaOnly is set.
     			if( touch.phase != eTouchPhase.DOWN && m_downOnAreaOnly && !m_bPreDown ) continue;
     			

@@ -506,8 +506,8 @@ public class BelvevexGame : MonoBehaviour
 			if( m_dtBalanceError.balance_active )		// In case of knockout
 				EndBalanceError();
 			
-			// m_endDuration seconds of result display come first. After that, a survival loss
-			// offers a retry, karma battle waits for its result dialog, and every other outcome
+			// m_endDuration seconds of result display come first. After that, a tournament loss
+			// offers a retry, survival waits for its result dialog, and every other outcome
 			// fades straight to the end state.
 			if( m_endTimer >= m_endDuration ) {
 				// GOTO END STATE
@@ -1866,7 +1866,7 @@ public class BelvevexGame : MonoBehaviour
 	
 	/// <summary>
 	/// Places the player at spawn 0, reinitialises it, and resets the default arm weapon loadout.
-	/// Max HP is taken from the HP after Init, or from the karma battle survival HP when that is
+	/// Max HP is taken from the HP after Init, or from the carried survival HP when that is
 	/// positive.
 	/// </summary>
 	protected virtual void RespawnPlayer()
