@@ -33,7 +33,6 @@ public class kyDialog : MonoBehaviour
 
 	public virtual void Update()
 	{
-		kyDialog kyDialog2 = this;
 		switch (m_Flow)
 		{
 		case ekyDialogFlow.Start:
@@ -78,7 +77,7 @@ public class kyDialog : MonoBehaviour
 			{
 				m_eStatusTmp = ekyDialogStatus.PushButton01;
 				m_Flow = ekyDialogFlow.End_In;
-				kyDialog2.playSE(kySoundList.CMN_OK_e);
+				playSE(kySoundList.CMN_OK_e);
 				m_Control[(int)ekyDialogSprControl.Button01].setHit(false);
 				m_Control[(int)ekyDialogSprControl.Button02].setHit(false);
 			}
@@ -88,11 +87,11 @@ public class kyDialog : MonoBehaviour
 				m_Flow = ekyDialogFlow.End_In;
 				if (m_Type == ekyDialogType.OK)
 				{
-					kyDialog2.playSE(kySoundList.CMN_OK_e);
+					playSE(kySoundList.CMN_OK_e);
 				}
 				else
 				{
-					kyDialog2.playSE(kySoundList.CMN_OK_e);
+					playSE(kySoundList.CMN_OK_e);
 				}
 				m_Control[(int)ekyDialogSprControl.Button01].setHit(false);
 				m_Control[(int)ekyDialogSprControl.Button02].setHit(false);
