@@ -138,7 +138,7 @@ public class BelvevexStick : MonoBehaviour {
 				m_stickDown = true;
 				
 				if(m_fixedCenter) {
-					vecCenter = vecCenter = m_vecFixCenter;
+					vecCenter = m_vecFixCenter;
 					m_vecDown = m_vecFixCenter;
 				}
 				else {
